@@ -1,0 +1,7 @@
+#!/bin/bash
+# Builds every part into out/ and runs all the tests there (under Xvfb, with MONO_IOMAP=all).
+set -o pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Phonemanager.slnx -nologo -v q -clp:ErrorsOnly || exit 1
+xvfb-run -a -s "-screen 0 1280x1024x24" mono out/xunit.console.exe out/Tests.dll -noshadow -parallel none "$@"
