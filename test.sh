@@ -4,4 +4,4 @@ set -o pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Phonemanager.slnx -nologo -v q -clp:ErrorsOnly || exit 1
-xvfb-run -a -s "-screen 0 1280x1024x24" mono out/xunit.console.exe out/Tests.dll -noshadow -parallel none "$@"
+timeout -k 10 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono out/xunit.console.exe out/Tests.dll -noshadow -parallel none "$@"

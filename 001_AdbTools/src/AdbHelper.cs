@@ -13,7 +13,7 @@ using System.Xml;
 using System.Configuration;
 namespace AdbTools
 {
-    public static class AdbHelper
+    public static partial class AdbHelper
     {
         public static bool iffindClient = false;   
         public static Encoding defE;
@@ -100,6 +100,7 @@ namespace AdbTools
             else if (!CheackStrContainChinese(filepath))
             {
                 IconFileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\BraneTor\\" + Guid.NewGuid().ToString() + ".apk";
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\BraneTor");
                 System.IO.File.Copy(filepath, IconFileName);
                 p.StartInfo.Arguments = p.StartInfo.Arguments + "install \"" + IconFileName + "\"";
             }
@@ -295,12 +296,12 @@ namespace AdbTools
         /// <summary>
         /// 获得所有安装过的软件包名
         /// </summary>
-        public static void ShowInstalled()
+        public static List<string> ShowInstalled()
         {
             Process p = new Process();
             p.StartInfo.FileName = Application.StartupPath + "\\tools\\adb.exe";
             p.StartInfo.Arguments = "-s " + selectedadc.AdbId +" ";
-            p.StartInfo.Arguments += "shell ClientPrememorry list packages";
+            p.StartInfo.Arguments += "shell pm list packages";
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardInput = true;
             p.StartInfo.RedirectStandardOutput = true;
@@ -309,16 +310,19 @@ namespace AdbTools
             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             p.Start();           
             string pp="";
+            List<string> packages = new List<string>();
             while ((pp = p.StandardOutput.ReadLine()) != null)
             {
                 if (pp.StartsWith("package:"))
                 {
                     pp = pp.Substring(8);
                 }
-                if (pp.Equals(""))
+                if (!pp.Equals(""))
                 {
+                    packages.Add(pp);
                 }
             }
+            return packages;
         }
 
         public static bool ChangeSelectedAnDroidClient(string id)

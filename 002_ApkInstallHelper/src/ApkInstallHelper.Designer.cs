@@ -250,7 +250,7 @@ namespace ApkInstallHelper {
             this.Controls.Add(this.But_Close);
             this.Controls.Add(this.But_StarHelper);
             this.Font = new System.Drawing.Font("微软雅黑", 9F);
-            this.ForeColor = System.Drawing.Color.FromArgb(((int)(0)), ((int)(0)), ((int)(0)), ((int)(0)));
+            this.ForeColor = System.Drawing.Color.FromArgb(((int)(255)), ((int)(0)), ((int)(0)), ((int)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);

@@ -138,12 +138,12 @@ namespace ApkInstallHelper
         }
         private void SetApkPackage(string _fielpath)
         {
-            // A path that is not found as given is round-tripped through the system ANSI code page
-            // and checked once more before giving up.
+            // A path that is not found as given is round-tripped through the system ANSI code page,
+            // without the trailing space the sender appends, and checked once more before giving up.
             if (!File.Exists(_fielpath))
             {
                 byte[] bytes = Encoding.Default.GetBytes(_fielpath);
-                filepath = Encoding.Default.GetString(bytes);
+                filepath = Encoding.Default.GetString(bytes).TrimEnd();
                 if (!File.Exists(filepath))
                 {
                     MessageBox.Show(filepath + StaticConstantWordage.AI_FileNotOpen);
@@ -232,6 +232,7 @@ namespace ApkInstallHelper
             fileVersion = "1";
             // fileVersion stays "1" unless GetAPKInfor sets it.
             string info = AdbTools.APKHelper.GetAPKInfor(filepath, ref Pkge, ref softName, ref sdkversion, ref fileVersion);
+            Lab_Pak.Text = Pkge;
             // Must run before the loop below: it clears the panel, resets h, draws dangerous items
             // and refills PermissionList.
             GetPermission(info);
@@ -278,6 +279,7 @@ namespace ApkInstallHelper
                     }
                     else
                         permision = s.Substring(key.Length, s.Length - key.Length);
+                    permision = permision.ToLower();
                     if (PerMissionDictionary.ContainsKey(permision))
                     {
                         Permission p = PerMissionDictionary[permision];

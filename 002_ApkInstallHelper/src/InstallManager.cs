@@ -53,7 +53,7 @@ namespace ApkInstallHelper
         // 操作系统对象
         private OperatingSystem os = Environment.OSVersion;
         // ico图标
-        private Icon btpic = new Icon(AppDomain.CurrentDomain.BaseDirectory + "\\images\\MainForm\\stray.ico");
+        private Icon btpic = new Icon(AppDomain.CurrentDomain.BaseDirectory + "/images/MainForm/stray.ico");
         // 选中的需要安装的App
         private List<DataGridViewRow> selectedRow = new List<DataGridViewRow> ();
         // 开始安装
@@ -166,15 +166,15 @@ namespace ApkInstallHelper
             Tb_Dir.UpdateImage(StaticImageTools.AutoButtonImage, 25);
             Tb_Ok.UpdateImage(StaticImageTools.AutoButtonImage, 25);
             Tb_Clear.UpdateImage(StaticImageTools.AutoButtonImage, 25);
-            Pan_FormBar.BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\BasePage\\bg_frame.png");
+            Pan_FormBar.BackgroundImage = new Bitmap(Application.StartupPath + "/images/BasePage/bg_frame.png");
             Pan_FormBar.BackgroundImageLayout = ImageLayout.Stretch;
             Pan_Log.BackgroundImage = Pan_FormBar.BackgroundImage;
             Pan_Log.BackgroundImageLayout = ImageLayout.Stretch;
             panel1.BackColor = Color.Transparent;
-            panel1.BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\BasePage\\bg_frame.png");
+            panel1.BackgroundImage = new Bitmap(Application.StartupPath + "/images/BasePage/bg_frame.png");
             panel1.BackgroundImageLayout = ImageLayout.Stretch;
-            tb_close.UpdateImage(new Bitmap(Application.StartupPath +"\\images\\VideoConverter\\close.png"), 26);
-            tb_min.UpdateImage(new Bitmap(Application.StartupPath +"\\images\\VideoConverter\\minsize.png"), 20);
+            tb_close.UpdateImage(new Bitmap(Application.StartupPath +"/images/VideoConverter/close.png"), 26);
+            tb_min.UpdateImage(new Bitmap(Application.StartupPath +"/images/VideoConverter/minsize.png"), 20);
             // Phones are enumerated on a background thread so loading the form does not wait for
             // it.
             Thread getClientThread = new Thread(selectPhoneSimple1.GetClient);
@@ -230,7 +230,7 @@ namespace ApkInstallHelper
                 // New rows start checked, so they are included in the next install unless the user
                 // unticks them.
                 row.Cells[0].Value = true;
-                row.Cells[1].Value = btpic;
+                row.Cells[1].Value = btpic.ToBitmap();
                 row.Cells[2].Value = "";
                 row.Cells[3].Value = "";
                 // This is a placeholder until NewThreadCopyInfo fills in the real size.
@@ -263,7 +263,7 @@ namespace ApkInstallHelper
                 {
                     DataGridViewRow row = rows[i];
                     string soft = row.Cells[5].Value.ToString();
-                    APKHelper.GetAPKInfor(soft, ref apkName, ref packageName, ref versionName, ref versionCode);
+                    APKHelper.GetAPKInfor(soft, ref packageName, ref versionName, ref versionCode, ref apkName);
                     row.Tag = packageName;//app的包名
 
                     dgvYingyongliebiao[2, row.Index].Value = versionName;

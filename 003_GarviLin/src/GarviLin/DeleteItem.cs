@@ -25,6 +25,12 @@ namespace GarviLin
             get { return fileEbookImagepath; }
             set { fileEbookImagepath = value; }
         }
+        //EBookManager 用这个名字，同 FileEbookImagepath
+        public string FileEbookpath
+        {
+            get { return fileEbookImagepath; }
+            set { fileEbookImagepath = value; }
+        }
         private bool succses;
 
         public bool Succses

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using AdbTools;
 using System.IO;
+using TitileButButType = GarviLin.ButtonType;
 
 namespace GarviLin
 {

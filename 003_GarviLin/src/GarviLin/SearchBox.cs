@@ -110,7 +110,7 @@ namespace GarviLin
         /// <param name="hWnd"></param>
         /// <returns></returns>
         [DllImport("user32.dll")]
-        public extern static bool HideCaret(nint hWnd);
+        public extern static bool HideCaret(IntPtr hWnd);
 
         #endregion 隐藏光标
 

@@ -340,7 +340,7 @@ namespace GarviLin
         /// </summary>
         public void SetDefaultImage()
         {
-            string dir = System.Windows.Forms.Application.StartupPath + "\\Images\\SelectPhone\\";
+            string dir = System.Windows.Forms.Application.StartupPath + "/images/SelectPhone/";
             this.bk_panel.BackgroundImage = Image.FromFile(dir + "bk_no_discover.png");
             this.pb_1.Image = Image.FromFile(dir + "phone_normal.png");
             this.pb_2.Image = Image.FromFile(dir + "phone_normal.png");

@@ -24,6 +24,8 @@ namespace GarviLin
         private string proxyPort;
         private string proxyUser;
         private string proxyPassPort;
+        //安装软件时覆盖安装(adb install -r)，只在本次运行中有效
+        private bool rinstall;
         #endregion
         #region 属性定义
         /// <summary>
@@ -106,6 +108,11 @@ namespace GarviLin
         {
             get { return proxyPassPort; }
             set { proxyPassPort = value; }
+        }
+        public bool Rinstall
+        {
+            get { return rinstall; }
+            set { rinstall = value; }
         }
         
 

@@ -122,7 +122,7 @@ namespace GarviLin
             this.Controls.Add(this.ItemCheck);
             this.Font = new System.Drawing.Font("Microsoft YaHei", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Name = "SoftItem";
-            this.Size = new System.Drawing.Size(513, 30);
+            base.Size = new System.Drawing.Size(513, 30);
             this.Load += new System.EventHandler(this.SoftItem_Load);
             this.MouseLeave += new System.EventHandler(this.SoftItem_MouseLeave);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.SoftItem_Paint);

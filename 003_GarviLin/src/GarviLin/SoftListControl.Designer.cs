@@ -287,9 +287,9 @@ namespace GarviLin
         public System.Windows.Forms.Label Lab_Size;
         public System.Windows.Forms.Label Lab_SerachInfo;
         public ListViewPr listViewPr1;
-        public System.Collections.Generic.List<AdbTools.SoftItem> SoftList = new System.Collections.Generic.List<AdbTools.SoftItem>();
-        public System.Collections.Generic.List<AdbTools.SoftItem> SelectedItems = new System.Collections.Generic.List<AdbTools.SoftItem>();
-        public System.Collections.Generic.List<AdbTools.SoftItem> SearchItems = new System.Collections.Generic.List<AdbTools.SoftItem>();
+        public System.Collections.Generic.List<SoftItem> SoftList = new System.Collections.Generic.List<SoftItem>();
+        public System.Collections.Generic.List<SoftItem> SelectedItems = new System.Collections.Generic.List<SoftItem>();
+        public System.Collections.Generic.List<SoftItem> SearchItems = new System.Collections.Generic.List<SoftItem>();
         public System.Windows.Forms.Label Lab_Location;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Drawing.Bitmap defaultIco;

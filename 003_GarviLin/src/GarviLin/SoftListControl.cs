@@ -12,7 +12,7 @@ using StaticConstantWordage =AdbTools.StaticConstantWordage;
 using APKHelper = AdbTools.APKHelper;
 using AdbHelper = AdbTools.AdbHelper;
 using StaticImageTools = GarviLin.StaticImageTools;
-using SettingTools = AdbTools.SettingTools;
+using SettingTools = GarviLin.SettingTools;
 
 namespace GarviLin
 {
@@ -209,7 +209,7 @@ namespace GarviLin
                 {
                     // The match is case-insensitive on display name or package name, e.g. "cam"
                     // matches "com.x.Camera". Both must be non-null.
-                    if (softitem.Name.ToLower().Contains(keyword) || softitem.Apkname.ToLower().Contains(keyword))
+                    if (softitem.Softname.ToLower().Contains(keyword) || softitem.ApkName.ToLower().Contains(keyword))
                     {
                         SearchItems.Add(softitem);
                         AddItemToListview(softitem);
@@ -258,8 +258,8 @@ namespace GarviLin
                 ListViewItem lvi = new ListViewItem("", 0);
                 lvi.Checked = true;
                 lvi.SubItems.Add("");
-                lvi.SubItems.Add(si.Name);
-                lvi.SubItems.Add(si.Apkname);
+                lvi.SubItems.Add(si.Softname);
+                lvi.SubItems.Add(si.ApkName);
                 lvi.SubItems.Add(AdbHelper.GetSizeByString(si.Size));
                 lvi.SubItems.Add(si.Version);
                 if (listViewPr1.SoftListType == "System")
@@ -293,7 +293,7 @@ namespace GarviLin
                 // Icons are cached per device and per package version. For example, package
                 // com.example.app at version 2.1 maps to ICO\<device id>\com.example.app2.1.ico
                 // under the save path, so a new version fetches a fresh icon.
-                string apkiconfilepath = AdbTools.SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.Apkname + si.Version + ".ico";
+                string apkiconfilepath = SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.ApkName + si.Version + ".ico";
                 if (!File.Exists(apkiconfilepath))
                 {
                     #region 启动线程获取新的图标
@@ -349,8 +349,8 @@ namespace GarviLin
             }
 
             SoftItem si = o as SoftItem;
-            string apkiconfilepath = AdbTools.SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.Apkname + si.Version + ".ico";
-            apkiconfilepath = AdbHelper.GetIconForApk(si.Apkname, apkiconfilepath);
+            string apkiconfilepath = SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.ApkName + si.Version + ".ico";
+            apkiconfilepath = AdbHelper.GetIconForApk(si.ApkName, apkiconfilepath);
 
             // If the icon file cannot be loaded, the row keeps the default icon.
             try
@@ -388,7 +388,7 @@ namespace GarviLin
                 string location = string.Empty;
                 string path = string.Empty;
                 string key_md5 = string.Empty;
-                AdbTools.APKHelper.GetAPKInfor(apkpath, out apkname, out softsize, out softname, out apkversion);
+                AdbTools.APKHelper.GetAPKInfor(apkpath, ref apkname, ref softname, ref apkversion, ref softsize);
                 string installedappinforecmd = "getinstalledappInfo:" + apkname;
                 // The command string is passed by ref and comes back holding the device's XML
                 // response.
@@ -432,9 +432,9 @@ namespace GarviLin
                 // without a package name are skipped in this check.
                 foreach (SoftItem softitem in SoftList)
                 {
-                    if (softitem.Apkname != null)
+                    if (softitem.ApkName != null)
                     {
-                        if (softitem.Apkname.Equals(apkname) && softitem.Version.Equals(apkversion))
+                        if (softitem.ApkName.Equals(apkname) && softitem.Version.Equals(apkversion))
                             return;
                     }
                 }
@@ -672,7 +672,7 @@ namespace GarviLin
                 dt.Columns.Add("wrnStatus", typeof(string));
                 dt.Columns.Add("minTitleName", typeof(string));
                 dt.Columns.Add("xiangqing", typeof(string));
-                string Msg_SoftPerssion = "GetPerssion:" + item.Apkname;
+                string Msg_SoftPerssion = "GetPerssion:" + item.ApkName;
                 AdbTools.AdbHelper.Connect(AdbTools.AdbHelper.hostName, ref Msg_SoftPerssion, 2000);
                 // An empty response yields a single row with status "0".
                 if (String.IsNullOrEmpty(Msg_SoftPerssion))

@@ -377,7 +377,7 @@ namespace GarviLin
         private void SoftItem_Load(object sender, EventArgs e)
         {
             ForeColor = Color.FromArgb(22, 22, 22);
-            Tb_Play.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\play16x16.png"), 16);
+            Tb_Play.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
             // The play button carries its row in Tag, so its handler can find which song to play.
             Tb_Play.Tag = this;
             Tb_ChangeName.LostFocus += new EventHandler(Tb_ChangeName_LostFocus);

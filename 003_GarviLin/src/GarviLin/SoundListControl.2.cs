@@ -22,8 +22,8 @@ namespace GarviLin
         /// Player bitmaps are loaded from the Images folder under the startup path when the control
         /// is constructed. A missing file throws from the constructor.
         /// </summary>
-        Bitmap Pause = new Bitmap(Application.StartupPath + "\\Images\\SoundManager\\Player\\pause.png");
-        Bitmap Play = new Bitmap(Application.StartupPath + "\\Images\\SoundManager\\Player\\play.png");
+        Bitmap Pause = new Bitmap(Application.StartupPath + "/images/SoundManager/Player/pause.png");
+        Bitmap Play = new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play.png");
         /// <summary>
         /// Replaced with a new instance for each track played. Dispose, MuClose and the timer all
         /// act on whichever instance is current.
@@ -37,8 +37,8 @@ namespace GarviLin
         /// invokePlay writes the measured duration back into this row.
         /// </summary>
         int currentplayindex = -1;
-        Bitmap Bitpress = new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\PressBar.png");
-        Bitmap Bit_SoundBar = new Bitmap(Application.StartupPath + "\\Images\\SoundManager\\Player\\sound.png");
+        Bitmap Bitpress = new Bitmap(Application.StartupPath + "/images/SoundManager/Player/PressBar.png");
+        Bitmap Bit_SoundBar = new Bitmap(Application.StartupPath + "/images/SoundManager/Player/sound.png");
         #region "构造函数属性"
 
         /// <summary>
@@ -59,10 +59,10 @@ namespace GarviLin
             
             Pb_Loading.Image = StaticImageTools.Music_LoadingImage;
             Pan_Player.BackgroundImage = StaticImageTools.Pan_Player;
-            Tb_NextSong.UpdateImage(new Bitmap(Application.StartupPath+"\\Images\\SoundManager\\Player\\next.png"), 35);
-            Tb_PreSong.UpdateImage(new Bitmap(Application.StartupPath + "\\Images\\SoundManager\\Player\\pre.png"), 35);
+            Tb_NextSong.UpdateImage(new Bitmap(Application.StartupPath+"/images/SoundManager/Player/next.png"), 35);
+            Tb_PreSong.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/pre.png"), 35);
             Tb_Stop.UpdateImage(Pause,44);
-            Tb_PressBar.UpdateImage(new Bitmap(Application.StartupPath + "\\Images\\SoundManager\\Player\\point.png"), 10);
+            Tb_PressBar.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/point.png"), 10);
             Tb_PlayerClose.UpdateImage(StaticImageTools.BoxCloseImage, 16);
             lb_playfileSdpath.Text = "";
         }
@@ -199,7 +199,7 @@ namespace GarviLin
 
                 // An empty searchText shows every item. Items that do not match stay in SoundList
                 // so a later search can still find them.
-                if (searchText.Equals(string.Empty) || so.Name.Contains(searchText))
+                if (searchText.Equals(string.Empty) || so.Title.Contains(searchText))
                 {
                     // Rows must be added on the UI thread, so calls from other threads are
                     // marshalled with Invoke.
@@ -281,7 +281,7 @@ namespace GarviLin
                         si.Index = SoundList.Count;
                         SoundList.Add(si);
 
-                        if (searchText.Equals(string.Empty) || si.Name.Contains(searchText))
+                        if (searchText.Equals(string.Empty) || si.Title.Contains(searchText))
                         {
                             if (this.InvokeRequired)
                             {
@@ -308,7 +308,7 @@ namespace GarviLin
 
                         si.Index = SoundList.Count;
                         SoundList.Add(si);
-                        if (searchText.Equals(string.Empty) || si.Name.Contains(searchText))
+                        if (searchText.Equals(string.Empty) || si.Title.Contains(searchText))
                         {
                             if (this.InvokeRequired)
                             {
@@ -360,7 +360,7 @@ namespace GarviLin
             {
                 foreach (var so in SoundList)
                 {
-                    if (so.Name.ToLower().Contains(soundname) || so.Singer.ToLower().Contains(soundname))
+                    if (so.Title.ToLower().Contains(soundname) || so.Singer.ToLower().Contains(soundname))
                     {
                         ifhave = true;
                         if (this.InvokeRequired)
@@ -414,7 +414,7 @@ namespace GarviLin
         {
             for (int i = 0; i < SoundList.Count; i++)
             {
-                if (SoundList[i].SdPath.Equals(lb_playfileSdpath.Text))
+                if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
                 {
                     if (i == 0)
                     {
@@ -438,7 +438,7 @@ namespace GarviLin
         {
             for (int i = 0; i < SoundList.Count;i++)
             {
-                if (SoundList[i].SdPath.Equals(lb_playfileSdpath.Text))
+                if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
                 {
                     if (i == listViewPr1.Items.Count - 1)
                     {
@@ -475,11 +475,11 @@ namespace GarviLin
             {
                 for (int i = 0; i < SoundList.Count; i++)
                 {
-                    if (SoundList[i].SdPath.Equals(lb_playfileSdpath.Text))
+                    if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
                     {
                         var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
-                        comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\Littleicons\\volume_loud.png"), 16);
+                        comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/Littleicons/volume_loud.png"), 16);
                         comtrol.State1 = 0;
                         comtrol.State2 = 0;
                         comtrol.State3 = 0;
@@ -538,7 +538,7 @@ namespace GarviLin
                 if (playindex == i)
                 {
                     TitileButton comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
-                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\Littleicons\\volume_loud.png"), 16);
+                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/Littleicons/volume_loud.png"), 16);
                     comtrol.State1 = 0;
                     comtrol.State2 = 0;
                     comtrol.State3 = 0;
@@ -552,7 +552,7 @@ namespace GarviLin
                 else
                 {
                     TitileButton comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
-                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\play16x16.png"), 16);
+                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
                     comtrol.State1 = 0;
                     comtrol.State2 = 1;
                     comtrol.State3 = 2;
@@ -756,7 +756,7 @@ namespace GarviLin
             ListViewItem lvi = new ListViewItem("", 0);
             lvi.Checked = true;
             lvi.SubItems.Add("");
-            lvi.SubItems.Add(System.IO.Path.GetFileNameWithoutExtension(si.SdPath));
+            lvi.SubItems.Add(System.IO.Path.GetFileNameWithoutExtension(si.Path));
             lvi.SubItems.Add("");
             lvi.SubItems.Add("");
             lvi.SubItems.Add("");
@@ -764,7 +764,7 @@ namespace GarviLin
             lvi.SubItems.Add(si.Duration);
 
             lvi.SubItems.Add(si.Singer);
-            lvi.SubItems.Add(si.SdPath);
+            lvi.SubItems.Add(si.Path);
             lvi.SubItems.Add(si.MuSize);
             lvi.SubItems.Add(si.Album);
             ListViewPr.tDrawOwnerCheckedImage = true;
@@ -819,7 +819,7 @@ namespace GarviLin
             t1Slide.State4 = 3;
             t1Slide.Beselect = false;
             t1Slide.TabIndex = 2;
-            t1Slide.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\play16x16.png"), 16);
+            t1Slide.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
            
             // The button tag stores the row index when the button is created. The click handler
             // instead plays the row under the mouse.
@@ -1013,7 +1013,7 @@ namespace GarviLin
                 listViewPr1.Items[selectedIndext].SubItems[2].Text = newFileName;
                 listViewPr1.Items[selectedIndext].SubItems[9].Text = newpath;
                 SoundItem s = SoundList[selectedIndext];
-                s.SdPath = newpath;
+                s.Path = newpath;
                 s.Soundname = newFileName + ext;
                 if (oldpath == this.lb_playfileSdpath.Text)
                 {
@@ -1122,11 +1122,11 @@ namespace GarviLin
                     Timer_Play.Enabled = true;
                     for (int i = 0; i < SoundList.Count; i++)
                     {
-                        if (SoundList[i].SdPath.Equals(lb_playfileSdpath.Text))
+                        if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
                         {
                             var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
-                            comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\Littleicons\\volume_loud.png"), 16);
+                            comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/Littleicons/volume_loud.png"), 16);
                             comtrol.State1 = 0;
                             comtrol.State2 = 0;
                             comtrol.State3 = 0;
@@ -1167,11 +1167,11 @@ namespace GarviLin
                 Timer_Play.Enabled = true;
                 for (int i = 0; i < SoundList.Count; i++)
                 {
-                    if (SoundList[i].SdPath.Equals(lb_playfileSdpath.Text))
+                    if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
                     {
                         var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
-                        comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\Littleicons\\volume_loud.png"), 16);
+                        comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/Littleicons/volume_loud.png"), 16);
                         comtrol.State1 = 0;
                         comtrol.State2 = 0;
                         comtrol.State3 = 0;
@@ -1207,7 +1207,7 @@ namespace GarviLin
             {
                 // Position as a fraction of the length, scaled to Width-30 and clamped so the knob
                 // stays in range.
-                int pointLocation = Convert.ToInt32((cm.CurrentPosition / cm.Duration) * (Pan_PressPor.Width - 30));
+                int pointLocation = Convert.ToInt32((cm.CurrentPosition / (double)cm.Duration) * (Pan_PressPor.Width - 30));
                 if (pointLocation > (Pan_PressPor.Width - 30))
                 {
                     pointLocation = Pan_PressPor.Width - 30;
@@ -1223,10 +1223,10 @@ namespace GarviLin
 
                     foreach (var si in SoundList)
                     {
-                        if (si.SdPath.Equals(lb_playfileSdpath.Text))
+                        if (si.Path.Equals(lb_playfileSdpath.Text))
                         {
                             var comtrol = listViewPr1.GetEmbeddedControl(1, si.Index, DockStyle.Fill) as TitileButton;
-                            comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\play16x16.png"), 16);
+                            comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
                             comtrol.State1 = 0;
                             comtrol.State2 = 1;
                             comtrol.State3 = 2;
@@ -1266,10 +1266,10 @@ namespace GarviLin
 
             foreach (var si in SoundList)
             {
-                if (si.SdPath.Equals(lb_playfileSdpath.Text))
+                if (si.Path.Equals(lb_playfileSdpath.Text))
                 {
                     var comtrol = listViewPr1.GetEmbeddedControl(1, si.Index, DockStyle.Fill) as TitileButton;
-                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\SoundManager\\Player\\play16x16.png"), 16);
+                    comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
                     comtrol.State1 = 0;
                     comtrol.State2 = 1;
                     comtrol.State3 = 2;

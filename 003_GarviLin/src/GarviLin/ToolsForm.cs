@@ -50,17 +50,17 @@ namespace GarviLin
         private void InitializeComponent()
         {
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.Tb_Tran = new AdbTools.TitileButton();
-            this.Tb_WifiCinema = new AdbTools.TitileButton();
-            this.Tb_Message = new AdbTools.TitileButton();
-            this.Tb_VideoConverter = new AdbTools.TitileButton();
-            this.Tb_ApkInstall = new AdbTools.TitileButton();
-            this.Tb_FileManager = new AdbTools.TitileButton();
+            this.Tb_Tran = new TitileButton();
+            this.Tb_WifiCinema = new TitileButton();
+            this.Tb_Message = new TitileButton();
+            this.Tb_VideoConverter = new TitileButton();
+            this.Tb_ApkInstall = new TitileButton();
+            this.Tb_FileManager = new TitileButton();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.Tb_Speed = new AdbTools.TitileButton();
-            this.Tb_PowerSaveing = new AdbTools.TitileButton();
-            this.Pan_Top = new AdbTools.PanelEx();
-            this.Tb_SendToDock = new AdbTools.TitileButton();
+            this.Tb_Speed = new TitileButton();
+            this.Tb_PowerSaveing = new TitileButton();
+            this.Pan_Top = new PanelEx();
+            this.Tb_SendToDock = new TitileButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -428,7 +428,7 @@ namespace GarviLin
             {
                 // This tile's shortcut uses a separate .ico file instead of the executable's own
                 // icon.
-                iwshShortcut.IconLocation = Application.StartupPath + "\\images\\Common\\batchinstall.ico";
+                iwshShortcut.IconLocation = Application.StartupPath + "/images/Common/batchinstall.ico";
             }
             iwshShortcut.Save();
         }

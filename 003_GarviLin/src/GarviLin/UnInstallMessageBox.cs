@@ -192,11 +192,11 @@ namespace GarviLin
                             {
                                 if (k == 0)
                                 {
-                                    apklist = listforUnIstall[k].Apkname;
+                                    apklist = listforUnIstall[k].ApkName;
                                 }
                                 else
                                 {
-                                    apklist = apklist + "/" + listforUnIstall[k].Apkname;
+                                    apklist = apklist + "/" + listforUnIstall[k].ApkName;
                                 }
                             }
                             tc = new TcpClient(AdbHelper.hostName, AdbHelper.PORT);
@@ -291,16 +291,16 @@ namespace GarviLin
              strSend="";
             for (int m = 0; m < listforUnIstall.Count; m++)
             {
-                if (AdbHelper.Uninstall(listforUnIstall[m].Apkname) == ErrorType.NoError)
+                if (AdbHelper.Uninstall(listforUnIstall[m].ApkName) == ErrorType.NoError)
                 {
                     listforUnIstall[m].IsUninstall = true;
                     if (strSend == "")
                     {
-                        strSend = "[u]|" + listforUnIstall[m].Name + "|" +listforUnIstall[m].Apkname+"|"+ listforUnIstall[m].Version;
+                        strSend = "[u]|" + listforUnIstall[m].Softname + "|" +listforUnIstall[m].ApkName+"|"+ listforUnIstall[m].Version;
                     }
                     else
                     {
-                        strSend = strSend +",[u]|"+ listforUnIstall[m].Name + "|" +listforUnIstall[m].Apkname + "|" + listforUnIstall[m].Version;
+                        strSend = strSend +",[u]|"+ listforUnIstall[m].Softname + "|" +listforUnIstall[m].ApkName + "|" + listforUnIstall[m].Version;
                     }
 
                 }

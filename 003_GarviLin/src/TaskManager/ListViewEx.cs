@@ -517,7 +517,7 @@ namespace TaskManager {
             text = StaticConstantWordage.LVE_Gono;
             OperateInfo oi = (OperateInfo)lvi.Tag;
             // Any recorded error switches the action text from the default to the retry wording.
-            if (oi.et != OperEroType.NoError)
+            if (oi.et != ErrorType.NoError)
                 text = StaticConstantWordage.LVE_Retry;
 
             string speed;                       // 速度或提示
@@ -1061,7 +1061,7 @@ lvi.SubItems[2].Bounds.Bottom - 20, 40, 20);
                             preItem = eItem;
                             RemoveBtnClicked = true;
                         }
-                        else if (rectError.Contains(ePos) && oi.et != OperEroType.NoError) {
+                        else if (rectError.Contains(ePos) && oi.et != ErrorType.NoError) {
                             eItem.ImageIndex = 6;
                             this.Refresh();
                             preItem = eItem;

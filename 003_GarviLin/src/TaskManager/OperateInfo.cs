@@ -2,6 +2,7 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using clsMCIPlay;
 using AdbTools;
+using GarviLin;
 
 
 namespace TaskManager

@@ -9,6 +9,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using AdbTools;
+using GarviLin;
 
 namespace TaskManager
 {

@@ -58,7 +58,7 @@ namespace TianjiaWindowsFormsControl
                 dgvYingyongliebiao.DataSource = dtRuanjianguanli;
                 // Column 1 is the image column that SetdgvYingyongliebiaoHeader inserts for apps.
                 // It shows this stock icon until the worker sets the APK's own icon.
-                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
+                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"/images/MainForm/stray.ico");
                 ico = new Icon(ico, 16, 18);
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
@@ -449,7 +449,7 @@ namespace TianjiaWindowsFormsControl
                 {
                     dgvYingyongliebiao.DataSource = dtRuanjianguanli;
                 }
-                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
+                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"/images/MainForm/stray.ico");
                 ico = new Icon(ico, 16, 18);
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
@@ -657,8 +657,8 @@ namespace TianjiaWindowsFormsControl
             author = "";
             duration = "";
             filesize = "";
-            // A new player is created for each file and released at the end with close,
-            // FinalReleaseComObject and a forced collection.
+            // A new player is created for each file and released at the end with close
+            // and a forced collection (WMPLib is a plain class here, no COM object to release).
             WMPLib.WindowsMediaPlayerClass wmp = new WMPLib.WindowsMediaPlayerClass();
             try
             {
@@ -685,7 +685,6 @@ namespace TianjiaWindowsFormsControl
             }
             catch { title = ""; author = ""; duration = ""; filesize = ""; }
             wmp.close();
-            Marshal.FinalReleaseComObject(wmp);
             wmp = null;
             GC.Collect();
         }
@@ -1220,7 +1219,7 @@ namespace TianjiaWindowsFormsControl
                         #region//视频管理
                         {
                             #region//导出到指定文件夹位置
-                            saveDirPath = AdbHelper.SdCard.Path + "/" + SettingTools.Configration.VideoSaveDir;
+                            saveDirPath = AdbHelper.SdCard.Path + "/" + SettingTools.Configration.VedioSaveDir;
                             #region//视频转码行为
                             if (ckshifouzhuanma.Checked == true)//表示要进行视频转码
                             {

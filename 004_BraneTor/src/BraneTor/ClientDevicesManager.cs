@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using GarviLin;
 using WebDownload;
 using System.IO;
-using GarviLin.SelectPhone;
+using static GarviLin.SelectPhone;
 using System.Threading;
 namespace BraneTor
 {
@@ -84,12 +84,12 @@ namespace BraneTor
             //绘制长宽高合适的区域背景图片
             if (ifShowLinkHelpMessage)
             {
-                e.Graphics.DrawImage(new Bitmap(Application.StartupPath + "\\images\\box\\big_.png"), new Rectangle(0, 0, 670, 390), new Rectangle(0, 0, 670, 390), GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(new Bitmap(Application.StartupPath + "/images/Box/big_.png"), new Rectangle(0, 0, 670, 390), new Rectangle(0, 0, 670, 390), GraphicsUnit.Pixel);
 
             }
             else
             {
-                e.Graphics.DrawImage(new Bitmap(Application.StartupPath + "\\images\\box\\little.png"), new Rectangle(0, 0, 540, 200), new Rectangle(0, 0, 540, 200), GraphicsUnit.Pixel);
+                e.Graphics.DrawImage(new Bitmap(Application.StartupPath + "/images/Box/little.png"), new Rectangle(0, 0, 540, 200), new Rectangle(0, 0, 540, 200), GraphicsUnit.Pixel);
             }
         }
 
@@ -193,7 +193,7 @@ namespace BraneTor
            
             try
             {
-                string download = dl.GetDriverZip("http://drivers.example/dodata/drive/index?", usbDeviceProperties.InstanceID);
+                string download = dl.GetDriverZip(System.Configuration.ConfigurationManager.AppSettings["DriverUrl"], usbDeviceProperties.InstanceID);
                 if (download.Equals("false"))
                 {
                     linkedUrl = false;

@@ -418,7 +418,7 @@ namespace BraneTor
 			this.sdm.Hide();
 			
 			uim.Anchor=AnchorStyles.None;
-			uim.BackColor=Color.Transparent;
+			uim.TopLevel=false;//uim 是 Form：不能用透明底色，要作子控件加入须先 TopLevel=false
 			uim.Size=new Size(440,200);
 			uim.mo=mop;
 
@@ -432,7 +432,7 @@ namespace BraneTor
 			
 			this.tjuc = new TianjiaUserControl();
 			this.tjuc.Anchor=AnchorStyles.None;
-			this.tjuc.BackColor=Color.Transparent;
+			this.tjuc.TopLevel=false;//tjuc 也是 Form
 			this.tjuc.Size=new Size(698,418);
 			
 			this.tjuc.Location=new Point(this.Location.X+(this.Width-this.tjuc.Width)/2,this.Location.Y+(this.Height-this.tjuc.Height)/2);
@@ -504,7 +504,8 @@ namespace BraneTor
 			this.ListV_Ebook.VBar=this.vScrollBar_Items;
 		   
 			
-			this.searchBox.Ico=new Bitmap(Application.StartupPath+"\\images\\button\\button_seach.png");
+			this.searchBox.Ico=new Bitmap(Application.StartupPath+"/images/button/button_seach.png");
+			this.searchBox.CancelIco=StaticImageTools.BoxCloseImage;
 			this.searchBox.AddSeachButClick(new EventHandler(searchBox_Click));
 			
 			this.vScrollBar_Items.SetDefaultImage();

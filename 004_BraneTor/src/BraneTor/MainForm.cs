@@ -839,34 +839,34 @@ namespace BraneTor
         {
             InitializeComponent();
             #region 内存
-            bit_panmemorry = new Bitmap(Application.StartupPath + "\\images\\Memorry\\memoryBorder.png");
+            bit_panmemorry = new Bitmap(Application.StartupPath + "/images/Memorry/memoryBorder.png");
             bit_panmemorry_Rf = bit_panmemorry.Clone() as Bitmap;
             bit_panmemorry_Rf.RotateFlip(RotateFlipType.RotateNoneFlipX);
             #endregion
 
 
             #region 初始化控件图片
-            this.Tb_Menu.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\WindowsBar\\menu.png"), 22);
+            this.Tb_Menu.UpdateImage(new Bitmap(Application.StartupPath + "/images/windowsbar/menu.png"), 22);
 
-            this.TB_BasePage.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\home.png"), 63);
+            this.TB_BasePage.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/home.png"), 63);
             this.TB_BasePage.SelectedState = 2;
-            this.Tb_WebDownLoad.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\download.png"), 63);
+            this.Tb_WebDownLoad.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/download.png"), 63);
             this.Tb_WebDownLoad.SelectedState = 2;
-            this.Tb_SoftManager.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\soft.png"), 63);
+            this.Tb_SoftManager.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/soft.png"), 63);
             this.Tb_SoftManager.SelectedState = 2;
-            this.TB_FileManager.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\file.png"), 63);
+            this.TB_FileManager.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/file.png"), 63);
             this.TB_FileManager.SelectedState = 2;
-            this.TB_ImageManager.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\image.png"), 63);
+            this.TB_ImageManager.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/image.png"), 63);
             this.TB_ImageManager.SelectedState = 2;
-            this.TB_SoundManager.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\movie.png"), 63);
+            this.TB_SoundManager.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/movie.png"), 63);
             this.TB_SoundManager.SelectedState = 2;
-            this.TB_EbookManager.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\menu\\ebook.png"), 63);
+            this.TB_EbookManager.UpdateImage(new Bitmap(Application.StartupPath + "/images/menu/ebook.png"), 63);
             this.TB_EbookManager.SelectedState = 2;
 
-            this.Tb_Min.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\windowsbar\\min.png"), 19);
+            this.Tb_Min.UpdateImage(new Bitmap(Application.StartupPath + "/images/windowsbar/min.png"), 19);
             this.Tb_Normal.UpdateImage(StaticImageTools.MainForm_Tbnomal, 19);
-            this.Tb_Close.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\windowsbar\\close.png"), 26);
-            this.Tb_ClientSelect.UpdateImage(new Bitmap(Application.StartupPath + "\\images\\BasePage\\ClientSelectBar.png"), 20);
+            this.Tb_Close.UpdateImage(new Bitmap(Application.StartupPath + "/images/windowsbar/close.png"), 26);
+            this.Tb_ClientSelect.UpdateImage(new Bitmap(Application.StartupPath + "/images/BasePage/ClientSelectBar.png"), 20);
             #endregion
             bp = new BasePage();
             bp.Owner = this;
@@ -1173,9 +1173,9 @@ namespace BraneTor
                 case FormType.DownLoad:
                     wb.Show();
                     wb.BringToFront();
-                    if (this.wb.webBrowser1.Url.AbsoluteUri.Equals("about:blank"))
+                    if (this.wb.webBrowser1.Url == null || this.wb.webBrowser1.Url.AbsoluteUri.Equals("about:blank"))
                     {
-                        wb.BeginNavigateWebPage(@"http://www.jalleto.example/helper/soft?ua=clear");
+                        wb.BeginNavigateWebPage(System.Configuration.ConfigurationManager.AppSettings["SoftStoreUrl"]);
                     }
                     this.nowForm = wb;
                     this.nowTb = this.Tb_WebDownLoad;
@@ -1512,7 +1512,7 @@ namespace BraneTor
         {
             try
             {
-                System.Diagnostics.Process.Start(@"http://www.jalleto.example");
+                System.Diagnostics.Process.Start(System.Configuration.ConfigurationManager.AppSettings["HomeUrl"]);
             }
             catch
             { }
@@ -1654,7 +1654,7 @@ namespace BraneTor
         {
             try
             {
-                Process.Start(@"http://android.jalleto.example/");
+                Process.Start(System.Configuration.ConfigurationManager.AppSettings["HomeUrl"]);
             }
             catch { }
         }
@@ -2077,7 +2077,7 @@ namespace BraneTor
             {
                 try
                 {
-                    Process.Start(@"http://android.jalleto.example/android/helper/reply/mid/0");
+                    Process.Start(System.Configuration.ConfigurationManager.AppSettings["ReplyUrl"]);
                 }
                 catch
                 { }

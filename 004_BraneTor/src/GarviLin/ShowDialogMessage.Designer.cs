@@ -91,7 +91,7 @@ namespace GarviLin
         {
             base.OnPaint(e);
 
-            Bitmap src = new Bitmap(Application.StartupPath + @"\images\box\little.png");
+            Bitmap src = new Bitmap(Application.StartupPath + @"/images/Box/little.png");
             e.Graphics.DrawImage(src, new Rectangle(0, 0, 540, 200),
                                       new Rectangle(0, 0, 540, 200),
                                       GraphicsUnit.Pixel);   

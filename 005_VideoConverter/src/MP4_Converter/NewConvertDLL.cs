@@ -102,9 +102,8 @@ namespace MP4_Converter
                 // BackgroundWorker passes the value on to ProgressChanged.
                 p.ErrorDataReceived += new DataReceivedEventHandler(ReadFFmpegOutput);
 
-                // The size string puts nYResolution first. nY=640 and nX=480 give "640x480", and
-                // FFmpeg reads -s as width x height, so nYResolution sets the width.
-                string m_strSise = nYResolution.ToString() + "x" + nXResolution.ToString();
+                // FFmpeg reads -s as width x height: nXResolution (行) is the width, nYResolution (列) the height.
+                string m_strSise = nXResolution.ToString() + "x" + nYResolution.ToString();
 
                 // This check has no leading dot, unlike the others, so any name ending in "MP4"
                 // matches. An extension matching none of these branches leaves strCommand empty.
@@ -150,8 +149,9 @@ namespace MP4_Converter
                 // works so that progress lines arrive.
                 p.BeginErrorReadLine();
                 // Returns when FFmpeg exits or when the 2-hour limit is reached, whichever comes
-                // first.
-                p.WaitForExit(iExitP);
+                // first. Once it has exited, WaitForExit() also waits for the last stderr lines, so
+                // none reaches ReportProgress after the worker has completed.
+                if (p.WaitForExit(iExitP)) p.WaitForExit();
 
                 // Still running after the limit: if CloseMainWindow does not send a close, the
                 // process is killed and a failure result is stored.
@@ -419,13 +419,11 @@ namespace MP4_Converter
         public void CancelConvert()
         {
             // Sets Et.Cancel so that the BackgroundWorker completion reports the run as cancelled,
-            // then ends FFmpeg.
+            // then ends FFmpeg. Convert itself closes p once WaitForExit returns.
             if (p != null)
             {
                 Et.Cancel = true;
                 p.Kill();
-                p.Close();
-                p = null;
             }
         }
 

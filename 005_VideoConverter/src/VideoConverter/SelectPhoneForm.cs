@@ -85,6 +85,8 @@ namespace VideoConverter
             AdbHelper.selectedadc = androidclient;
             AdbHelper.iffindClient = true;
             AdbHelper.InstallJalletoPc();
+            // 端口转发到本机，手机端服务经 127.0.0.1 访问
+            AdbHelper.hostName = "127.0.0.1";
             AdbHelper.ForwardPort();
             this.Close();
         }
