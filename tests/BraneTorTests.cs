@@ -103,8 +103,13 @@ namespace Tests
             Application.DoEvents();
             if (phone != null)
             {
+                //adb names a phone that is plugged in: an unplugged one is plugged back to remove its forward
+                if (!Directory.Exists(phone.Dir))
+                {
+                    TestPhone.Add(phone.Root, phone.Serial);
+                }
                 ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tools", "adb.exe"),
-                    "forward --remove tcp:" + AdbHelper.PORT);
+                    "-s " + phone.Serial + " forward --remove tcp:" + AdbHelper.PORT);
                 psi.UseShellExecute = false;
                 psi.RedirectStandardError = true;
                 using (Process p = Process.Start(psi))
@@ -184,6 +189,7 @@ namespace Tests
                 Assert.Equal(FormType.BasePage, w.Main.ft);
                 Assert.Null(AdbHelper.selectedadc);
                 Assert.Null(AdbHelper.SdCard);
+                Assert.Single(System.Linq.Enumerable.OfType<EBookManager>(w.Field<Control>("FormPanel").Controls));
             }
         }
     }

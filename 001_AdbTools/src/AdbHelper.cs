@@ -1619,7 +1619,7 @@ namespace AdbTools
             TcpClient tcpc = null;          
             try
             {
-                string iconpath = dirpath + "\\" + apkname + ".ico";
+                string iconpath = dirpath + "/" + apkname + ".ico";
                 if (!System.IO.Directory.Exists(dirpath))
                 {
                     System.IO.Directory.CreateDirectory(dirpath);

@@ -3,7 +3,8 @@
 // ProcessWindowsMessage, or when OnUSBDeviceChanged() is called by whatever notices a phone come or go.
 // While someone listens, it also looks once a second at the stand-in phones (stubs/Phone: the folders with a phone.prop
 // under $ADB_PHONES, else <install folder>/phones) and raises USBDeviceChanged when one is plugged in or out (a folder
-// comes or goes, or its phone.state changes), as USB would.
+// comes or goes, or its phone.state changes), as USB would. CheckIfDriverInstalled is false for a phone folder whose
+// phone.prop holds phone.driver=none (a phone plugged in without its driver).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,13 +49,19 @@ namespace USBClassLibrary
         }
 
         // The plugged-in stand-in phones: "serial=state" of each phone folder.
-        private static string PhonesNow()
+        private static string PhonesRoot()
         {
             string root = Environment.GetEnvironmentVariable("ADB_PHONES");
             if (string.IsNullOrEmpty(root))
             {
                 root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phones");
             }
+            return root;
+        }
+
+        private static string PhonesNow()
+        {
+            string root = PhonesRoot();
             List<string> list = new List<string>();
             try
             {
@@ -111,11 +118,12 @@ namespace USBClassLibrary
 
         /// <summary>
         /// Windows asks here whether a driver is installed for the device. Linux reaches a phone over adb with no
-        /// driver, so there is always one.
+        /// driver; a stand-in phone whose phone.prop holds phone.driver=none plays a phone whose driver is missing.
         /// </summary>
         public static bool CheckIfDriverInstalled(string hardId, string deviceSerialNumber)
         {
-            return true;
+            string prop = Path.Combine(PhonesRoot(), deviceSerialNumber ?? "", "phone.prop");
+            return !File.Exists(prop) || Array.IndexOf(File.ReadAllLines(prop), "phone.driver=none") < 0;
         }
 
         public void ProcessWindowsMessage(ref Message m)

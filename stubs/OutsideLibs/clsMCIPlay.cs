@@ -107,7 +107,7 @@ namespace clsMCIPlay
         {
             try
             {
-                ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of default=noprint_wrappers=1:nokey=1 \"" + file + "\"");
+                ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of default=noprint_wrappers=1:nokey=1 \"" + file.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "\"");
                 psi.UseShellExecute = false;
                 psi.RedirectStandardOutput = true;
                 psi.RedirectStandardError = true;

@@ -133,7 +133,7 @@ namespace GarviLin
         {
             // This resolves to a folder under the machine-wide application-data directory, not a
             // per-user one.
-            get { return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BraneTor"; }
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"/BraneTor"; }
         }
         public string DefaulAudioSaveDir
         {

@@ -38,7 +38,11 @@ namespace GarviLin
             this.Lab_SerachInfo = new System.Windows.Forms.Label();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.listViewPr1 = new GarviLin.ListViewPr();
+            this.Pan_Info = new System.Windows.Forms.Panel();
+            this.Pic_Ico = new System.Windows.Forms.PictureBox();
+            this.Panel_Items = new System.Windows.Forms.FlowLayoutPanel();
             this.Panel_ListTitle.SuspendLayout();
+            this.Pan_Info.SuspendLayout();
             this.SuspendLayout();
             // 
             // Panel_ListTitle
@@ -157,7 +161,7 @@ namespace GarviLin
             this.listViewPr1.MoveImageOver = null;
             this.listViewPr1.Name = "listViewPr1";
             this.listViewPr1.OwnerDraw = true;
-            this.listViewPr1.Size = new System.Drawing.Size(770, 486);
+            this.listViewPr1.Size = new System.Drawing.Size(770, 386);
             this.listViewPr1.TabIndex = 3;
             this.listViewPr1.UnCheckedImage = null;
             this.listViewPr1.UpdateImageNormal = null;
@@ -166,6 +170,36 @@ namespace GarviLin
             this.listViewPr1.MouseClickEvent += new GarviLin.ListViewPr.MouseClickHandle(this.listViewPr1_MouseClick);
             this.listViewPr1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listViewPr1_MouseUp);
             this.listViewPr1.SelectedIndexChanged += new System.EventHandler(this.listViewPr1_SelectedIndexChanged);
+            // 
+            // Pan_Info 软件权限
+            // 
+            this.Pan_Info.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(244)))), ((int)(((byte)(244)))));
+            this.Pan_Info.Controls.Add(this.Panel_Items);
+            this.Pan_Info.Controls.Add(this.Pic_Ico);
+            this.Pan_Info.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.Pan_Info.Location = new System.Drawing.Point(0, 421);
+            this.Pan_Info.Name = "Pan_Info";
+            this.Pan_Info.Size = new System.Drawing.Size(770, 100);
+            this.Pan_Info.TabIndex = 4;
+            // 
+            // Pic_Ico
+            // 
+            this.Pic_Ico.Location = new System.Drawing.Point(15, 10);
+            this.Pic_Ico.Name = "Pic_Ico";
+            this.Pic_Ico.Size = new System.Drawing.Size(45, 45);
+            this.Pic_Ico.TabIndex = 0;
+            this.Pic_Ico.TabStop = false;
+            // 
+            // Panel_Items
+            // 
+            this.Panel_Items.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.Panel_Items.AutoScroll = true;
+            this.Panel_Items.Location = new System.Drawing.Point(70, 0);
+            this.Panel_Items.Name = "Panel_Items";
+            this.Panel_Items.Size = new System.Drawing.Size(700, 100);
+            this.Panel_Items.TabIndex = 1;
             // 
             // SoftListControl
             // 
@@ -176,11 +210,13 @@ namespace GarviLin
             this.Controls.Add(this.Lab_SerachInfo);
             this.Controls.Add(this.Panel_ListTitle);
             this.Controls.Add(this.listViewPr1);
+            this.Controls.Add(this.Pan_Info);
             this.Name = "SoftListControl";
             this.Size = new System.Drawing.Size(770, 521);
             this.Resize += new System.EventHandler(this.SoftListControl_Resize);
             this.Panel_ListTitle.ResumeLayout(false);
             this.Panel_ListTitle.PerformLayout();
+            this.Pan_Info.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -291,6 +327,9 @@ namespace GarviLin
         public System.Collections.Generic.List<SoftItem> SelectedItems = new System.Collections.Generic.List<SoftItem>();
         public System.Collections.Generic.List<SoftItem> SearchItems = new System.Collections.Generic.List<SoftItem>();
         public System.Windows.Forms.Label Lab_Location;
+        public System.Windows.Forms.Panel Pan_Info;
+        private System.Windows.Forms.PictureBox Pic_Ico;
+        public System.Windows.Forms.FlowLayoutPanel Panel_Items;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Drawing.Bitmap defaultIco;
 

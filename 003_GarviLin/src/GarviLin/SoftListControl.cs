@@ -120,6 +120,7 @@ namespace GarviLin
             // Must be set before items are added: AddItemToListview reads SoftListType to blank
             // the location column and drop row checkboxes for "System".
             listViewPr1.SoftListType = type;
+            this.CheckAll.Visible = true;
             // Any other type string leaves the buttons as they were.
             if (type == "System")
             {
@@ -127,6 +128,7 @@ namespace GarviLin
                 this.CheckAll.Visible = false;
                 listViewPr1.ShowDeleteImage = false;
                 listViewPr1.ShowUpdateImage = false;
+                listViewPr1.ShowMoveImage = false;
             }
             else if (type == "User")
             {
@@ -134,6 +136,7 @@ namespace GarviLin
                 listViewPr1.ShowDeleteImage = true;
                 listViewPr1.DeleteImageNormal = StaticImageTools.soft_normal;
                 listViewPr1.DeleteImageOver = StaticImageTools.soft_over;
+                listViewPr1.ShowMoveImage = true;
                 listViewPr1.MoveImageNormal = StaticImageTools.move_normal;
                 listViewPr1.MoveImageOver = StaticImageTools.move_over;
             }
@@ -141,6 +144,7 @@ namespace GarviLin
             {
                 listViewPr1.ShowDeleteImage = false;
                 listViewPr1.ShowUpdateImage = true;
+                listViewPr1.ShowMoveImage = false;
                 listViewPr1.UpdateImageOver = StaticImageTools.soft_over;
                 listViewPr1.UpdateImageNormal = StaticImageTools.soft_normal;
             }
@@ -148,6 +152,7 @@ namespace GarviLin
             {
                 listViewPr1.ShowDeleteImage = false;
                 listViewPr1.ShowUpdateImage = false;
+                listViewPr1.ShowMoveImage = true;
                 listViewPr1.MoveImageNormal = StaticImageTools.move_normal;
                 listViewPr1.MoveImageOver = StaticImageTools.move_over;
             }
@@ -293,7 +298,7 @@ namespace GarviLin
                 // Icons are cached per device and per package version. For example, package
                 // com.example.app at version 2.1 maps to ICO\<device id>\com.example.app2.1.ico
                 // under the save path, so a new version fetches a fresh icon.
-                string apkiconfilepath = SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.ApkName + si.Version + ".ico";
+                string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.ApkName + si.Version + ".ico";
                 if (!File.Exists(apkiconfilepath))
                 {
                     #region 启动线程获取新的图标
@@ -305,6 +310,7 @@ namespace GarviLin
                     // The default icon and the row are added together before the thread starts.
                     // This keeps one image per row, so image index and row index stay equal and
                     // the slot already exists when the thread writes it.
+                    si.Index = listViewPr1.Items.Count;
                     listViewPr1.LargeImageList.Images.Add(DefaultIco);
                     listViewPr1.Items.Add(lvi);
 
@@ -349,7 +355,7 @@ namespace GarviLin
             }
 
             SoftItem si = o as SoftItem;
-            string apkiconfilepath = SettingTools.Configration.Savepath + "\\ICO\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + si.ApkName + si.Version + ".ico";
+            string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.ApkName + si.Version + ".ico";
             apkiconfilepath = AdbHelper.GetIconForApk(si.ApkName, apkiconfilepath);
 
             // If the icon file cannot be loaded, the row keeps the default icon.
@@ -542,8 +548,8 @@ namespace GarviLin
             {
                 ListViewPr.RowTag cbstate;
                 cbstate = (ListViewPr.RowTag)listViewPr1.Items[listViewPr1.selectedItemIndex].Tag;
-                // Assumes row i shows SoftList[i].
-                SoftItem softinfo = SoftList[listViewPr1.selectedItemIndex];
+                // After a search row i shows SearchItems[i], otherwise SoftList[i].
+                SoftItem softinfo = (SearchItems.Count > 0 ? SearchItems : SoftList)[listViewPr1.selectedItemIndex];
 
                 #region
                 if (cbstate.CheckBoxState == false)
@@ -558,7 +564,10 @@ namespace GarviLin
                 }
                 #endregion
 
-
+                // 显示所点软件的图标和权限
+                ThreadGetPerssion = new Thread(new ParameterizedThreadStart(GetPerssionForItem));
+                ThreadGetPerssion.IsBackground = true;
+                ThreadGetPerssion.Start(softinfo);
             }
 
             // Stays true only when every row's CheckBoxState is true. With no rows it also stays
@@ -722,11 +731,20 @@ namespace GarviLin
 
         private void ShowSoftIco(object o, EventArgs e)
         {
-
+            Pic_Ico.Image = (o as SoftItem).Ico;
         }
         private void ShowSoftPerssion(object o, EventArgs e)
         {
-            
+            Panel_Items.Controls.Clear();
+            foreach (DataRow dr in (o as SoftItem).Perssion.Rows)
+            {
+                Ucquanxian uq = new Ucquanxian();
+                uq.Setlabel(dr["minTitleName"].ToString());
+                uq.SetHdqianxianName(dr["minTitleName"].ToString());
+                uq.SetTextBox(dr["xiangqing"].ToString());
+                uq.SetWrnStatus(dr["wrnStatus"].ToString() == "1", StaticImageTools.LittleiconsWarning_32);
+                Panel_Items.Controls.Add(uq);
+            }
         }
         #region 区域大小变更
         private void Pan_ItemBox_Resize(object sender, EventArgs e)

@@ -416,7 +416,8 @@ namespace GarviLin
             }
             else
             {
-                RefreshEvent(sender, e);
+                // EBookManager watches VisibleChanged and does not subscribe.
+                if (RefreshEvent != null) RefreshEvent(sender, e);
             }
             this.Pan_UninstallIng.Visible = false;
             this.Close();

@@ -61,7 +61,7 @@ namespace MP4_Converter
                 pt.StartInfo.RedirectStandardError = true;
 
                 //设置转换参数
-                param = " -i \"" + inputFile;
+                param = " -i \"" + inputFile + "\"";
 
                 //启动FFmpeg进行转换
                 pt.StartInfo.Arguments = param;

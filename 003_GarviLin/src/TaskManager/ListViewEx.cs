@@ -461,10 +461,11 @@ namespace TaskManager {
 
         /// <summary>
         /// The new height only reaches the native control when it measures items, and that happens
-        /// on WM_MEASUREITEM.
+        /// on WM_MEASUREITEM; Mono sends none and takes the row height from SmallImageList.
         /// </summary>
         public void SetItemHeight(int nHeight) {
             m_nItemHeight = nHeight;
+            SmallImageList = new ImageList { ImageSize = new Size(1, nHeight) };
         }
 
         [DefaultValue(View.LargeIcon)]

@@ -89,7 +89,7 @@ namespace TaskManager
 
             // httpTools is static, so every TaskPanel constructed replaces the logger used by all
             // tasks.
-            httpTools = new HttpTools(ActivedStat.GetSettingString("Cid"), Application.ProductVersion, ActivedStat.GetNetCardMacAddress(), ActivedStat.GetSettingString("TjUrl"));
+            AdbHelper.httpTools = httpTools = new HttpTools(ActivedStat.GetSettingString("Cid"), Application.ProductVersion, ActivedStat.GetNetCardMacAddress(), ActivedStat.GetSettingString("TjUrl"));
         }
 
         ~TaskPanel()
@@ -338,7 +338,7 @@ namespace TaskManager
                                     // it is the downloaded file itself.
                                     string ebookcontent = Path.GetDirectoryName(oi.localPath) + "\\" + oi.name + ".txt";
                                     //local内容复制至content
-                                    if (oi.localPath != ebookcontent)
+                                    if (Path.GetFullPath(oi.localPath) != Path.GetFullPath(ebookcontent))
                                     {
                                         File.Copy(oi.localPath, ebookcontent, true);
                                     }
@@ -358,7 +358,7 @@ namespace TaskManager
 
 
 
-                                    if (oi.localPath != ebookcontent)
+                                    if (Path.GetFullPath(oi.localPath) != Path.GetFullPath(ebookcontent))
                                     {
                                         File.Delete(ebookcontent);
                                     }

@@ -21,7 +21,7 @@ namespace TianjiaWindowsFormsControl
             string dxwjName = "";
             OpenFileDialog San_OpenFileDialog = new OpenFileDialog();
             // txtguanliqufen holds the category set through Setguanliqufen: "1" apps, "2" music,
-            // "3" video, "4" pictures, "6" e-books. Each block below runs only for its own value.
+            // "3" video, "4" pictures, "5" files, "6" e-books. Each block below runs only for its own value.
             if (txtguanliqufen.Text == "1")
             {
                 San_OpenFileDialog.Filter = wenjianRuanjianHouzhui;//筛选APK
@@ -63,7 +63,7 @@ namespace TianjiaWindowsFormsControl
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     dgvYingyongliebiao[1, i].ValueType = typeof(System.Drawing.Bitmap);
-                    dgvYingyongliebiao[1, i].Value = ico;
+                    dgvYingyongliebiao[1, i].Value = ico.ToBitmap();
                     // One worker is started for every row in the grid, not just the new ones. Rows
                     // added earlier are looked up again.
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
@@ -180,6 +180,21 @@ namespace TianjiaWindowsFormsControl
                 }
                 dgvYingyongliebiao.DataSource = dtTupianguanli;
                 Setlbbeizhu(_tupiandaxiaoSum.ToString(), dtTupianguanli.Rows.Count);
+                #endregion
+            }
+            if (txtguanliqufen.Text == "5")
+            {
+                San_OpenFileDialog.Multiselect = true;
+                San_OpenFileDialog.ShowDialog();
+                #region//全部文件管理添加文件
+                foreach (string fileName in San_OpenFileDialog.FileNames)
+                {
+                    FileInfo fi = new FileInfo(fileName);
+                    dtWenjianguanli.Rows.Add(null, fi.Name, AdbHelper.GetSizeByString(fi.Length.ToString()), fi.Extension.TrimStart('.'), fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), fileName);
+                    _wenjiandaxiaoSum += int.Parse(fi.Length.ToString());
+                }
+                dgvYingyongliebiao.DataSource = dtWenjianguanli;
+                Setlbbeizhu(_wenjiandaxiaoSum.ToString(), dtWenjianguanli.Rows.Count);
                 #endregion
             }
             if (txtguanliqufen.Text == "6")
@@ -299,7 +314,8 @@ namespace TianjiaWindowsFormsControl
                     // When the media tags give no title, the file name, the PC file length and the
                     // duration from ConvertDLL are used instead, and the singer shows the
                     // TU_author text.
-                    GetSingerName(_yingyongUri, out sw_Name, out sw_geshou, out sw_bofangshichang, out daxiao);
+                    // WMP 是 COM 组件，这里没有：不读媒体标签，标题、大小和时长由下面的文件名、文件长度和 ConvertDLL 得出
+                    //GetSingerName(_yingyongUri, out sw_Name, out sw_geshou, out sw_bofangshichang, out daxiao);
                     if (sw_Name == "")
                     {
                         sw_Name = Path.GetFileNameWithoutExtension(_yingyongUri);
@@ -454,7 +470,7 @@ namespace TianjiaWindowsFormsControl
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     dgvYingyongliebiao[1, i].ValueType = typeof(System.Drawing.Bitmap);
-                    dgvYingyongliebiao[1, i].Value = ico;
+                    dgvYingyongliebiao[1, i].Value = ico.ToBitmap();
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
                     new_Thread.Start(i);
@@ -657,8 +673,8 @@ namespace TianjiaWindowsFormsControl
             author = "";
             duration = "";
             filesize = "";
-            // A new player is created for each file and released at the end with close
-            // and a forced collection (WMPLib is a plain class here, no COM object to release).
+            // A new player is created for each file and released at the end with close,
+            // FinalReleaseComObject and a forced collection.
             WMPLib.WindowsMediaPlayerClass wmp = new WMPLib.WindowsMediaPlayerClass();
             try
             {
@@ -685,6 +701,7 @@ namespace TianjiaWindowsFormsControl
             }
             catch { title = ""; author = ""; duration = ""; filesize = ""; }
             wmp.close();
+            Marshal.FinalReleaseComObject(wmp);
             wmp = null;
             GC.Collect();
         }
@@ -899,6 +916,35 @@ namespace TianjiaWindowsFormsControl
                 lbwrn.Visible = false;
                 lbchenghao.Visible = false;
                 Setlbbeizhu(_tupiandaxiaoSum.ToString(), dtTupianguanli.Rows.Count);
+            }
+            if (txtguanliqufen.Text == "5")
+            {
+                dgvYingyongliebiao.DataSource = dtWenjianguanli;
+                dgvYingyongliebiao.Columns[0].Width = weizhi;
+                dgvYingyongliebiao.Columns[1].Width = weizhi * 4;
+                dgvYingyongliebiao.Columns[2].Width = weizhi * 2;
+                dgvYingyongliebiao.Columns[3].Width = weizhi;
+                dgvYingyongliebiao.Columns[4].Width = weizhi * 2;
+                dgvYingyongliebiao.Columns[1].HeaderText = AdbTools.StaticConstantWordage.SMU_Name;
+                dgvYingyongliebiao.Columns[2].HeaderText = AdbTools.StaticConstantWordage.SC_columnHeader3;
+                dgvYingyongliebiao.Columns[3].HeaderText = AdbTools.StaticConstantWordage.SC_columnHeader2;
+                dgvYingyongliebiao.Columns[4].HeaderText = "修改时间";
+                dgvYingyongliebiao.Columns[1].ReadOnly = true;
+                dgvYingyongliebiao.Columns[2].ReadOnly = true;
+                dgvYingyongliebiao.Columns[3].ReadOnly = true;
+                dgvYingyongliebiao.Columns[4].ReadOnly = true;
+                dgvYingyongliebiao.Columns[5].Visible = false;
+                lbshifouzhuanma.Visible = false;
+                ckshifouzhuanma.Visible = false;
+                lbzhuanmageshi.Visible = false;
+                cmbzhuanmageshi.Visible = false;
+                lbfenbianlv.Visible = false;
+                cmbfenbianlv.Visible = false;
+                txtkuan.Visible = false;
+                txtchang.Visible = false;
+                lbwrn.Visible = false;
+                lbchenghao.Visible = false;
+                Setlbbeizhu(_wenjiandaxiaoSum.ToString(), dtWenjianguanli.Rows.Count);
             }
             if (txtguanliqufen.Text == "6")
             {
@@ -1499,7 +1545,7 @@ namespace TianjiaWindowsFormsControl
                 if (!addfileFlg)//如果正在添加文件，则不需要判断“确定按钮”的启动或禁用问题
                 {
                     bool IfEnabled = false;
-                    if (txtguanliqufen.Text == "3")
+                    // Every view, as after adding files: any ticked row (video: a valid custom size).
                     {
                         foreach (DataGridViewRow dgv in dgvYingyongliebiao.Rows)
                         {

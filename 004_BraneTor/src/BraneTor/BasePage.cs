@@ -58,6 +58,7 @@ namespace BraneTor
             cdm.Location = new Point((this.Width - cdm.Width) / 2, (this.Height - cdm.Height) / 2);
             this.Controls.Add(cdm);
             this.cdm.Hide();
+            this.cdm.VisibleChanged += new EventHandler(cdm_VisibleChanged);
 
             this.selectPhone1.SelectPhoneEvent += new SelectPhone.SelectPhoneHandle(selectPhone1_SelectPhoneEvent);
             this.selectPhone1.refreshEvent += new EventHandler(selectPhone1_refreshEvent);
@@ -72,6 +73,12 @@ namespace BraneTor
             this.TB_Recovery.DrawText = StaticConstantWordage.BP_TB_Recovery;
             this.TB_ChangePhone.UpdateImage(StaticImageTools.AutoButtonImage, 25);
             this.Panel_OffLine.BringToFront();
+            //sdm 和 cdm 在构造时已建好句柄（加入首页之前），Mono 不会把它们移到首页上：重新加入一次
+            foreach (Control c in new Control[] { sdm, cdm })
+            {
+                this.Controls.Remove(c);
+                this.Controls.Add(c);
+            }
 
             //启动时已插着的手机
             Thread t = new Thread(new ThreadStart(GetClientFromUsb));
@@ -110,7 +117,7 @@ namespace BraneTor
                     USBClass.DeviceProperties dp = new USBClass.DeviceProperties();
                     dp.DeviceSerialNumber = adc.AdbId;
                     dp.DeviceProduct = adc.Model;
-                    dp.InstanceID = string.Empty;
+                    dp.InstanceID = adc.AdbId;
                     dp.HardID = string.Empty;
                     dp.DiskName = string.Empty;
                     this.selectPhone1.AddClient(dp, USBClass.CheckIfDriverInstalled(dp.HardID, dp.DeviceSerialNumber) ? ClientType.Normal : ClientType.Offline);
@@ -165,6 +172,27 @@ namespace BraneTor
             Thread t = new Thread(new ParameterizedThreadStart(ConnectClient));
             t.IsBackground = true;
             t.Start(pdi);
+        }
+
+        /// <summary>
+        /// 驱动安装窗口关闭：安装成功的手机改为正常并连接
+        /// </summary>
+        private void cdm_VisibleChanged(object sender, EventArgs e)
+        {
+            if (this.cdm.Visible || !this.cdm.Success)
+            {
+                return;
+            }
+            this.cdm.Success = false;
+            SelectPhone.picDeviceInfo pdi = this.cdm.UsbDeviceProperties;
+            pdi.ct = ClientType.Normal;
+            int index = this.selectPhone1.PList.FindIndex(delegate(SelectPhone.picDeviceInfo p) { return p.sid.Equals(pdi.sid); });
+            if (index >= 0)
+            {
+                this.selectPhone1.PList[index] = pdi;
+                this.selectPhone1.RefreshPhoneList();
+            }
+            selectPhone1_SelectPhoneEvent(pdi);
         }
 
         /// <summary>

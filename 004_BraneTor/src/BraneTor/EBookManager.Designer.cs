@@ -418,7 +418,7 @@ namespace BraneTor
 			this.sdm.Hide();
 			
 			uim.Anchor=AnchorStyles.None;
-			uim.TopLevel=false;//uim 是 Form：不能用透明底色，要作子控件加入须先 TopLevel=false
+			uim.StartPosition=FormStartPosition.CenterScreen;//uim 是 Form：以 ShowDialog 模态弹出，不加入 Controls
 			uim.Size=new Size(440,200);
 			uim.mo=mop;
 
@@ -426,13 +426,12 @@ namespace BraneTor
 			uim.Location=new Point(this.Location.X+(this.Width-this.uim.Width)/2,this.Location.Y+(this.Height-this.uim.Height)/2);
 			
 			
-			this.Controls.Add(uim);
 			this.uim.Hide();
 			//图片上传
 			
 			this.tjuc = new TianjiaUserControl();
 			this.tjuc.Anchor=AnchorStyles.None;
-			this.tjuc.TopLevel=false;//tjuc 也是 Form
+			this.tjuc.StartPosition=FormStartPosition.CenterScreen;//tjuc 也是 Form，模态弹出
 			this.tjuc.Size=new Size(698,418);
 			
 			this.tjuc.Location=new Point(this.Location.X+(this.Width-this.tjuc.Width)/2,this.Location.Y+(this.Height-this.tjuc.Height)/2);
@@ -440,7 +439,6 @@ namespace BraneTor
 			this.tjuc.Setguanliqufen("6");
 			this.tjuc.mo=this.mop;
 		    this.tjuc.SetTitleName("添加电子书");
-			this.Controls.Add(tjuc);
 			this.tjuc.Hide();
 			
 			this._stringFormat = new StringFormat();
@@ -622,7 +620,7 @@ namespace BraneTor
 				Trace.WriteLine("完成电子书下载");
 				try{
 					if(eb.ImageLocalPath!="")
-					   ImageList.Images.Add(new Bitmap(eb.ImageLocalPath));
+					   ImageList.Images.Add(new Bitmap(eb.ImageLocalPath.Replace(@"\","/")));
 					else
 						ImageList.Images.Add(new Bitmap(StaticImageTools.Ebookdefult));
 					
@@ -728,7 +726,8 @@ namespace BraneTor
 		private void TB_AddEbook_Click(object sender, EventArgs e)
 		{
 			this.tjuc.SaveDirPath=AdbHelper.SdCard.Path+"/jalletoEbook";
-			this.tjuc.SetdgvYingyongliebiaoHeader();
+			if(this.tjuc.IsHandleCreated)//首次弹出时由 Load 建表头
+				this.tjuc.SetdgvYingyongliebiaoHeader();
 			this.tjuc.ShowDialog();
 		}
 		
@@ -1200,7 +1199,7 @@ namespace BraneTor
 				    Trace.WriteLine("完成电子书下载");
 				    try{
 				    if(eb.ImageLocalPath!="")
-					   ImageList.Images.Add(new Bitmap(eb.ImageLocalPath));
+					   ImageList.Images.Add(new Bitmap(eb.ImageLocalPath.Replace(@"\","/")));
 				    else
 						ImageList.Images.Add(new Bitmap(StaticImageTools.Ebookdefult));
 				

@@ -80,6 +80,7 @@ namespace BraneTor
             this.TB_AddImage.State4 = 3;
             this.TB_AddImage.TabIndex = 0;
             this.TB_AddImage.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_AddImage.Click += new System.EventHandler(this.TB_AddImage_Click);
             // 
             // TB_Delete
             // 
@@ -100,6 +101,7 @@ namespace BraneTor
             this.TB_Delete.State4 = 3;
             this.TB_Delete.TabIndex = 1;
             this.TB_Delete.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Delete.Click += new System.EventHandler(this.TB_Delete_Click);
             // 
             // TB_DownLoadFile
             // 
@@ -120,6 +122,7 @@ namespace BraneTor
             this.TB_DownLoadFile.State4 = 3;
             this.TB_DownLoadFile.TabIndex = 2;
             this.TB_DownLoadFile.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_DownLoadFile.Click += new System.EventHandler(this.TB_DownLoadFile_Click);
             // 
             // TB_Rest
             // 
@@ -140,6 +143,7 @@ namespace BraneTor
             this.TB_Rest.State4 = 3;
             this.TB_Rest.TabIndex = 3;
             this.TB_Rest.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Rest.Click += new System.EventHandler(this.TB_Rest_Click);
             // 
             // searchBox
             // 
@@ -195,6 +199,7 @@ namespace BraneTor
             this.ListV_Image.TabIndex = 9;
             this.ListV_Image.UseCompatibleStateImageBehavior = false;
             this.ListV_Image.VBar = null;
+            this.ListV_Image.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.ListV_Image_MouseDoubleClick);
             // 
             // ImageList
             // 

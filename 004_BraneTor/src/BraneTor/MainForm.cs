@@ -695,7 +695,7 @@ namespace BraneTor
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(940, 630);
@@ -1369,6 +1369,7 @@ namespace BraneTor
                 this.FormPanel.Controls.Remove(sum);
                 this.FormPanel.Controls.Remove(im);
                 this.FormPanel.Controls.Remove(wb);
+                this.FormPanel.Controls.Remove(ebook);
 
                 AddForm();
 
@@ -1766,9 +1767,9 @@ namespace BraneTor
             {
                 return;
             }
-            if (!Directory.Exists(SettingTools.Configration.Savepath + "\\DownLoad"))
+            if (!Directory.Exists(SettingTools.Configration.Savepath + "\\Download"))
             {
-                Directory.CreateDirectory(SettingTools.Configration.Savepath + "\\DownLoad");
+                Directory.CreateDirectory(SettingTools.Configration.Savepath + "\\Download");
             }
 
 
@@ -1869,7 +1870,7 @@ namespace BraneTor
                         oi.localPath = SettingTools.Configration.Savepath + "\\Download\\" +
                                 linkname + "." + type;
                         if (GoOnWorking)
-                            oi.clientPath = SettingTools.Configration.EBookSaveDir + "/" + linkname + ".zip";
+                            oi.clientPath = AdbHelper.SdCard.Path + "/" + SettingTools.Configration.EBookSaveDir + "/" + linkname + ".zip";
 
                         string locapath = Path.GetFileNameWithoutExtension(oi.localPath) + ".zip";
                         if (System.IO.File.Exists(locapath))
@@ -1999,6 +2000,7 @@ namespace BraneTor
                 StreamReader stream_receive_encode = new StreamReader(webResponse.GetResponseStream());
 
                 string result = stream_receive_encode.ReadToEnd();
+                stream_receive_encode.Close();
 
                 return result;
             }

@@ -84,6 +84,7 @@ namespace BraneTor
             this.TB_Import.State4 = 3;
             this.TB_Import.TabIndex = 0;
             this.TB_Import.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Import.Click += new System.EventHandler(this.TB_Import_Click);
             // 
             // TB_Export
             // 
@@ -104,6 +105,7 @@ namespace BraneTor
             this.TB_Export.State4 = 3;
             this.TB_Export.TabIndex = 1;
             this.TB_Export.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Export.Click += new System.EventHandler(this.TB_Export_Click);
             // 
             // TB_NewDir
             // 
@@ -124,6 +126,7 @@ namespace BraneTor
             this.TB_NewDir.State4 = 3;
             this.TB_NewDir.TabIndex = 2;
             this.TB_NewDir.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_NewDir.Click += new System.EventHandler(this.TB_NewDir_Click);
             // 
             // TB_Rename
             // 
@@ -144,6 +147,7 @@ namespace BraneTor
             this.TB_Rename.State4 = 3;
             this.TB_Rename.TabIndex = 3;
             this.TB_Rename.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Rename.Click += new System.EventHandler(this.TB_Rename_Click);
             // 
             // TB_Delete
             // 
@@ -164,6 +168,7 @@ namespace BraneTor
             this.TB_Delete.State4 = 3;
             this.TB_Delete.TabIndex = 4;
             this.TB_Delete.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Delete.Click += new System.EventHandler(this.TB_Delete_Click);
             // 
             // TB_Rest
             // 
@@ -184,6 +189,7 @@ namespace BraneTor
             this.TB_Rest.State4 = 3;
             this.TB_Rest.TabIndex = 5;
             this.TB_Rest.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Rest.Click += new System.EventHandler(this.TB_Rest_Click);
             // 
             // Pan_Left
             // 
@@ -231,6 +237,7 @@ namespace BraneTor
             this.listView1.TabIndex = 0;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.Details;
+            this.listView1.DoubleClick += new System.EventHandler(this.listView1_DoubleClick);
             // 
             // columnHeader1
             // 
@@ -259,6 +266,7 @@ namespace BraneTor
             this.treeView1.Name = "treeView1";
             this.treeView1.Size = new System.Drawing.Size(208, 426);
             this.treeView1.TabIndex = 3;
+            this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
             // 
             // NewFileManager
             // 

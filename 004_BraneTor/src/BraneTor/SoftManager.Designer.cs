@@ -43,6 +43,7 @@ namespace BraneTor
             this.searchBox = new GarviLin.SearchBox();
             this.label1 = new System.Windows.Forms.Label();
             this.softListControl1 = new GarviLin.SoftListControl();
+            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.Pan_Top.SuspendLayout();
             this.Pan_Left.SuspendLayout();
             this.Pan_Content.SuspendLayout();
@@ -82,6 +83,7 @@ namespace BraneTor
             this.TB_Install.State4 = 3;
             this.TB_Install.TabIndex = 0;
             this.TB_Install.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Install.Click += new System.EventHandler(this.TB_Install_Click);
             // 
             // TB_UnInstall
             // 
@@ -102,6 +104,7 @@ namespace BraneTor
             this.TB_UnInstall.State4 = 3;
             this.TB_UnInstall.TabIndex = 1;
             this.TB_UnInstall.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_UnInstall.Click += new System.EventHandler(this.TB_UnInstall_Click);
             // 
             // TB_Export
             // 
@@ -122,6 +125,7 @@ namespace BraneTor
             this.TB_Export.State4 = 3;
             this.TB_Export.TabIndex = 2;
             this.TB_Export.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Export.Click += new System.EventHandler(this.TB_Export_Click);
             // 
             // TB_Rest
             // 
@@ -142,6 +146,7 @@ namespace BraneTor
             this.TB_Rest.State4 = 3;
             this.TB_Rest.TabIndex = 3;
             this.TB_Rest.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Rest.Click += new System.EventHandler(this.TB_Rest_Click);
             // 
             // searchBox
             // 
@@ -319,5 +324,6 @@ namespace BraneTor
         private GarviLin.SearchBox searchBox;
         private System.Windows.Forms.Label label1;
         private GarviLin.SoftListControl softListControl1;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
     }
 }

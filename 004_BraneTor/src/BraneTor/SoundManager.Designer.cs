@@ -41,6 +41,7 @@ namespace BraneTor
             this.searchBox = new GarviLin.SearchBox();
             this.label1 = new System.Windows.Forms.Label();
             this.soundListControl1 = new GarviLin.SoundListControl();
+            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.Pan_Top.SuspendLayout();
             this.Pan_Left.SuspendLayout();
             this.Pan_Content.SuspendLayout();
@@ -80,6 +81,7 @@ namespace BraneTor
             this.TB_Add.State4 = 3;
             this.TB_Add.TabIndex = 0;
             this.TB_Add.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Add.Click += new System.EventHandler(this.TB_Add_Click);
             // 
             // TB_Delete
             // 
@@ -100,6 +102,7 @@ namespace BraneTor
             this.TB_Delete.State4 = 3;
             this.TB_Delete.TabIndex = 1;
             this.TB_Delete.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Delete.Click += new System.EventHandler(this.TB_Delete_Click);
             // 
             // TB_Export
             // 
@@ -120,6 +123,7 @@ namespace BraneTor
             this.TB_Export.State4 = 3;
             this.TB_Export.TabIndex = 2;
             this.TB_Export.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Export.Click += new System.EventHandler(this.TB_Export_Click);
             // 
             // TB_Rest
             // 
@@ -140,6 +144,7 @@ namespace BraneTor
             this.TB_Rest.State4 = 3;
             this.TB_Rest.TabIndex = 3;
             this.TB_Rest.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Rest.Click += new System.EventHandler(this.TB_Rest_Click);
             // 
             // searchBox
             // 
@@ -195,6 +200,7 @@ namespace BraneTor
             this.TB_Music.State4 = 3;
             this.TB_Music.TabIndex = 4;
             this.TB_Music.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Music.Click += new System.EventHandler(this.TB_Nav_Click);
             // 
             // TB_Video
             // 
@@ -215,6 +221,7 @@ namespace BraneTor
             this.TB_Video.State4 = 3;
             this.TB_Video.TabIndex = 5;
             this.TB_Video.Textpoint = new System.Drawing.Point(20, 5);
+            this.TB_Video.Click += new System.EventHandler(this.TB_Nav_Click);
             // 
             // Pan_Content
             // 
@@ -248,6 +255,7 @@ namespace BraneTor
             this.Name = "SoundManager";
             this.Text = "SoundManager";
             this.Load += new System.EventHandler(this.SoundManager_Load);
+            this.VisibleChanged += new System.EventHandler(this.SoundManager_VisibleChanged);
             this.Pan_Top.ResumeLayout(false);
             this.Pan_Left.ResumeLayout(false);
             this.Pan_Left.PerformLayout();
@@ -269,5 +277,6 @@ namespace BraneTor
         private GarviLin.SearchBox searchBox;
         private System.Windows.Forms.Label label1;
         private GarviLin.SoundListControl soundListControl1;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
     }
 }

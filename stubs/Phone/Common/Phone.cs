@@ -12,6 +12,7 @@
 //   sdcard/               the storage card, /sdcard on the phone (no folder: no card)
 //   data/app/             installed apps, <package>-1.apk (phone memory)
 //   sdcard/.android_secure/  installed apps, <package>-1.asec (apps moved to the card)
+//   system/app/           system apps, <package>.apk (cannot be uninstalled)
 //   data/contacts/        contact records, one file each; data/sms/ short messages, one file each
 // A device path /x/y is the file <phone folder>/x/y.
 using System;
@@ -230,7 +231,8 @@ namespace PhoneStandIn
                 {
                     foreach (string e in System.IO.Directory.GetFileSystemEntries(cur))
                     {
-                        if (Mangle(Path.GetFileName(e)) == name)
+                        // a phone's card (FAT) ignores the case of names
+                        if (string.Equals(Mangle(Path.GetFileName(e)), name, StringComparison.OrdinalIgnoreCase))
                         {
                             next = e;
                             break;
@@ -440,13 +442,14 @@ namespace PhoneStandIn
                     return AppFile(package, sd);
                 }
             }
-            return null;
+            string sys = Path.Combine(Dir, "system", "app", package + ".apk");
+            return System.IO.File.Exists(sys) ? sys : null;
         }
 
         public List<string> Packages()
         {
             List<string> list = new List<string>();
-            foreach (string d in new string[] { Path.Combine(Dir, "data", "app"), Path.Combine(SdCardDir, ".android_secure") })
+            foreach (string d in new string[] { Path.Combine(Dir, "data", "app"), Path.Combine(SdCardDir, ".android_secure"), Path.Combine(Dir, "system", "app") })
             {
                 if (System.IO.Directory.Exists(d))
                 {
@@ -456,6 +459,10 @@ namespace PhoneStandIn
                         if (n.EndsWith("-1"))
                         {
                             list.Add(n.Substring(0, n.Length - 2));
+                        }
+                        else if (IsSystemApp(f) && f.EndsWith(".apk") && !list.Contains(n))
+                        {
+                            list.Add(n);
                         }
                     }
                 }
@@ -498,7 +505,7 @@ namespace PhoneStandIn
             {
                 return "Failure [INSTALL_FAILED_INSUFFICIENT_STORAGE]";
             }
-            if (old != null)
+            if (old != null && !IsSystemApp(old))
             {
                 System.IO.File.Delete(old);
             }
@@ -509,10 +516,15 @@ namespace PhoneStandIn
             return "Success";
         }
 
+        bool IsSystemApp(string apk)
+        {
+            return Path.GetDirectoryName(apk) == Path.Combine(Dir, "system", "app");
+        }
+
         public string Uninstall(string package)
         {
             string apk = FindApp(package);
-            if (apk == null)
+            if (apk == null || IsSystemApp(apk))
             {
                 return "Failure";
             }

@@ -736,11 +736,16 @@ namespace PhoneStandIn
             return string.Join(",", parts.ToArray());
         }
 
-        // ResumeContact:<N> / ResumeMMS:<N>: ack, then N records (4-byte little-endian length + data), each acked, then a last ack.
+        // ResumeContact:<N> / ResumeMMS:<N>: clears the old records, ack, then N records (4-byte little-endian length + data), each acked, then a last ack.
         static void Resume(Socket s, string arg, string dir, string ext)
         {
             int n;
             int.TryParse(arg.Trim(), out n);
+            // the phone's own records go first (Recovery shows "deleting" until this ack)
+            foreach (string f in System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir) : new string[0])
+            {
+                System.IO.File.Delete(f);
+            }
             s.Send(new byte[] { 0 });
             for (int i = 0; i < n; i++)
             {
