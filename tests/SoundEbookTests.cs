@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AdbTools;
 using BraneTor;
@@ -92,6 +93,29 @@ namespace Tests
             Directory.CreateDirectory(Path.GetDirectoryName(local));
             Ffmpeg("-f lavfi -i sine=frequency=440:duration=" + seconds + " -metadata title=\"" + title + "\" -metadata artist=\"" + artist + "\" -y \"" + local + "\"");
             return local;
+        }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11")]
+        private static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        [DllImport("libX11")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>Where c's X window stands among its siblings on screen, bottom first (Mono's Handle is the inner of its two windows).</summary>
+        private static int Stacking(Control c)
+        {
+            IntPtr d = XOpenDisplay(IntPtr.Zero), root, whole, parent, children;
+            int n;
+            XQueryTree(d, c.Handle, out root, out whole, out children, out n);
+            XQueryTree(d, whole, out root, out parent, out children, out n);
+            XQueryTree(d, parent, out root, out parent, out children, out n);
+            IntPtr[] siblings = new IntPtr[n];
+            Marshal.Copy(children, siblings, 0, n);
+            XCloseDisplay(d);
+            return Array.IndexOf(siblings, whole);
         }
 
         private static void Ffmpeg(string args)
@@ -220,6 +244,13 @@ namespace Tests
             }
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 2, 30000));
+            //the pointer on row 0 shows its play button, on screen above the list's own item area
+            slc.listViewPr1.mouseMovein = 0;
+            Call(slc, "listViewPr1_MouseMove");
+            Application.DoEvents();
+            Control play = slc.listViewPr1.GetEmbeddedControl(1, 0, DockStyle.Fill);
+            Assert.True(play.Visible);
+            Assert.True(Stacking(play) > Stacking(Get<Control>(slc.listViewPr1, "item_control")));
             slc.listViewPr1.mouseMovein = 0;
             Click(slc.listViewPr1.GetEmbeddedControl(1, 0, DockStyle.Fill));
             Assert.True(BraneTorWindow.WaitFor(() => Get<clsMCI>(slc, "cm").mc.state == clsMCI.State.Playing, 30000));

@@ -191,9 +191,12 @@ namespace Tests
                     ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
                     ListViewItem row = lv.Items[0];
                     int x = row.SubItems[1].Bounds.Right - 35, y = row.SubItems[2].Bounds.Bottom - 10;
-                    MethodInfo wndProc = typeof(ListViewEx).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-                    wndProc.Invoke(lv, new object[] { Message.Create(lv.Handle, 0x0201, IntPtr.Zero, (IntPtr)((y << 16) | x)) });
-                    wndProc.Invoke(lv, new object[] { Message.Create(lv.Handle, 0x0202, IntPtr.Zero, (IntPtr)((y << 16) | x)) });
+                    //the row's progress bar lies over the text there and hands the press on to the list
+                    Control bar = lv.GetChildAtPoint(new System.Drawing.Point(x, y));
+                    Assert.Same(oi.pWord, bar);
+                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x - bar.Left, y - bar.Top, 0);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
                     Assert.True(BraneTorWindow.WaitFor(() => oi.isFinished, 30000), "the retried download did not finish");
                     Assert.False(oi.isFailed);
                     Assert.Equal(song, File.ReadAllBytes(Path.Combine(save, "Download", "晚到的歌-4.mp3")));

@@ -1822,6 +1822,13 @@ namespace GarviLin
                     ec.Control.Visible = visible;
                 }
             }
+            // Mono stacks a control shown after the list has its handle under the list's own
+            // item area; laying the list out again puts the shown controls back on top.
+            if (visible)
+            {
+                BeginUpdate();
+                EndUpdate();
+            }
         }
 
         public void SetBackgroundColorPaint(bool backgroundColorPaint)

@@ -329,6 +329,10 @@ namespace TaskManager {
             _embeddedControls.Add(ec);
             // attach Click event handler
             c.Click += new EventHandler(_embeddedControl_Click);
+            // A press on the control counts as a press on the list at that point, so the retry
+            // text under a Fill control still takes clicks.
+            c.MouseDown += delegate(object s, MouseEventArgs e) { OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta)); };
+            c.MouseUp += delegate(object s, MouseEventArgs e) { OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta)); };
             // add the control to the collection
             Controls.Add(c);
 
@@ -1023,6 +1027,25 @@ lvi.SubItems[2].Bounds.Bottom - 20, 40, 20);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Under Mono presses land on the list's inner item control and come here only as mouse
+        /// events, so a single left press or release is handed to WndProc as its message. Under
+        /// Windows WndProc keeps those messages and no such event is raised.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e) {
+            base.OnMouseDown(e);
+            Message m = Message.Create(Handle, WM_LBUTTONDOWN, IntPtr.Zero, (IntPtr)((e.Y << 16) | e.X));
+            if (e.Button == MouseButtons.Left && e.Clicks == 1)
+                WndProc(ref m);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e) {
+            base.OnMouseUp(e);
+            Message m = Message.Create(Handle, WM_LBUTTONUP, IntPtr.Zero, (IntPtr)((e.Y << 16) | e.X));
+            if (e.Button == MouseButtons.Left)
+                WndProc(ref m);
         }
 
         //窗口信息，类似外挂
