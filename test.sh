@@ -13,6 +13,13 @@ for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/*.cs | awk '{print
   out=$(run -class "Tests.$class" 2>&1); r=$?
   echo "$out"
   line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" <<<"$out" | tail -1)
+  if [ -z "$line" ] && grep -q "Native Crash Reporting" <<<"$out"; then
+    # Mono/libgdiplus now and then crash natively under a window; such a class (not a failed one) runs once more.
+    echo "$class: the runner crashed in native code; running the class once more"
+    out=$(run -class "Tests.$class" 2>&1); r=$?
+    echo "$out"
+    line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" <<<"$out" | tail -1)
+  fi
   if [ -z "$line" ]; then echo "$class: the runner ended without a summary (exit $r)"; errors=$((errors + 1)); rc=1; continue; fi
   [ "$r" = 0 ] || rc=1
   total=$((total + $(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")))

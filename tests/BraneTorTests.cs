@@ -123,6 +123,57 @@ namespace Tests
     }
 
     /// <summary>
+    /// Reaching into the screens and answering the dialogs a job opens, for the tests of BraneTor's screens (using static Tests.Ui).
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>A field of o or of one of its base classes.</summary>
+        public static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                {
+                    return (T)f.GetValue(o);
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        public static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>Once a form of the given type opens (a modal dialog of the job), runs act on it.</summary>
+        public static void Answer(string typeName, Action<Form> act)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == typeName && f.Visible)
+                    {
+                        t.Stop();
+                        act(f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+        }
+    }
+
+    /// <summary>
     /// BraneTor's main window: start-up, connecting a phone, losing it.
     /// </summary>
     public class BraneTorTests : IDisposable

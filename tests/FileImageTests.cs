@@ -1,13 +1,13 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using AdbTools;
 using BraneTor;
 using GarviLin;
 using TianjiaWindowsFormsControl;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -54,50 +54,6 @@ namespace Tests
                 }
                 b.Save(local, devicePath.EndsWith(".png") ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
             }
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                {
-                    return (T)f.GetValue(o);
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-            Application.DoEvents();
-        }
-
-        /// <summary>Once a form of the given type opens (a modal dialog of the job), runs act on it.</summary>
-        private static void Answer(string typeName, Action<Form> act)
-        {
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == typeName && f.Visible)
-                    {
-                        t.Stop();
-                        act(f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
         }
 
         /// <summary>The file dialog gets a local file and opens it.</summary>

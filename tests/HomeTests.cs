@@ -11,6 +11,7 @@ using AdbTools;
 using BraneTor;
 using GarviLin;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -52,16 +53,6 @@ namespace Tests
             RemoveForward("HOME2");
             phone.Dispose();
             try { Directory.Delete(dir, true); } catch { }
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
         private static void Click(Control c)

@@ -79,16 +79,6 @@ namespace Tests
             return apk;
         }
 
-        private static T F<T>(object o, string name)
-        {
-            Type t = o.GetType();
-            while (t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-            {
-                t = t.BaseType;
-            }
-            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         private static void Call(object o, string method, params object[] args)
         {
             Type t = o.GetType();
@@ -105,7 +95,7 @@ namespace Tests
         private SoftListControl Open(BraneTorWindow w)
         {
             w.Click("Tb_SoftManager");
-            SoftListControl slc = F<SoftListControl>(w.Field<SoftManager>("sm"), "softListControl1");
+            SoftListControl slc = Ui.Get<SoftListControl>(w.Field<SoftManager>("sm"), "softListControl1");
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 3, 30000), "the user apps were not listed");
             return slc;
         }
@@ -175,18 +165,18 @@ namespace Tests
                 Assert.Equal("1.0", row.SubItems[5].Text);
                 Assert.Equal(StaticConstantWordage.SM_MoveToSD, row.SubItems[6].Text);
                 Assert.NotNull(Row(slc, "com.jalleto"));
-                Assert.True(BraneTorWindow.WaitFor(() => F<TitileButton>(sm, "TB_System").DrawText == "系统软件 (1)", 5000));
-                Assert.Equal("用户软件 (3)", F<TitileButton>(sm, "TB_User").DrawText);
+                Assert.True(BraneTorWindow.WaitFor(() => Ui.Get<TitileButton>(sm, "TB_System").DrawText == "系统软件 (1)", 5000));
+                Assert.Equal("用户软件 (3)", Ui.Get<TitileButton>(sm, "TB_User").DrawText);
                 //the icon comes from the phone (GetIcon)
                 string ico = SettingTools.Configration.Savepath + "/ICO/SOFTPHONE1/com.example.camera1.0.ico/com.example.camera.ico";
                 Assert.True(BraneTorWindow.WaitFor(() => File.Exists(ico), 5000));
 
-                Call(sm, "TB_Nav_Click", F<TitileButton>(sm, "TB_System"), EventArgs.Empty);
+                Call(sm, "TB_Nav_Click", Ui.Get<TitileButton>(sm, "TB_System"), EventArgs.Empty);
                 Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1 && Row(slc, "com.android.settings") != null, 20000));
                 Assert.Equal("Settings", Row(slc, "com.android.settings").SubItems[2].Text);
                 Assert.Equal("", Row(slc, "com.android.settings").SubItems[6].Text);
 
-                Call(sm, "TB_Nav_Click", F<TitileButton>(sm, "TB_Update"), EventArgs.Empty);
+                Call(sm, "TB_Nav_Click", Ui.Get<TitileButton>(sm, "TB_Update"), EventArgs.Empty);
                 Assert.True(BraneTorWindow.WaitFor(() => slc.Lab_SerachInfo.Visible, 20000));
                 Assert.Empty(slc.listViewPr1.Items);
                 Assert.Empty(uiErrors);
@@ -199,7 +189,7 @@ namespace Tests
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 SoftListControl slc = Open(w);
-                SearchBox sb = F<SearchBox>(w.Field<SoftManager>("sm"), "searchBox");
+                SearchBox sb = Ui.Get<SearchBox>(w.Field<SoftManager>("sm"), "searchBox");
                 sb.GetText = "CAM";
                 Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1 && Row(slc, "com.example.camera") != null, 5000));
                 sb.GetText = "example.NOTES";
@@ -224,26 +214,26 @@ namespace Tests
                 {
                     Answer("DialogForm", delegate (Form fd)
                     {
-                        object dialog = F<object>(fd, "owner");
-                        F<ComboBox>(dialog, "fileNameComboBox").Text = game;
-                        F<Button>(dialog, "openSaveButton").PerformClick();
+                        object dialog = Ui.Get<object>(fd, "owner");
+                        Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = game;
+                        Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
                     });
-                    Call(F<Control>(tjuc, "Tb_AddFile"), "OnClick", EventArgs.Empty);
-                    DataGridView grid = F<DataGridView>(tjuc, "dgvYingyongliebiao");
+                    Call(Ui.Get<Control>(tjuc, "Tb_AddFile"), "OnClick", EventArgs.Empty);
+                    DataGridView grid = Ui.Get<DataGridView>(tjuc, "dgvYingyongliebiao");
                     //the row is filled by a worker that writes into the grid: wait without pumping meanwhile
                     Stopwatch sw = Stopwatch.StartNew();
-                    while (sw.ElapsedMilliseconds < 60000 && !("3.0".Equals(grid[3, 0].Value) && !F<bool>(tjuc, "addfileFlg")))
+                    while (sw.ElapsedMilliseconds < 60000 && !("3.0".Equals(grid[3, 0].Value) && !Ui.Get<bool>(tjuc, "addfileFlg")))
                     {
                         Thread.Sleep(100);
                     }
                     if (BraneTorWindow.WaitFor(() => "Game".Equals(grid[2, 0].Value), 1000))
                     {
-                        F<CheckBox>(tjuc, "chquanxuan").Checked = true;
-                        Call(F<Control>(tjuc, "Tb_Ok"), "OnClick", EventArgs.Empty);
+                        Ui.Get<CheckBox>(tjuc, "chquanxuan").Checked = true;
+                        Call(Ui.Get<Control>(tjuc, "Tb_Ok"), "OnClick", EventArgs.Empty);
                     }
                     else
                     {
-                        Call(F<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty);
+                        Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty);
                     }
                 });
                 Call(sm, "TB_Install_Click", sm, EventArgs.Empty);
@@ -274,7 +264,7 @@ namespace Tests
                 IAsyncResult posted = http.BeginGetContext(null, null);
                 ClickRow(slc, "com.example.notes");
                 Assert.Single(slc.SelectedItems);
-                Answer("UnInstallMessageBox", f => Call(F<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
+                Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
                 Call(w.Field<SoftManager>("sm"), "TB_UnInstall_Click", this, EventArgs.Empty);
 
                 Assert.False(File.Exists(phone.Local("/data/app/com.example.notes-1.apk")));
@@ -292,7 +282,7 @@ namespace Tests
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 SoftListControl slc = Open(w);
-                Answer("UnInstallMessageBox", f => Call(F<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
+                Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
                 //the uninstall button lies 180 px left of the row's right edge
                 PressInRow(slc, "com.example.camera", Row(slc, "com.example.camera").Bounds.Right - 170);
                 Assert.False(File.Exists(phone.Local("/data/app/com.example.camera-1.apk")));
@@ -309,10 +299,10 @@ namespace Tests
                 ClickRow(slc, "com.example.camera");
                 Assert.True(BraneTorWindow.WaitFor(() => slc.Panel_Items.Controls.Count == 2, 10000));
                 Ucquanxian cam = (Ucquanxian)slc.Panel_Items.Controls[0];
-                Assert.Equal("CAMERA", F<Label>(cam, "lbquanxianName").Text);
-                Assert.Equal("android.permi\r\nssion.CAMERA", F<Label>(cam, "lbXiangxineirong").Text);
-                Assert.True(F<PictureBox>(cam, "picJingao").Visible);
-                Assert.False(F<PictureBox>((Ucquanxian)slc.Panel_Items.Controls[1], "picJingao").Visible);
+                Assert.Equal("CAMERA", Ui.Get<Label>(cam, "lbquanxianName").Text);
+                Assert.Equal("android.permi\r\nssion.CAMERA", Ui.Get<Label>(cam, "lbXiangxineirong").Text);
+                Assert.True(Ui.Get<PictureBox>(cam, "picJingao").Visible);
+                Assert.False(Ui.Get<PictureBox>((Ucquanxian)slc.Panel_Items.Controls[1], "picJingao").Visible);
             }
         }
 
@@ -326,8 +316,8 @@ namespace Tests
                 SoftListControl slc = Open(w);
                 SoftManager sm = w.Field<SoftManager>("sm");
                 ClickRow(slc, "com.example.camera");
-                F<FolderBrowserDialog>(sm, "folderBrowserDialog1").SelectedPath = to;
-                Answer("DialogForm", f => F<Button>(F<object>(f, "owner"), "okButton").PerformClick());
+                Ui.Get<FolderBrowserDialog>(sm, "folderBrowserDialog1").SelectedPath = to;
+                Answer("DialogForm", f => Ui.Get<Button>(Ui.Get<object>(f, "owner"), "okButton").PerformClick());
                 Call(sm, "TB_Export_Click", sm, EventArgs.Empty);
                 string apk = Path.Combine(to, "com.example.camera.apk");
                 Assert.True(BraneTorWindow.WaitFor(() => File.Exists(apk), 20000));

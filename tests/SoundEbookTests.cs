@@ -13,6 +13,7 @@ using clsMCIPlay;
 using GarviLin;
 using TianjiaWindowsFormsControl;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -41,50 +42,6 @@ namespace Tests
         }
 
         // ---- helpers ----
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                {
-                    return (T)f.GetValue(o);
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-            Application.DoEvents();
-        }
-
-        /// <summary>Once a form of the given type opens (a modal dialog of the job), runs act on it.</summary>
-        private static void Answer(string typeName, Action<Form> act)
-        {
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == typeName && f.Visible)
-                    {
-                        t.Stop();
-                        act(f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
-        }
 
         /// <summary>A short mp3 made by ffmpeg, with title and artist tags.</summary>
         private string Song(string devicePath, string title, string artist, int seconds)

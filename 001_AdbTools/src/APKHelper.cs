@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace AdbTools

@@ -75,14 +75,6 @@ namespace Downloader.Core
             try
             {
                 HttpWebRequest request = (HttpWebRequest)System.Net.WebRequest.Create(FileURL);
-                if (!string.IsNullOrEmpty(LoginUsername))
-                {
-                    request.Credentials = new NetworkCredential(LoginUsername, LoginPassword);
-                }
-                if (!string.IsNullOrEmpty(ProxyURL))
-                {
-                    request.Proxy = new WebProxy(ProxyURL);
-                }
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (Stream input = response.GetResponseStream())
                 using (FileStream output = new FileStream(partPath, FileMode.Create, FileAccess.Write))

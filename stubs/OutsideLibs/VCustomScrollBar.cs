@@ -46,18 +46,6 @@ namespace VCustomScrollBar
             set { this.value = Math.Max(minimum, Math.Min(value, MaxValue)); Invalidate(); }
         }
 
-        public int SmallChange
-        {
-            get { return smallChange; }
-            set { smallChange = value; }
-        }
-
-        public int LargeChange
-        {
-            get { return largeChange; }
-            set { largeChange = value; Invalidate(); }
-        }
-
         public Image V_ChannelImage_Normal { get; set; }
         public Image V_DownArrowImage_Down { get; set; }
         public Image V_DownArrowImage_Normal { get; set; }

@@ -193,7 +193,7 @@ namespace VideoConverter
                 {
                     continue;
                 }
-                // 输出到 保存路径\视频目录，目录须已存在
+                // 输出到 保存路径\视频目录，目录没有就建
                 string outDir = SettingTools.Configration.Savepath + "\\" + SettingTools.Configration.VedioSaveDir;
                 Directory.CreateDirectory(outDir);
                 convertingRow = row;

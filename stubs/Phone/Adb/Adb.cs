@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Text;
 
 namespace PhoneStandIn
@@ -72,9 +71,6 @@ namespace PhoneStandIn
                 case "kill-server":
                     Forward.StopAll();
                     return 0;
-                case "version":
-                    Out.Write("Android Debug Bridge version 1.0.26 (stand-in)\n");
-                    return 0;
             }
             if (cmd.StartsWith("wait-for-"))
             {
@@ -105,12 +101,6 @@ namespace PhoneStandIn
                     return Pull(p, args);
                 case "forward":
                     return Forward.Start(p, args);
-                case "get-state":
-                    Out.Write("device\n");
-                    return 0;
-                case "get-serialno":
-                    Out.Write(p.Serial + "\n");
-                    return 0;
             }
             return Fail("adb: unknown command " + cmd);
         }
@@ -181,19 +171,9 @@ namespace PhoneStandIn
             }
             string c = args[0];
             List<string> rest = args.GetRange(1, args.Count - 1);
-            if (c == "getprop")
+            if (c == "getprop" && rest.Count > 0)
             {
-                if (rest.Count == 0)
-                {
-                    foreach (KeyValuePair<string, string> kv in p.Props())
-                    {
-                        Out.Write("[" + kv.Key + "]: [" + kv.Value + "]\r\n");
-                    }
-                }
-                else
-                {
-                    Out.Write(p.GetProp(rest[0]) + "\r\n");
-                }
+                Out.Write(p.GetProp(rest[0]) + "\r\n");
                 return 0;
             }
             if (c == "pm" && rest.Count > 0)
@@ -220,10 +200,6 @@ namespace PhoneStandIn
                             return 0;
                         }
                         Out.Write("Error: invalid install location\r\n");
-                        return 0;
-                    case "getInstallLocation":
-                        string loc = p.GetProp("pm.install_location");
-                        Out.Write((loc == "1" ? "1[internal]" : loc == "2" ? "2[external]" : "0[auto]") + "\r\n");
                         return 0;
                 }
             }
@@ -425,11 +401,6 @@ namespace PhoneStandIn
             if (args.Count == 2 && args[0] == "--remove" && args[1].StartsWith("tcp:"))
             {
                 Stop(args[1].Substring(4));
-                return 0;
-            }
-            if (args.Count == 1 && args[0] == "--remove-all")
-            {
-                StopAll();
                 return 0;
             }
             if (args.Count < 2 || !args[0].StartsWith("tcp:") || !args[1].StartsWith("tcp:"))

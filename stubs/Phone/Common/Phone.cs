@@ -28,7 +28,6 @@ namespace PhoneStandIn
         public string Package = "";
         public string VersionName = "";
         public string VersionCode = "";
-        public string Label = "";
         public string Icon = "";
         public int SdkVersion = 1;
         public List<string> Permissions = new List<string>();
@@ -59,11 +58,6 @@ namespace PhoneStandIn
                 string exeDir = Path.GetDirectoryName(typeof(Phone).Assembly.Location);
                 return Path.GetFullPath(Path.Combine(exeDir, "..", "phones"));
             }
-        }
-
-        public static string InstallDir
-        {
-            get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Phone).Assembly.Location), "..")); }
         }
 
         public static List<Phone> All()
@@ -406,10 +400,6 @@ namespace PhoneStandIn
                 else if (line.StartsWith("sdkVersion:"))
                 {
                     int.TryParse(Quoted(line, ":"), out info.SdkVersion);
-                }
-                else if (line.StartsWith("application-label:"))
-                {
-                    info.Label = Quoted(line, ":");
                 }
                 else if (line.StartsWith("application-icon-"))
                 {
