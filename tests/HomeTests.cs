@@ -4,8 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using AdbTools;
 using BraneTor;
@@ -182,40 +180,39 @@ namespace Tests
         [Fact]
         public void PhoneWithoutDriver_TheDriverDialogInstallsItAndThePhoneConnects()
         {
-            phone.SetProp("phone.driver", "none");
-            string zip = Path.Combine(dir, "winusb.zip");
             File.WriteAllText(Path.Combine(dir, "android_winusb.inf"), "[Version]");
-            ZipClass.ZipFile(zip, 5, 4096, Path.Combine(dir, "android_winusb.inf"));
-            string asked = null;
-            HttpListener http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:8097/");
-            http.Start();
-            new Thread(() =>
+            DriverDialog(store => ZipClass.ZipFile(Path.Combine(store, "HOME1.zip"), 5, 4096, Path.Combine(dir, "android_winusb.inf")), cdm =>
             {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx = http.GetContext();
-                        byte[] body;
-                        if (ctx.Request.Url.AbsolutePath == "/dodata/drive/index")
-                        {
-                            asked = ctx.Request.QueryString["hid"];
-                            body = Encoding.UTF8.GetBytes("http://127.0.0.1:8097/driver/HOME1.zip");
-                        }
-                        else
-                        {
-                            body = File.ReadAllBytes(zip);
-                        }
-                        ctx.Response.ContentLength64 = body.Length;
-                        ctx.Response.OutputStream.Write(body, 0, body.Length);
-                        ctx.Response.Close();
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }) { IsBackground = true }.Start();
+                Assert.True(BraneTorWindow.WaitFor(() => AdbHelper.iffindClient, 60000), "the phone was not connected: "
+                    + Get<Label>(cdm, "Lab_Install").Text + " / " + cdm.Visible);
+                Assert.False(cdm.Visible);
+                Assert.True(File.Exists(Path.Combine(dir, "Driver", "HOME1", "HOME1", "android_winusb.inf")));
+                Assert.Equal("HOME1", AdbHelper.selectedadc.AdbId);
+            });
+        }
+
+        [Fact]
+        public void PhoneWithoutDriver_NoDriverOnTheSite_TheDialogSaysSo()
+        {
+            DriverDialog(store => File.WriteAllText(Path.Combine(store, "OTHER.zip"), "not this phone's"), cdm =>
+            {
+                Assert.True(BraneTorWindow.WaitFor(() => Get<Label>(cdm, "Lab_Install").Text == "暂时没有对应此型号的手机驱动！", 20000));
+                Assert.False(AdbHelper.iffindClient);
+                Assert.False(Directory.Exists(Path.Combine(dir, "Driver")));
+            });
+        }
+
+        /// <summary>
+        /// The driver site as the README starts it (the stand-in store on DriverUrl's port, serving a folder that fill
+        /// puts drivers into); the phone has no driver, so BraneTor shows the driver dialog, whose 安装 is clicked.
+        /// </summary>
+        private void DriverDialog(Action<string> fill, Action<ClientDevicesManager> then)
+        {
+            phone.SetProp("phone.driver", "none");
+            string store = Path.Combine(dir, "store");
+            Directory.CreateDirectory(store);
+            fill(store);
+            Process site = StoreTests.StartStore(store, new Uri(System.Configuration.ConfigurationManager.AppSettings["DriverUrl"]).Port);
             FreePort();
             try
             {
@@ -227,17 +224,13 @@ namespace Tests
 
                     Click(Get<Control>(cdm, "Tb_Install"));
 
-                    Assert.True(BraneTorWindow.WaitFor(() => AdbHelper.iffindClient, 60000), "the phone was not connected: "
-                        + Get<Label>(cdm, "Lab_Install").Text + " / asked " + asked + " / " + cdm.Visible);
-                    Assert.False(cdm.Visible);
-                    Assert.Equal("HOME1", asked);
-                    Assert.True(File.Exists(Path.Combine(dir, "Driver", "HOME1", "HOME1", "android_winusb.inf")));
-                    Assert.Equal("HOME1", AdbHelper.selectedadc.AdbId);
+                    then(cdm);
                 }
             }
             finally
             {
-                http.Close();
+                site.Kill();
+                site.WaitForExit();
             }
         }
 

@@ -39,12 +39,19 @@ namespace Tests
             UriBuilder ub = new UriBuilder(ConfigurationManager.AppSettings["SoftStoreUrl"]);
             ub.Port = port;
             storeUrl = ub.Uri;
+            server = StartStore(store, port);
+        }
+
+        /// <summary>Starts the stand-in store as the README does: out/tools/StoreServer.exe &lt;folder&gt; &lt;port&gt;.</summary>
+        internal static Process StartStore(string folder, int port)
+        {
             ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tools", "StoreServer.exe"),
-                "\"" + store + "\" " + port);
+                "\"" + folder + "\" " + port);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
-            server = Process.Start(psi);
+            Process server = Process.Start(psi);
             Assert.Equal("ready", server.StandardOutput.ReadLine());
+            return server;
         }
 
         public void Dispose()

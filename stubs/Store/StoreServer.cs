@@ -1,11 +1,14 @@
 // Stand-in for the download store's web server (the store page and its install links, which BraneTor's
-// MainForm.webBrowser1_Navigating / DownloadFile read). It serves one folder:
+// MainForm.webBrowser1_Navigating / DownloadFile read) and for the maker's driver site (the setting DriverUrl,
+// which ClientDevicesManager asks through WebDownload.DownloadThread). It serves one folder:
 //   <id>.xml   one item of the store: the install XML main/{class,name,type,down_url,pic,size};
 //              down_url (';'-list) and pic may name files of the folder by their bare names.
 //   <files>    the files the items name.
+//   <serial>.zip  the driver of the phone <serial>.
 // GET /helper/soft...                  the store page: one install link per item
 // GET .../helper/install/.../id/<id>/  the item's XML, its bare file names given as this server's URLs
 // GET /files/<name>                    a file of the folder
+// GET /dodata/drive/index?hid=<serial> the address of <serial>.zip, or an empty reply when there is none (no driver)
 // Start: StoreServer.exe <store folder> [<port>, default 8090]. It listens on 127.0.0.1 only, writes
 // "ready" on stdout once it listens, and runs until it is stopped.
 using System;
@@ -85,6 +88,11 @@ namespace StoreStandIn
                     {
                         Send(c.Response, 200, "text/xml; charset=utf-8", InstallXml(item));
                     }
+                }
+                else if (path == "/dodata/drive/index")
+                {
+                    string zip = FileOf(c.Request.QueryString["hid"] + ".zip");
+                    Send(c.Response, 200, "text/plain", zip == null ? "" : ToUrl(Path.GetFileName(zip)));
                 }
                 else if (path.StartsWith("/helper/soft"))
                 {
