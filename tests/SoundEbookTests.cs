@@ -338,6 +338,22 @@ namespace Tests
             Assert.True(File.Exists(pushed));
         }
 
+        [Fact]
+        public void AddVideo_AtTheFirstSizeChoice_ArrivesWithThePhonesScreenSize()
+        {
+            string local = Path.Combine(work, "screen.avi");
+            Ffmpeg("-f lavfi -i testsrc=duration=1:size=160x120:rate=10 -y \"" + local + "\"");
+            SoundListControl slc = Sound();
+            SoundManager sum = w.Field<SoundManager>("sum");
+            Click(Get<Control>(sum, "TB_Video"));
+            AddThroughDialog("dtShipinguanli", "Wenjianmingchengpath", local, f => Get<CheckBox>(f, "ckshifouzhuanma").Checked = true);
+            Click(Get<Control>(sum, "TB_Add"));
+            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Cast().Exists(i => i.SubItems[9].Text.EndsWith("/screen.mp4")), 60000));
+            //phone.screen 800*480 (<H>*<W>): a 480x800 screen, landscape width first
+            string pushed = phone.Local("/sdcard/" + SettingTools.Configration.VedioSaveDir + "/screen.mp4");
+            Assert.Equal("800,480", VideoConverterTests.Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height -of csv=p=0 \"" + pushed + "\""));
+        }
+
         // ---- e-books ----
 
         [Fact]

@@ -94,7 +94,7 @@ namespace Tests
             return path;
         }
 
-        private static string Run(string exe, string args)
+        internal static string Run(string exe, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo(exe, args);
             psi.UseShellExecute = false;

@@ -106,7 +106,7 @@ namespace AdbTools
         public static string SC_columnHeader2 = "类型";
         public static string SC_columnHeader3 = "大小";
         public static string SC_columnHeader4 = "时长";
-        public static string SC_comb_dpi = "原始分辨率";
+        public static string SC_comb_dpi = "手机屏幕大小";
         public static string SDM_Lab_Tittle = "连接设备";
         public static string SG_label1 = "用户名：";
         public static string SG_label2 = "密码：";

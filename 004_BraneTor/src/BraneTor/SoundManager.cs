@@ -105,6 +105,11 @@ namespace BraneTor
         private void TB_Add_Click(object sender, EventArgs e)
         {
             this.tjuc.Setguanliqufen(this.guanliqufen);
+            if (this.guanliqufen == "3")//视频：第一种分辨率是手机屏幕大小，横屏宽在前（屏幕 480×800 记作 800*480）
+            {
+                AdbHelper.GetScreenSize();
+                this.tjuc.SetRest(AdbHelper.selectedadc.H, AdbHelper.selectedadc.W);
+            }
             if (this.tjuc.IsHandleCreated)//首次弹出时由 Load 建表头
                 this.tjuc.SetdgvYingyongliebiaoHeader();
             this.tjuc.ShowDialog();
