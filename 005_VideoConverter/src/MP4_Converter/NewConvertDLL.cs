@@ -102,8 +102,9 @@ namespace MP4_Converter
                 // BackgroundWorker passes the value on to ProgressChanged.
                 p.ErrorDataReceived += new DataReceivedEventHandler(ReadFFmpegOutput);
 
-                // FFmpeg reads -s as width x height: nXResolution (行) is the width, nYResolution (列) the height.
-                string m_strSise = nXResolution.ToString() + "x" + nYResolution.ToString();
+                // The size string puts nYResolution first. nY=640 and nX=480 give "640x480", and
+                // FFmpeg reads -s as width x height, so nYResolution sets the width.
+                string m_strSise = nYResolution.ToString() + "x" + nXResolution.ToString();
 
                 // This check has no leading dot, unlike the others, so any name ending in "MP4"
                 // matches. An extension matching none of these branches leaves strCommand empty.

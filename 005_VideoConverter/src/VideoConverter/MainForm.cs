@@ -210,8 +210,8 @@ namespace VideoConverter
         private void bw_Convert_DoWork(object sender, DoWorkEventArgs e)
         {
             string[] files = (string[])e.Argument;
-            // 0：快速转换
-            conv.Convert(files[0], files[1], nX, nY, 0, (BackgroundWorker)sender, e);
+            // 0：快速转换；Convert 把 nYResolution 当宽写在 -s 的前面，所以先传高、再传宽
+            conv.Convert(files[0], files[1], nY, nX, 0, (BackgroundWorker)sender, e);
         }
 
         private void bw_Convert_ProgressChanged(object sender, ProgressChangedEventArgs e)
