@@ -162,14 +162,19 @@ namespace Tests
         }
 
         [Fact]
-        public void SendsTheConvertedFileIntoThePhonesVideoFolder()
+        public void ATextFileAmongVideosFails_TheVideosAreConvertedAndAllSentIntoThePhonesVideoFolder()
         {
             using (TestPhone phone = new TestPhone("VCPHONE1"))
             {
                 string a = MakeVideo("clip.avi", 1);
-                Call("AddFiles", (object)new string[] { a });
+                string notes = Path.Combine(dir, "notes.txt");
+                File.WriteAllText(notes, "not a video");
+                string b = MakeVideo("clip2.mkv", 1);
+                Call("AddFiles", (object)new string[] { a, notes, b });
                 Call("bt_StartTran_Click");
                 Pump(() => !Busy, 60);
+                Assert.Equal(AdbTools.StaticConstantWordage.CDLL_Debug_ChangeFail, Cell(1, 2));
+                Assert.Null(Grid.Rows[1].Tag);
                 // the program forwards the companion port itself: give it a free one
                 TcpListener l = new TcpListener(IPAddress.Loopback, 0);
                 l.Start();
@@ -194,8 +199,11 @@ namespace Tests
                     t.Stop();
                     Pump(() => ((Control)Field(form, "bt_Send")).Enabled && FindForm("messageFrom") == null, 60);
 
-                    string sent = phone.Local("/sdcard/" + GarviLin.SettingTools.Configration.VedioSaveDir + "/clip.mp4");
-                    Assert.Equal(File.ReadAllBytes(OutPath(a)), File.ReadAllBytes(sent));
+                    foreach (string v in new string[] { a, b })
+                    {
+                        string sent = phone.Local("/sdcard/" + GarviLin.SettingTools.Configration.VedioSaveDir + "/" + Path.GetFileName(OutPath(v)));
+                        Assert.Equal(File.ReadAllBytes(OutPath(v)), File.ReadAllBytes(sent));
+                    }
                 }
                 finally
                 {

@@ -246,6 +246,12 @@ namespace VideoConverter
                 row.Cells[Col_State.Index].Value = ImagePath.State0Image;
                 row.Cells[Col_Progress.Index].Value = (string)e.Result;
             }
+            else if (!File.Exists(convertingOut))
+            {
+                // ffmpeg 没有转出文件（比如不是视频）：算转换失败
+                row.Cells[Col_State.Index].Value = ImagePath.State0Image;
+                row.Cells[Col_Progress.Index].Value = StaticConstantWordage.CDLL_Debug_ChangeFail;
+            }
             else
             {
                 row.Cells[Col_State.Index].Value = ImagePath.State2Image;
@@ -328,7 +334,15 @@ namespace VideoConverter
                 string dir = AdbHelper.SdCard.Path + "/" + SettingTools.Configration.VedioSaveDir;
                 foreach (string file in files)
                 {
-                    AdbHelper.PushFile(dir + "/" + Path.GetFileName(file), file, Path.GetFileName(file));
+                    // 发不了的文件记下，接着发后面的
+                    try
+                    {
+                        AdbHelper.PushFile(dir + "/" + Path.GetFileName(file), file, Path.GetFileName(file));
+                    }
+                    catch (Exception ex)
+                    {
+                        error += Path.GetFileName(file) + "：" + ex.Message + "\r\n";
+                    }
                 }
             }
             catch (Exception ex)
