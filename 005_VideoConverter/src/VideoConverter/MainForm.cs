@@ -210,8 +210,8 @@ namespace VideoConverter
         private void bw_Convert_DoWork(object sender, DoWorkEventArgs e)
         {
             string[] files = (string[])e.Argument;
-            // 0：快速转换
-            conv.Convert(files[0], files[1], nX, nY, 0, (BackgroundWorker)sender, e);
+            // 0：快速转换；Convert 把 nYResolution 当宽写在 -s 的前面，所以先传高、再传宽
+            conv.Convert(files[0], files[1], nY, nX, 0, (BackgroundWorker)sender, e);
         }
 
         private void bw_Convert_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -245,6 +245,12 @@ namespace VideoConverter
             {
                 row.Cells[Col_State.Index].Value = ImagePath.State0Image;
                 row.Cells[Col_Progress.Index].Value = (string)e.Result;
+            }
+            else if (!File.Exists(convertingOut))
+            {
+                // ffmpeg 没有转出文件（比如不是视频）：算转换失败
+                row.Cells[Col_State.Index].Value = ImagePath.State0Image;
+                row.Cells[Col_Progress.Index].Value = StaticConstantWordage.CDLL_Debug_ChangeFail;
             }
             else
             {
@@ -328,7 +334,15 @@ namespace VideoConverter
                 string dir = AdbHelper.SdCard.Path + "/" + SettingTools.Configration.VedioSaveDir;
                 foreach (string file in files)
                 {
-                    AdbHelper.PushFile(dir + "/" + Path.GetFileName(file), file, Path.GetFileName(file));
+                    // 发不了的文件记下，接着发后面的
+                    try
+                    {
+                        AdbHelper.PushFile(dir + "/" + Path.GetFileName(file), file, Path.GetFileName(file));
+                    }
+                    catch (Exception ex)
+                    {
+                        error += Path.GetFileName(file) + "：" + ex.Message + "\r\n";
+                    }
                 }
             }
             catch (Exception ex)
