@@ -19,9 +19,9 @@ namespace AdbTools
         public static string AI_info_Success = "  成功：";
         public static string AI_InstallToROM = "安装到手机内存";
         public static string AI_InstallToSD = "安装到SD卡";
-        public static string AI_label1 = "1.添加要安装的软件";
-        public static string AI_label2 = "2.选择要安装的手机";
-        public static string AI_label3 = "3.开始安装";
+        public static string AI_label1 = "进度：";
+        public static string AI_label2 = "安装总数：";
+        public static string AI_label3 = "用时：";
         public static string AI_label4 = "批量安装助手";
         public static string AI_label5 = "已连接的手机：";
         public static string AI_Lb_model = "安装到：";
