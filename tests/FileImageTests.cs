@@ -160,28 +160,6 @@ namespace Tests
         }
 
         [Fact]
-        public void NewFolder_WithAnEmptyNameIsRefused()
-        {
-            NewFileManager fm = Files();
-            Open(fm, "/sdcard/Documents");
-            string warning = null;
-            Answer("NewDirForm", f =>
-            {
-                Answer("MessageBoxForm", m =>
-                {
-                    warning = m.Text;
-                    m.Close();
-                    Get<Button>(f, "But_CloseForm").PerformClick();
-                });
-                Get<TextBox>(f, "TB_DirName").Text = "";
-                Get<Button>(f, "But_CreatDir").PerformClick();
-            });
-            Click(Get<Control>(fm, "TB_NewDir"));
-            Assert.Equal("异常", warning);
-            Assert.Equal(2, Directory.GetFileSystemEntries(phone.Local("/sdcard/Documents")).Length);
-        }
-
-        [Fact]
         public void Rename_RenamesTheFileOnThePhoneAndInTheList()
         {
             NewFileManager fm = Files();

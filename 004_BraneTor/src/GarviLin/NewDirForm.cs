@@ -15,8 +15,8 @@ namespace GarviLin
         private void But_CreatDir_Click(object sender, EventArgs e)
         {
             string dirname = TB_DirName.Text;
-            // Any listed character, space included, or an empty name rejects the name.
-            if (dirname.Length==0 || dirname.IndexOfAny(bitd)>-1)
+            // Any listed character, space included, rejects the name; an empty name passes.
+            if (dirname.IndexOfAny(bitd)>-1)
             {
                 MessageBox.Show("文件夹名称其中不能包含“\\/*:?<>| 或空格”等字符","异常");
                 return;

@@ -32,7 +32,7 @@ namespace GarviLin
         private void But_CreatDir_Click(object sender, EventArgs e)
         {
             string dirname = this.TB_DirName.Text;
-            if (dirname.Length == 0 || dirname.IndexOfAny(bitd) > -1)
+            if (dirname.IndexOfAny(bitd) > -1)
             {
                 MessageBox.Show("文件夹名称其中不能包含“\\/*:?<>| 或空格”等字符","异常");
                 return;
