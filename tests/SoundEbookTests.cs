@@ -307,11 +307,13 @@ namespace Tests
         public void AddMusic_PushesIntoTheAudioFolderAndTheSongAppears()
         {
             string local = Path.Combine(work, "added.mp3");
-            Ffmpeg("-f lavfi -i sine=frequency=300:duration=2 -metadata title=added -metadata artist=Me -y \"" + local + "\"");
+            Ffmpeg("-f lavfi -i sine=frequency=300:duration=2 -metadata title=Tagged -metadata artist=Me -y \"" + local + "\"");
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => !Get<Control>(slc, "waitControl1").Visible, 30000));
-            AddThroughDialog("dtYinyueguanli", "Yinyuemingpath", local, null);
+            string shown = null;
+            AddThroughDialog("dtYinyueguanli", "Yinyuemingpath", local, f => shown = Get<DataGridView>(f, "dgvYingyongliebiao")[1, 0].Value + "/" + Get<DataGridView>(f, "dgvYingyongliebiao")[2, 0].Value);
             Click(Get<Control>(w.Field<SoundManager>("sum"), "TB_Add"));
+            Assert.Equal("Tagged/Me", shown);
             string pushed = phone.Local("/sdcard/" + SettingTools.Configration.AudioSaveDir + "/added.mp3");
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1, 30000));
             Assert.Equal(File.ReadAllBytes(local), File.ReadAllBytes(pushed));

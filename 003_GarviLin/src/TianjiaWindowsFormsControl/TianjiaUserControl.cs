@@ -314,8 +314,7 @@ namespace TianjiaWindowsFormsControl
                     // When the media tags give no title, the file name, the PC file length and the
                     // duration from ConvertDLL are used instead, and the singer shows the
                     // TU_author text.
-                    // WMP 是 COM 组件，这里没有：不读媒体标签，标题、大小和时长由下面的文件名、文件长度和 ConvertDLL 得出
-                    //GetSingerName(_yingyongUri, out sw_Name, out sw_geshou, out sw_bofangshichang, out daxiao);
+                    GetSingerName(_yingyongUri, out sw_Name, out sw_geshou, out sw_bofangshichang, out daxiao);
                     if (sw_Name == "")
                     {
                         sw_Name = Path.GetFileNameWithoutExtension(_yingyongUri);
@@ -701,7 +700,7 @@ namespace TianjiaWindowsFormsControl
             }
             catch { title = ""; author = ""; duration = ""; filesize = ""; }
             wmp.close();
-            Marshal.FinalReleaseComObject(wmp);
+            if (Marshal.IsComObject(wmp)) Marshal.FinalReleaseComObject(wmp);
             wmp = null;
             GC.Collect();
         }
