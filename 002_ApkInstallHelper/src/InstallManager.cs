@@ -53,7 +53,7 @@ namespace ApkInstallHelper
         // 操作系统对象
         private OperatingSystem os = Environment.OSVersion;
         // ico图标
-        private Icon btpic = new Icon(AppDomain.CurrentDomain.BaseDirectory + "/images/MainForm/stray.ico");
+        private Icon btpic = new Icon(AppDomain.CurrentDomain.BaseDirectory + "\\images\\MainForm\\stray.ico");
         // 选中的需要安装的App
         private List<DataGridViewRow> selectedRow = new List<DataGridViewRow> ();
         // 开始安装

@@ -168,8 +168,8 @@ namespace GarviLin{
         /// notification-area icon hold these exact objects, so disposing either one affects every
         /// place that uses it.
         /// </summary>
-        public static Icon MainForm_stray = new Icon(Application.StartupPath + @"/images/MainForm/stray.ico");
-        public static Icon Notify_stray =  new Icon(Application.StartupPath + @"/images/MainForm/Notify.ico");
+        public static Icon MainForm_stray = new Icon(Application.StartupPath + @"\images\MainForm\stray.ico");
+        public static Icon Notify_stray =  new Icon(Application.StartupPath + @"\images\MainForm\Notify.ico");
         public static Bitmap MainForm_404 = new Bitmap(Application.StartupPath + @"/images/MainForm/404.png");
         public static Bitmap LittleiconsCircle_Info = new Bitmap(Application.StartupPath + @"/images/Littleicons/Circle_Info.png");
         public static Bitmap LittleiconsTrash_can = new Bitmap(Application.StartupPath + @"/images/Littleicons/Trash_can.png");

@@ -428,7 +428,7 @@ namespace GarviLin
             {
                 // This tile's shortcut uses a separate .ico file instead of the executable's own
                 // icon.
-                iwshShortcut.IconLocation = Application.StartupPath + "/images/Common/batchinstall.ico";
+                iwshShortcut.IconLocation = Application.StartupPath + "\\images\\Common\\batchinstall.ico";
             }
             iwshShortcut.Save();
         }

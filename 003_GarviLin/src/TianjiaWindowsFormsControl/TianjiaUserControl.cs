@@ -58,7 +58,7 @@ namespace TianjiaWindowsFormsControl
                 dgvYingyongliebiao.DataSource = dtRuanjianguanli;
                 // Column 1 is the image column that SetdgvYingyongliebiaoHeader inserts for apps.
                 // It shows this stock icon until the worker sets the APK's own icon.
-                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"/images/MainForm/stray.ico");
+                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
                 ico = new Icon(ico, 16, 18);
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
@@ -464,7 +464,7 @@ namespace TianjiaWindowsFormsControl
                 {
                     dgvYingyongliebiao.DataSource = dtRuanjianguanli;
                 }
-                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"/images/MainForm/stray.ico");
+                Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
                 ico = new Icon(ico, 16, 18);
                 for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
                 {

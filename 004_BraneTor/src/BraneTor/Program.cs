@@ -82,7 +82,7 @@ namespace BraneTor
                         RegistryHelper.FileTypeRegInfo fileType = new RegistryHelper.FileTypeRegInfo(".apk");
                         fileType.Description = @"安卓手机软件安装包";
                         fileType.ExePath = Application.StartupPath + @"\ApkInstallHelper.exe";
-                        fileType.IcoPath = Application.StartupPath + @"/images/Common/Apk.ico";
+                        fileType.IcoPath = Application.StartupPath + @"\images\Common\Apk.ico";
 
                         // Makes .apk files open with ApkInstallHelper.exe from the install folder,
                         // with its icon.
@@ -130,7 +130,7 @@ namespace BraneTor
                 RegistryHelper.FileTypeRegInfo fileType = new RegistryHelper.FileTypeRegInfo(".apk");
                 fileType.Description = @"安卓手机软件安装包";
                 fileType.ExePath = Application.StartupPath + @"\ApkInstallHelper.exe";
-                fileType.IcoPath = Application.StartupPath + @"/images/Common/Apk.ico";
+                fileType.IcoPath = Application.StartupPath + @"\images\Common\Apk.ico";
 
                 RegistryHelper.FileTypeRegister.RegisterFileType(fileType);
 
