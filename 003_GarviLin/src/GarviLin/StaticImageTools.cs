@@ -37,11 +37,6 @@ namespace GarviLin{
         /// or deleted while the program runs.
         /// </summary>
         public static Bitmap FormTop=new Bitmap(Application.StartupPath+ @"/images/skin/FormTop.png");
-        /// <summary>
-        /// Folder names differ only in case from others here ("button" and "Button"). This works
-        /// because Windows file lookups ignore case, so renaming folders by case alone changes
-        /// nothing.
-        /// </summary>
         public static Bitmap TopButton=new Bitmap(Application.StartupPath+ @"/images/button/button_black.png");
         public static Bitmap redo_black=new Bitmap(Application.StartupPath+ @"/images/button/redo_black.png");
         public static Bitmap BigForm = new Bitmap(Application.StartupPath + @"/images/Box/big.png");
@@ -78,9 +73,8 @@ namespace GarviLin{
         public static Bitmap MainForm_Tbnomal = new Bitmap(Application.StartupPath + @"/images/windowsbar/nomal.png");
         public static Bitmap MainForm_TbMax = new Bitmap(Application.StartupPath + @"/images/windowsbar/max.png");
         /// <summary>
-        /// The verbatim string keeps the doubled backslashes as written. Windows path parsing
-        /// treats repeated separators as one, so this resolves to the same folder as the
-        /// single-backslash paths.
+        /// The verbatim string keeps the doubled slashes as written. Path parsing treats repeated
+        /// separators as one, so this resolves to the same folder as the single-slash paths.
         /// </summary>
         public static Bitmap MainForm_WindowsBar_menu = new Bitmap(Application.StartupPath + @"//images//windowsbar//menu.png");
         public static Bitmap BoxCloseImage = new Bitmap(Application.StartupPath + @"/images/windowsbar/popup_close.png");
@@ -178,10 +172,6 @@ namespace GarviLin{
         public static Bitmap SearchboxBackgroundImage = new Bitmap(Application.StartupPath + @"/images/Common/SearchboxBackgroundImage.png");
         public static Bitmap SearchClear = new Bitmap(Application.StartupPath + @"/images/button/button.png");
         public static Bitmap Ebookdefult = new Bitmap(Application.StartupPath + @"/images/Common/Ebookdefult.jpg");
-        /// <summary>
-        /// This is a regular string, so each escaped backslash yields one backslash. The result is
-        /// the same form of path as the verbatim strings around it.
-        /// </summary>
         public static Bitmap ListBackImageBeSeleted = new Bitmap(Application.StartupPath + "/images/Common/ListBI_BeSeleted.jpg");
 
         //PART Menu
