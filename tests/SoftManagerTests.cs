@@ -168,7 +168,7 @@ namespace Tests
                 Assert.True(BraneTorWindow.WaitFor(() => Ui.Get<TitileButton>(sm, "TB_System").DrawText == "系统软件 (1)", 5000));
                 Assert.Equal("用户软件 (3)", Ui.Get<TitileButton>(sm, "TB_User").DrawText);
                 //the icon comes from the phone (GetIcon)
-                string ico = SettingTools.Configration.Savepath + "/ICO/SOFTPHONE1/com.example.camera1.0.ico/com.example.camera.ico";
+                string ico = SettingTools.Configration.Savepath + "/ICO/SOFTPHONE1/1.0/com.example.camera.ico";
                 Assert.True(BraneTorWindow.WaitFor(() => File.Exists(ico), 5000));
 
                 Call(sm, "TB_Nav_Click", Ui.Get<TitileButton>(sm, "TB_System"), EventArgs.Empty);

@@ -296,9 +296,9 @@ namespace GarviLin
                 rt.CheckBoxState = false;
                 lvi.Tag = rt;
                 // Icons are cached per device and per package version. For example, package
-                // com.example.app at version 2.1 maps to ICO\<device id>\com.example.app2.1.ico
+                // com.example.app at version 2.1 maps to ICO\<device id>\2.1\com.example.app.ico
                 // under the save path, so a new version fetches a fresh icon.
-                string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.ApkName + si.Version + ".ico";
+                string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.Version + "/" + si.ApkName + ".ico";
                 if (!File.Exists(apkiconfilepath))
                 {
                     #region 启动线程获取新的图标
@@ -355,7 +355,7 @@ namespace GarviLin
             }
 
             SoftItem si = o as SoftItem;
-            string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.ApkName + si.Version + ".ico";
+            string apkiconfilepath = SettingTools.Configration.Savepath + "/ICO/" + AdbTools.AdbHelper.selectedadc.Id + "/" + si.Version;
             apkiconfilepath = AdbHelper.GetIconForApk(si.ApkName, apkiconfilepath);
 
             // If the icon file cannot be loaded, the row keeps the default icon.
