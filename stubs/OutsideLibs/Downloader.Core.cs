@@ -22,12 +22,6 @@ namespace Downloader.Core
 
     public class DownloadErrorEventArgs : EventArgs
     {
-        public DownloadErrorEventArgs(Exception error)
-        {
-            Error = error;
-        }
-
-        public Exception Error { get; private set; }
     }
 
     public class DownloadCompleteEventArgs : EventArgs
@@ -100,13 +94,13 @@ namespace Downloader.Core
                     File.Move(partPath, DownloadPath);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 success = false;
                 EventHandler<DownloadErrorEventArgs> error = DownloadError;
                 if (error != null)
                 {
-                    error(this, new DownloadErrorEventArgs(ex));
+                    error(this, new DownloadErrorEventArgs());
                 }
             }
             EventHandler<DownloadCompleteEventArgs> completed = DownloadCompleted;

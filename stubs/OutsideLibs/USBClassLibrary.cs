@@ -1,6 +1,6 @@
 // Stand-in for the USBClassLibrary library (USB device arrival/removal from WM_DEVICECHANGE). No USB device events
 // reach a program here: USBClass raises USBDeviceChanged for a WM_DEVICECHANGE arrival/removal message passed to
-// ProcessWindowsMessage, or when OnUSBDeviceChanged() is called by whatever notices a phone come or go.
+// ProcessWindowsMessage.
 // While someone listens, it also looks once a second at the stand-in phones (stubs/Phone: the folders with a phone.prop
 // under $ADB_PHONES, else <install folder>/phones) and raises USBDeviceChanged when one is plugged in or out (a folder
 // comes or goes, or its phone.state changes), as USB would. CheckIfDriverInstalled is false for a phone folder whose
@@ -141,7 +141,7 @@ namespace USBClassLibrary
         /// <summary>
         /// Raises USBDeviceChanged: a phone was plugged in or out.
         /// </summary>
-        public void OnUSBDeviceChanged()
+        private void OnUSBDeviceChanged()
         {
             USBDeviceEventHandler handler = usbDeviceChanged;
             if (handler != null)

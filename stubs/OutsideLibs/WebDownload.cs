@@ -15,7 +15,6 @@ namespace WebDownload
     public class DownloadThread
     {
         private string downloadUrl;
-        private string savePath;
         private volatile bool closeFlg;
 
         public event DownloadCompleteHandler CompleteCallback;
@@ -48,7 +47,6 @@ namespace WebDownload
 
         public void SetSavePath(string path)
         {
-            savePath = path;
         }
 
         public void SetDownloadCloseFlg(bool close)
