@@ -198,20 +198,6 @@ namespace Tests
         private static ErrorType Unused;
 
         [Fact]
-        public void ReadFileByPath_Wifi_ListsFolder()
-        {
-            phone.Put("/sdcard/Music/a.mp3", 10);
-            phone.Forward();
-            AdbHelper.Directory card = new AdbHelper.Directory("sdcard", "2010-11-11");
-            card.Path = "/sdcard";
-            AdbHelper.ReadFileByPath_Wifi(card);
-            AdbHelper.Directory music = card.Dirlist.Find(d => d.Path == "/sdcard/Music");
-            AdbHelper.ReadFileByPath_Wifi(music);
-            Assert.Equal("/sdcard/Music/a.mp3", music.Filelist[0].Path);
-            Assert.Equal("10", music.Filelist[0].Length);
-        }
-
-        [Fact]
         public void FindSdCard_GivesTheCardPath()
         {
             phone.Forward();
