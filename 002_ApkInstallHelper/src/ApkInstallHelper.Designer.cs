@@ -228,7 +228,7 @@ namespace ApkInstallHelper {
             this.Tb_Close.UnableForeColor = System.Drawing.Color.FromArgb(((int)(137)), ((int)(137)), ((int)(137)));
             this.Tb_Close.Click += new System.EventHandler(this.Tb_Close_Click);
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.CancelButton = this.But_Close;
             this.ClientSize = new System.Drawing.Size(474, 315);
             this.Controls.Add(this.ATB_InstallDir);
