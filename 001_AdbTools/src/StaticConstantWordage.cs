@@ -103,9 +103,9 @@ namespace AdbTools
         public static string RFN_Exception = "出错了";
         public static string RFN_label1 = "路径";
         public static string SB_Lab_search = "搜索";
-        public static string SC_columnHeader2 = "类型";
+        public static string SC_columnHeader2 = "时长";
         public static string SC_columnHeader3 = "大小";
-        public static string SC_columnHeader4 = "时长";
+        public static string SC_columnHeader4 = "类型";
         public static string SC_comb_dpi = "手机屏幕大小";
         public static string SDM_Lab_Tittle = "连接设备";
         public static string SG_label1 = "用户名：";

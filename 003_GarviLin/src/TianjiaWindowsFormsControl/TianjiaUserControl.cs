@@ -926,7 +926,7 @@ namespace TianjiaWindowsFormsControl
                 dgvYingyongliebiao.Columns[4].Width = weizhi * 2;
                 dgvYingyongliebiao.Columns[1].HeaderText = AdbTools.StaticConstantWordage.SMU_Name;
                 dgvYingyongliebiao.Columns[2].HeaderText = AdbTools.StaticConstantWordage.SC_columnHeader3;
-                dgvYingyongliebiao.Columns[3].HeaderText = AdbTools.StaticConstantWordage.SC_columnHeader2;
+                dgvYingyongliebiao.Columns[3].HeaderText = AdbTools.StaticConstantWordage.SC_columnHeader4;
                 dgvYingyongliebiao.Columns[4].HeaderText = "修改时间";
                 dgvYingyongliebiao.Columns[1].ReadOnly = true;
                 dgvYingyongliebiao.Columns[2].ReadOnly = true;
