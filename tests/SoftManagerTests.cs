@@ -119,12 +119,13 @@ namespace Tests
             Call(slc.listViewPr1, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, r.X + 300, r.Y + r.Height / 2, 0));
         }
 
-        /// <summary>A mouse press at x in a row (the row's own buttons are found from WM_LBUTTONDOWN).</summary>
+        /// <summary>A left click at x in a row, as Mono hands it to the list: mouse down, then mouse up.</summary>
         private static void PressInRow(SoftListControl slc, string package, int x)
         {
             Rectangle r = Row(slc, package).Bounds;
-            Message m = Message.Create(slc.listViewPr1.Handle, 513, IntPtr.Zero, (IntPtr)(((r.Y + r.Height / 2) << 16) | x));
-            Call(slc.listViewPr1, "WndProc", m);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, r.Y + r.Height / 2, 0);
+            Call(slc.listViewPr1, "OnMouseDown", e);
+            Call(slc.listViewPr1, "OnMouseUp", e);
         }
 
         /// <summary>Answers the next modal form that matches (by its type name) once it is shown.</summary>

@@ -1622,14 +1622,99 @@ namespace GarviLin
         }
 
         /// <summary>
+        /// A single left press is tested against the row's buttons here. Windows raises
+        /// OnMouseDown from WM_LBUTTONDOWN before the native control changes the selection; under
+        /// Mono presses land on the list's inner item control and reach the list only as mouse
+        /// events. Each event is raised with the ListViewItem as sender.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            System.Windows.Forms.Message m = System.Windows.Forms.Message.Create(Handle, WM_LBUTTONDOWN, IntPtr.Zero, (IntPtr)((e.Y << 16) | e.X));
+            if (e.Button != MouseButtons.Left || e.Clicks != 1)
+                return;
+
+            if (ShowDeleteImage)
+            {
+                // LParam holds the client point with x in the low 16 bits and y in the
+                // high 16 bits. new Point(int) splits it the same way.
+                IntPtr parm = m.LParam;
+                Point msLocation = new Point(parm.ToInt32());
+
+                ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
+
+                if (lvi != null)
+                {
+                    // The uninstall hit box is 68 x 25, anchored 180 pixels left of the
+                    // row's right edge and centred vertically, the same anchor as the
+                    // drawn image. In a 40-pixel row it starts (40 - 25) / 2 = 7 pixels
+                    // below the row top.
+                    Rectangle rc = new Rectangle(0, 0, 68, 25);
+                    Rectangle rect = lvi.Bounds;
+                    //修改删除选项的 x
+                    rc.Offset(rect.Right - 180, rect.Top + (rect.Height - rc.Height) / 2);
+                    if (rc.Contains(msLocation))
+                    {
+                        if (DeleteEvent != null)
+                            DeleteEvent(lvi, new EventArgs());
+                    }
+                }
+            }
+
+            //判断点的是哪个图片
+            if (ShowUpdateImage)
+            {
+                IntPtr parm = m.LParam;
+                Point msLocation = new Point(parm.ToInt32());
+
+                ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
+
+                if (lvi != null)
+                {
+                    Rectangle rc = new Rectangle(0, 0, 68, 25);
+                    Rectangle rect = lvi.Bounds;
+                    // The update hit box has the same size, anchored 80 pixels left of the
+                    // row's right edge.
+                    rc.Offset(rect.Right - 80, rect.Top + (rect.Height - rc.Height) / 2);
+                    if (rc.Contains(msLocation))
+                    {
+                        if (UpdateEvent != null)
+                            UpdateEvent(lvi, new EventArgs());
+                    }
+                }
+            }
+
+            if (ShowMoveImage)
+            {
+                Point msLocation = new Point(m.LParam.ToInt32());
+
+                ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
+
+                if (lvi != null)
+                {
+                    Rectangle rc = new Rectangle(0, 0, 68, 25);
+                    Rectangle rect = lvi.Bounds;
+                    // The move hit box starts 5 pixels left of the location column's text
+                    // start, so it follows that column when columns are resized.
+                    rc.Offset(lvi.SubItems[LocationColumnIndex].Bounds.X + TitleStringPos.X - 5, rect.Top + (rect.Height - rc.Height) / 2);
+                    if (rc.Contains(msLocation))
+                    {
+                        if (MoveEvent != null)
+                            MoveEvent(lvi, new EventArgs());
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// 注释行样式，你同样可以预习base.WndProc()方法（前提知道使用Spy++预习参数概念）
         /// </summary>
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             switch (m.Msg)
             {
-                // The Win32 message numbers are written as literals: 15 is WM_PAINT, 513
-                // WM_LBUTTONDOWN, 277 WM_VSCROLL, and 8236 (0x2000 + 0x2C) the reflected
+                // The Win32 message numbers are written as literals: 15 is WM_PAINT,
+                // 277 WM_VSCROLL, and 8236 (0x2000 + 0x2C) the reflected
                 // WM_MEASUREITEM. Every case breaks out to base.WndProc, so no message is
                 // swallowed.
                 case 15:   //WM_PAINT
@@ -1670,85 +1755,6 @@ namespace GarviLin
 
                     if (View == View.Details)
                         GC.Collect();
-
-                    break;
-
-                // Button hits are tested here, before base.WndProc runs, so DeleteEvent,
-                // UpdateEvent and MoveEvent see the row under the pointer before the native
-                // control changes the selection. Each event is raised with the ListViewItem as
-                // sender, and the click still goes on to the base class.
-                case 513:   //WM_LBUTTONDOWN
-
-                    if (ShowDeleteImage)
-                    {
-                        // LParam holds the client point with x in the low 16 bits and y in the
-                        // high 16 bits. new Point(int) splits it the same way.
-                        IntPtr parm = m.LParam;
-                        Point msLocation = new Point(parm.ToInt32());
-
-                        ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
-
-                        if (lvi != null)
-                        {
-                            // The uninstall hit box is 68 x 25, anchored 180 pixels left of the
-                            // row's right edge and centred vertically, the same anchor as the
-                            // drawn image. In a 40-pixel row it starts (40 - 25) / 2 = 7 pixels
-                            // below the row top.
-                            Rectangle rc = new Rectangle(0, 0, 68, 25);
-                            Rectangle rect = lvi.Bounds;
-                            //修改删除选项的 x
-                            rc.Offset(rect.Right - 180, rect.Top + (rect.Height - rc.Height) / 2);
-                            if (rc.Contains(msLocation))
-                            {
-                                if (DeleteEvent != null)
-                                    DeleteEvent(lvi, new EventArgs());
-                            }
-                        }
-                    }
-
-                    //判断点的是哪个图片
-                    if (ShowUpdateImage)
-                    {
-                        IntPtr parm = m.LParam;
-                        Point msLocation = new Point(parm.ToInt32());
-
-                        ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
-
-                        if (lvi != null)
-                        {
-                            Rectangle rc = new Rectangle(0, 0, 68, 25);
-                            Rectangle rect = lvi.Bounds;
-                            // The update hit box has the same size, anchored 80 pixels left of the
-                            // row's right edge.
-                            rc.Offset(rect.Right - 80, rect.Top + (rect.Height - rc.Height) / 2);
-                            if (rc.Contains(msLocation))
-                            {
-                                if (UpdateEvent != null)
-                                    UpdateEvent(lvi, new EventArgs());
-                            }
-                        }
-                    }
-
-                    if (ShowMoveImage)
-                    {
-                        Point msLocation = new Point(m.LParam.ToInt32());
-
-                        ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
-
-                        if (lvi != null)
-                        {
-                            Rectangle rc = new Rectangle(0, 0, 68, 25);
-                            Rectangle rect = lvi.Bounds;
-                            // The move hit box starts 5 pixels left of the location column's text
-                            // start, so it follows that column when columns are resized.
-                            rc.Offset(lvi.SubItems[LocationColumnIndex].Bounds.X + TitleStringPos.X - 5, rect.Top + (rect.Height - rc.Height) / 2);
-                            if (rc.Contains(msLocation))
-                            {
-                                if (MoveEvent != null)
-                                    MoveEvent(lvi, new EventArgs());
-                            }
-                        }
-                    }
 
                     break;
 
