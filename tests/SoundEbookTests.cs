@@ -238,9 +238,14 @@ namespace Tests
             Song("/sdcard/Music/old.mp3", "old", "x", 1);
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1, 30000));
-            slc.listViewPr1.EditText.Tag = 0;
-            slc.listViewPr1.EditText.Text = "新歌";
-            slc.listViewPr1.EditText.Visible = true;
+            //a double-click on the title opens the edit box over the row
+            Rectangle title = slc.listViewPr1.Items[0].SubItems[2].Bounds;
+            Call(slc.listViewPr1, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, title.X + 5, title.Y + 5, 0));
+            TextBox box = slc.listViewPr1.EditText;
+            Application.DoEvents();
+            Assert.True(box.Visible && box.Parent == slc.listViewPr1 && Stacking(box) > Stacking(Get<Control>(slc.listViewPr1, "item_control")));
+            Assert.Equal("old", box.Text);
+            box.Text = "新歌";
             Call(slc.listViewPr1, "EditText_LostFocus", null, EventArgs.Empty);
             Assert.True(File.Exists(phone.Local("/sdcard/Music/新歌.mp3")));
             Assert.False(File.Exists(phone.Local("/sdcard/Music/old.mp3")));

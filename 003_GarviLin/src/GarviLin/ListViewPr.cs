@@ -2039,8 +2039,12 @@ namespace GarviLin
             if (_embeddedControls != null)
                 _embeddedControls.Clear();
 
+            // The rename box is the list's own control, not a row's: it is put back.
             if (Controls != null)
+            {
                 Controls.Clear();
+                Controls.Add(EditText);
+            }
         }
 
         //添加指定列索引按钮

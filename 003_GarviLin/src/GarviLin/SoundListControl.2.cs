@@ -719,6 +719,7 @@ namespace GarviLin
             listViewPr1.SetScoreColumnIndex(8);
             listViewPr1.MouseMoveEvent += new ListViewPr.MouseMoveHandle(listViewPr1_MouseMove);
             listViewPr1.TextBoxLostFocusHandleEvent += new ListViewPr.TextBoxLostFocusHandle(listViewPr1_TextBoxLostFocusHandleEvent);
+            listViewPr1.MouseDoubleClick += new MouseEventHandler(listViewPr1_MouseDoubleClick);
 
             listViewPr1.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(listViewPr1_ItemSelectionChanged);
             listViewPr1.SetDrawSelectedLine(false);
@@ -937,6 +938,25 @@ namespace GarviLin
             }
 
             listViewPr1.Refresh();
+        }
+        /// <summary>
+        /// A double-click on a row's title opens the edit box over it, holding the title; losing
+        /// focus commits the rename. Laying the list out again puts the shown box above the
+        /// list's own item area under Mono.
+        /// </summary>
+        private void listViewPr1_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            ListViewItem lvi = listViewPr1.GetItemAt(e.X, e.Y);
+            if (lvi == null || !lvi.SubItems[2].Bounds.Contains(e.Location))
+            {
+                return;
+            }
+            listViewPr1.EditText.Tag = lvi.Index;
+            listViewPr1.EditText.Text = lvi.SubItems[2].Text;
+            listViewPr1.EditText.Visible = true;
+            listViewPr1.EditText.Focus();
+            listViewPr1.BeginUpdate();
+            listViewPr1.EndUpdate();
         }
         /// <summary>
         /// Commits an in-place rename when the edit box loses focus. An empty name, a cache path of
