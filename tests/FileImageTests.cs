@@ -320,11 +320,16 @@ namespace Tests
         {
             ImageManager im = Pictures();
             Click(Album(im, "/sdcard/DCIM/Camera"));
+            //a cancelled delete is forgotten
+            Select(Thumbs(im), "/sdcard/DCIM/Camera/a2.png");
+            Answer("UnInstallMessageBox", f => Call(f, "TB_Cancel_Click", null, EventArgs.Empty));
+            Click(Get<Control>(im, "TB_Delete"));
             Select(Thumbs(im), "/sdcard/DCIM/Camera/a1.jpg");
             Answer("UnInstallMessageBox", f => Call(f, "TB_OK_Click", null, EventArgs.Empty));
             Click(Get<Control>(im, "TB_Delete"));
             Assert.True(BraneTorWindow.WaitFor(() => Album(im, "/sdcard/DCIM/Camera").DrawText == "Camera (1)", 10000));
             Assert.False(File.Exists(phone.Local("/sdcard/DCIM/Camera/a1.jpg")));
+            Assert.True(File.Exists(phone.Local("/sdcard/DCIM/Camera/a2.png")));
             Assert.Equal("a2", Thumbs(im).Items[0].Text);
         }
 

@@ -93,10 +93,11 @@ namespace Tests
             return slc;
         }
 
+        /// <summary>Ticks a row's box, or unticks it when ticked.</summary>
         private static void CheckRow(ListViewPr lv, int row)
         {
             ListViewPr.RowTag rt = (ListViewPr.RowTag)lv.Items[row].Tag;
-            rt.CheckBoxState = true;
+            rt.CheckBoxState = !rt.CheckBoxState;
             lv.Items[row].Tag = rt;
         }
 
@@ -260,6 +261,11 @@ namespace Tests
             Song("/sdcard/Music/gone.mp3", "gone", "x", 1);
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 2, 30000));
+            //a cancelled delete is forgotten
+            CheckRow(slc.listViewPr1, 1);
+            Answer("UnInstallMessageBox", f => Call(f, "TB_Cancel_Click", null, EventArgs.Empty));
+            Click(Get<Control>(w.Field<SoundManager>("sum"), "TB_Delete"));
+            CheckRow(slc.listViewPr1, 1);
             CheckRow(slc.listViewPr1, 0);
             Answer("UnInstallMessageBox", f => Call(f, "TB_OK_Click", null, EventArgs.Empty));
             Click(Get<Control>(w.Field<SoundManager>("sum"), "TB_Delete"));

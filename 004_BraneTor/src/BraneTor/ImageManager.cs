@@ -220,6 +220,8 @@ namespace BraneTor
 
         private void TB_Delete_Click(object sender, EventArgs e)
         {
+            //取消的删除不留下
+            this.uim.FilePath.Clear();
             foreach (ListViewItem item in this.ListV_Image.SelectedItems)
             {
                 this.uim.FilePath.Add(new DeleteItem(item.Name));

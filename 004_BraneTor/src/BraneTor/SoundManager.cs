@@ -126,6 +126,8 @@ namespace BraneTor
 
         private void TB_Delete_Click(object sender, EventArgs e)
         {
+            //取消的删除不留下
+            this.uim.FilePath.Clear();
             foreach (string path in CheckedPaths())
             {
                 this.uim.FilePath.Add(new DeleteItem(path));
