@@ -396,8 +396,12 @@ namespace Tests
             File.WriteAllText(local, "新的一本书");
             EBookManager ebm = Ebook();
             Assert.True(BraneTorWindow.WaitFor(() => Get<Control>(ebm, "Pan_Top").Enabled && Directory.Exists(phone.Local("/sdcard/jalletoEbook")), 30000));
-            AddThroughDialog("dtEbook", "Ebookpath", local, null);
+            //the dialog shows whole: its buttons lie inside it
+            bool whole = false;
+            AddThroughDialog("dtEbook", "Ebookpath", local, f => whole = Array.TrueForAll(new[] { "Tb_AddFile", "Tb_Ok", "Tb_Canel", "Tb_Close" },
+                b => f.ClientRectangle.Contains(Get<Control>(f, b).Bounds)));
             Click(Get<Control>(ebm, "TB_AddEbook"));
+            Assert.True(whole);
             Assert.True(BraneTorWindow.WaitFor(() => File.Exists(phone.Local("/sdcard/jalletoEbook/added.txt")), 30000));
             Click(Get<Control>(ebm, "TB_Rest"));
             Assert.True(BraneTorWindow.WaitFor(() => Books(ebm).Items.Count == 1 && Books(ebm).Items[0].Text == "added", 30000));

@@ -350,7 +350,7 @@ namespace TianjiaWindowsFormsControl
             // TianjiaUserControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(698, 418);
             this.Controls.Add(this.lbwrn);
             this.Controls.Add(this.Tb_Close);
