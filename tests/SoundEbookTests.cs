@@ -462,11 +462,13 @@ namespace Tests
             books.Items[0].Selected = true;
             string shown = null;
             Answer("MessageBoxForm", f => { shown = f.Text; f.Close(); });
-            Call(books, "OnAfterLabelEdit", new LabelEditEventArgs(0, "after"));
+            //Mono's label box hands the name over with the Return's line break
+            Call(books, "OnAfterLabelEdit", new LabelEditEventArgs(0, "after\n"));
             Assert.Equal("重命名", shown);
             Assert.True(File.Exists(phone.Local("/sdcard/jalletoEbook/after.txt")));
             Assert.True(File.Exists(phone.Local("/sdcard/jalletoEbookImage/after.jpg")));
             Assert.Equal("/sdcard/jalletoEbook/after.txt", books.Items[0].Name);
+            Assert.Equal("after", books.Items[0].Text);
         }
     }
 

@@ -781,6 +781,8 @@ namespace BraneTor
 		{
 			if(e.Label==null)
 				return;
+			//Mono 的多行标签编辑框把确认用的回车也放进 Label
+			string label=e.Label.TrimEnd('\r','\n');
 			  //判断文件名字是否合法!
             string destFileName=string.Empty;
             string oldFileName=string.Empty;
@@ -794,7 +796,7 @@ namespace BraneTor
             	if(this.ListV_Ebook.Items.Count>0)
             	 {
             	    oldFileName=this.ListV_Ebook.Items[this.delindex].Name;
-            	    destFileName=oldFileName.Substring(0,oldFileName.LastIndexOf(@"/")+1)+e.Label+System.IO.Path.GetExtension(oldFileName);
+            	    destFileName=oldFileName.Substring(0,oldFileName.LastIndexOf(@"/")+1)+label+System.IO.Path.GetExtension(oldFileName);
                 	}
             	if(oldFileName.Equals(destFileName))
             	  {
@@ -813,6 +815,12 @@ namespace BraneTor
             		 this.ListV_Ebook.Items[this.delindex].Name=destFileName;
             		 this.ListV_Ebook.Items[this.delindex].Text=System.IO.Path.GetFileName(destFileName);
                      this.ListV_Ebook.Refresh();
+                     //列表随后会写入原样的 Label，这里改写去掉回车的名字
+                     if(label!=e.Label)
+                     {
+                         e.CancelEdit=true;
+                         this.ListV_Ebook.Items[this.delindex].Text=label;
+                     }
             	 }
             }
 			
