@@ -93,10 +93,11 @@ namespace Tests
             return slc;
         }
 
+        /// <summary>Ticks a row's box, or unticks it when ticked.</summary>
         private static void CheckRow(ListViewPr lv, int row)
         {
             ListViewPr.RowTag rt = (ListViewPr.RowTag)lv.Items[row].Tag;
-            rt.CheckBoxState = true;
+            rt.CheckBoxState = !rt.CheckBoxState;
             lv.Items[row].Tag = rt;
         }
 
@@ -238,9 +239,14 @@ namespace Tests
             Song("/sdcard/Music/old.mp3", "old", "x", 1);
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1, 30000));
-            slc.listViewPr1.EditText.Tag = 0;
-            slc.listViewPr1.EditText.Text = "新歌";
-            slc.listViewPr1.EditText.Visible = true;
+            //a double-click on the title opens the edit box over the row
+            Rectangle title = slc.listViewPr1.Items[0].SubItems[2].Bounds;
+            Call(slc.listViewPr1, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, title.X + 5, title.Y + 5, 0));
+            TextBox box = slc.listViewPr1.EditText;
+            Application.DoEvents();
+            Assert.True(box.Visible && box.Parent == slc.listViewPr1 && Stacking(box) > Stacking(Get<Control>(slc.listViewPr1, "item_control")));
+            Assert.Equal("old", box.Text);
+            box.Text = "新歌";
             Call(slc.listViewPr1, "EditText_LostFocus", null, EventArgs.Empty);
             Assert.True(File.Exists(phone.Local("/sdcard/Music/新歌.mp3")));
             Assert.False(File.Exists(phone.Local("/sdcard/Music/old.mp3")));
@@ -255,6 +261,11 @@ namespace Tests
             Song("/sdcard/Music/gone.mp3", "gone", "x", 1);
             SoundListControl slc = Sound();
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 2, 30000));
+            //a cancelled delete is forgotten
+            CheckRow(slc.listViewPr1, 1);
+            Answer("UnInstallMessageBox", f => Call(f, "TB_Cancel_Click", null, EventArgs.Empty));
+            Click(Get<Control>(w.Field<SoundManager>("sum"), "TB_Delete"));
+            CheckRow(slc.listViewPr1, 1);
             CheckRow(slc.listViewPr1, 0);
             Answer("UnInstallMessageBox", f => Call(f, "TB_OK_Click", null, EventArgs.Empty));
             Click(Get<Control>(w.Field<SoundManager>("sum"), "TB_Delete"));
@@ -403,8 +414,12 @@ namespace Tests
             File.WriteAllText(local, "新的一本书");
             EBookManager ebm = Ebook();
             Assert.True(BraneTorWindow.WaitFor(() => Get<Control>(ebm, "Pan_Top").Enabled && Directory.Exists(phone.Local("/sdcard/jalletoEbook")), 30000));
-            AddThroughDialog("dtEbook", "Ebookpath", local, null);
+            //the dialog shows whole: its buttons lie inside it
+            bool whole = false;
+            AddThroughDialog("dtEbook", "Ebookpath", local, f => whole = Array.TrueForAll(new[] { "Tb_AddFile", "Tb_Ok", "Tb_Canel", "Tb_Close" },
+                b => f.ClientRectangle.Contains(Get<Control>(f, b).Bounds)));
             Click(Get<Control>(ebm, "TB_AddEbook"));
+            Assert.True(whole);
             Assert.True(BraneTorWindow.WaitFor(() => File.Exists(phone.Local("/sdcard/jalletoEbook/added.txt")), 30000));
             Click(Get<Control>(ebm, "TB_Rest"));
             Assert.True(BraneTorWindow.WaitFor(() => Books(ebm).Items.Count == 1 && Books(ebm).Items[0].Text == "added", 30000));
@@ -465,11 +480,13 @@ namespace Tests
             books.Items[0].Selected = true;
             string shown = null;
             Answer("MessageBoxForm", f => { shown = f.Text; f.Close(); });
-            Call(books, "OnAfterLabelEdit", new LabelEditEventArgs(0, "after"));
+            //Mono's label box hands the name over with the Return's line break
+            Call(books, "OnAfterLabelEdit", new LabelEditEventArgs(0, "after\n"));
             Assert.Equal("重命名", shown);
             Assert.True(File.Exists(phone.Local("/sdcard/jalletoEbook/after.txt")));
             Assert.True(File.Exists(phone.Local("/sdcard/jalletoEbookImage/after.jpg")));
             Assert.Equal("/sdcard/jalletoEbook/after.txt", books.Items[0].Name);
+            Assert.Equal("after", books.Items[0].Text);
         }
     }
 
