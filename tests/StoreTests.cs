@@ -84,12 +84,13 @@ namespace Tests
                 .Invoke(browser, new object[] { new WebBrowserNavigatingEventArgs(new Uri(storeUrl, href), "") });
         }
 
-        /// <summary>The task manager's one task, once it has ended (finished or failed).</summary>
+        /// <summary>The task manager's one task, once it has ended (finished or failed; a download that goes on to the phone ends there).</summary>
         private static OperateInfo EndedTask(BraneTorWindow w)
         {
             ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
-            Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1 && (((OperateInfo)lv.Items[0].Tag).isFinished
-                || ((OperateInfo)lv.Items[0].Tag).isFailed), 90000), "the task did not end");
+            Func<OperateInfo> oi = () => (OperateInfo)lv.Items[0].Tag;
+            Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1 && (oi().isFinished && !(oi().GoOnWorking && oi().type == OperateType.Operate_DownLoad)
+                || oi().isFailed), 90000), "the task did not end");
             return (OperateInfo)lv.Items[0].Tag;
         }
 
@@ -120,7 +121,8 @@ namespace Tests
         [Fact]
         public void SongItem_IsDownloadedAndPushedIntoThePhonesAudioFolder()
         {
-            byte[] song = Item("2", "audio", "歌曲", "mp3", "song.mp3", Noise(300000));
+            //a few MB: the bar moves many times while the window paints
+            byte[] song = Item("2", "audio", "歌曲", "mp3", "song.mp3", Noise(8 << 20));
             using (TestPhone phone = new TestPhone("STORE1"))
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {

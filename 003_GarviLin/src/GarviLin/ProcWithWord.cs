@@ -91,15 +91,23 @@ namespace GarviLin
             {
                 int old = nowIndex;
                 nowIndex = value;
-                Invalidate();
-                if (old != value && TaskProgress != null)
+                MethodInvoker changed = delegate
                 {
-                    TaskProgress(this, EventArgs.Empty);
-                }
-                if (sum > 0 && old < sum && value >= sum && TaskComplete != null)
-                {
-                    TaskComplete(this, EventArgs.Empty);
-                }
+                    Invalidate();
+                    if (old != value && TaskProgress != null)
+                    {
+                        TaskProgress(this, EventArgs.Empty);
+                    }
+                    if (sum > 0 && old < sum && value >= sum && TaskComplete != null)
+                    {
+                        TaskComplete(this, EventArgs.Empty);
+                    }
+                };
+                // 其他线程（如下载线程）设置时，重绘和事件在控件的界面线程上执行
+                if (InvokeRequired && IsHandleCreated)
+                    Invoke(changed);
+                else
+                    changed();
             }
         }
 

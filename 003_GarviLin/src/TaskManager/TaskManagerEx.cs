@@ -271,8 +271,8 @@ namespace TaskManager
         }
 
         /// <summary>
-        /// Progress events may arrive from worker threads. The cross-thread check is switched off
-        /// globally here so Refresh can run from them. Only the task being shown updates
+        /// Progress events arrive on the bar's UI thread (ProcWithWord hands them over). The
+        /// cross-thread check is switched off globally here too. Only the task being shown updates
         /// TMProgress, so stale handlers cannot overwrite it.
         /// </summary>
         private void CurrentProgress_TaskProgress(object sender, EventArgs e)
