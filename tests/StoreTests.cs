@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -131,6 +132,9 @@ namespace Tests
                 Assert.False(oi.isFailed, oi.et.ToString());
                 Assert.Equal(song, File.ReadAllBytes(phone.Local("/sdcard/" + SettingTools.Configration.AudioSaveDir + "/歌曲.mp3")));
                 Assert.Equal(100, oi.pWord.NowIndex);
+                //the file name, drawn at the top of the bar's cell, is not under the bar
+                Rectangle cell = oi.lvi.SubItems[1].Bounds;
+                Assert.False(oi.pWord.Bounds.IntersectsWith(new Rectangle(cell.X + 5, cell.Y + 5, cell.Width, oi.lvi.ListView.Font.Height)));
             }
         }
 
@@ -193,12 +197,12 @@ namespace Tests
                     ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
                     ListViewItem row = lv.Items[0];
                     int x = row.SubItems[1].Bounds.Right - 35, y = row.SubItems[2].Bounds.Bottom - 10;
-                    //the row's progress bar lies over the text there and hands the press on to the list
-                    Control bar = lv.GetChildAtPoint(new System.Drawing.Point(x, y));
-                    Assert.Same(oi.pWord, bar);
-                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x - bar.Left, y - bar.Top, 0);
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
-                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
+                    //the prompt and the retry text, drawn along the bottom of the bar's cell, are not under the bar
+                    Rectangle cell = row.SubItems[1].Bounds;
+                    Assert.False(oi.pWord.Bounds.IntersectsWith(new Rectangle(cell.X, cell.Bottom - 20, cell.Width, 20)));
+                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { press });
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { press });
                     Assert.True(BraneTorWindow.WaitFor(() => oi.isFinished, 30000), "the retried download did not finish");
                     Assert.False(oi.isFailed);
                     Assert.Equal(song, File.ReadAllBytes(Path.Combine(save, "Download", "晚到的歌-4.mp3")));

@@ -305,7 +305,7 @@ namespace TaskManager {
 
         //封装一个函数，用户可以通过调用该函数将控件加入每个列表项
         public void AddEmbeddedControl(Control c, int col, int row) {
-            AddEmbeddedControl(c, col, row, DockStyle.Fill);
+            AddEmbeddedControl(c, col, row, DockStyle.None);
         }
 
         /// <summary>
@@ -329,10 +329,6 @@ namespace TaskManager {
             _embeddedControls.Add(ec);
             // attach Click event handler
             c.Click += new EventHandler(_embeddedControl_Click);
-            // A press on the control counts as a press on the list at that point, so the retry
-            // text under a Fill control still takes clicks.
-            c.MouseDown += delegate(object s, MouseEventArgs e) { OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta)); };
-            c.MouseUp += delegate(object s, MouseEventArgs e) { OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X + c.Left, e.Y + c.Top, e.Delta)); };
             // add the control to the collection
             Controls.Add(c);
 
