@@ -125,7 +125,7 @@ namespace AdbTools
         public static string SMB_Lab_Info = "没有检测到手机，请用数据线连接手机";
         public static string SMB_Lab_Info_Findclient = "正在查找手机...";
         public static string SMB_label4 = "连接手机";
-        public static string SMB_Tb_DownLoad = "下载驱动";
+        public static string SMB_Tb_DownLoad = "仅下载";
         public static string SMU_Artist = "歌手";
         public static string SMU_MS_FirstSound = "已经是第一首了！";
         public static string SMU_MS_LastSound = "已经是最后一首了！";
