@@ -499,8 +499,9 @@ namespace TaskManager {
                 return;
             }
             // allow erase background, etc too, without this, the above property
-            // may not be accepted by underlying OS.
-            e.DrawDefault = true;
+            // may not be accepted by underlying OS. In Details view the default drawing (Mono's
+            // after this handler) would paint over the name, prompt and retry text drawn below.
+            e.DrawDefault = View != View.Details;
 
             if (View != View.Details)
                 return;
