@@ -128,10 +128,16 @@ namespace Tests
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 Install(w, "2");
+                //the bar's progress comes to the window's own thread, not the download's or the push's
+                ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
+                Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1, 30000));
+                int ui = System.Threading.Thread.CurrentThread.ManagedThreadId, elsewhere = 0;
+                ((OperateInfo)lv.Items[0].Tag).pWord.TaskProgress += delegate { if (System.Threading.Thread.CurrentThread.ManagedThreadId != ui) elsewhere++; };
                 OperateInfo oi = EndedTask(w);
                 Assert.False(oi.isFailed, oi.et.ToString());
                 Assert.Equal(song, File.ReadAllBytes(phone.Local("/sdcard/" + SettingTools.Configration.AudioSaveDir + "/歌曲.mp3")));
                 Assert.Equal(100, oi.pWord.NowIndex);
+                Assert.Equal(0, elsewhere);
                 //the file name, drawn at the top of the bar's cell, is not under the bar
                 Rectangle cell = oi.lvi.SubItems[1].Bounds;
                 Assert.False(oi.pWord.Bounds.IntersectsWith(new Rectangle(cell.X + 5, cell.Y + 5, cell.Width, oi.lvi.ListView.Font.Height)));
