@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -91,12 +92,13 @@ namespace Tests
                 .Invoke(browser, new object[] { new WebBrowserNavigatingEventArgs(new Uri(storeUrl, href), "") });
         }
 
-        /// <summary>The task manager's one task, once it has ended (finished or failed).</summary>
+        /// <summary>The task manager's one task, once it has ended (finished or failed; a download that goes on to the phone ends there).</summary>
         private static OperateInfo EndedTask(BraneTorWindow w)
         {
             ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
-            Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1 && (((OperateInfo)lv.Items[0].Tag).isFinished
-                || ((OperateInfo)lv.Items[0].Tag).isFailed), 90000), "the task did not end");
+            Func<OperateInfo> oi = () => (OperateInfo)lv.Items[0].Tag;
+            Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1 && (oi().isFinished && !(oi().GoOnWorking && oi().type == OperateType.Operate_DownLoad)
+                || oi().isFailed), 90000), "the task did not end");
             return (OperateInfo)lv.Items[0].Tag;
         }
 
@@ -127,15 +129,25 @@ namespace Tests
         [Fact]
         public void SongItem_IsDownloadedAndPushedIntoThePhonesAudioFolder()
         {
-            byte[] song = Item("2", "audio", "歌曲", "mp3", "song.mp3", Noise(300000));
+            //a few MB: the bar moves many times while the window paints
+            byte[] song = Item("2", "audio", "歌曲", "mp3", "song.mp3", Noise(8 << 20));
             using (TestPhone phone = new TestPhone("STORE1"))
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 Install(w, "2");
+                //the bar's progress comes to the window's own thread, not the download's or the push's
+                ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
+                Assert.True(BraneTorWindow.WaitFor(() => lv.Items.Count == 1, 30000));
+                int ui = System.Threading.Thread.CurrentThread.ManagedThreadId, elsewhere = 0;
+                ((OperateInfo)lv.Items[0].Tag).pWord.TaskProgress += delegate { if (System.Threading.Thread.CurrentThread.ManagedThreadId != ui) elsewhere++; };
                 OperateInfo oi = EndedTask(w);
                 Assert.False(oi.isFailed, oi.et.ToString());
                 Assert.Equal(song, File.ReadAllBytes(phone.Local("/sdcard/" + SettingTools.Configration.AudioSaveDir + "/歌曲.mp3")));
                 Assert.Equal(100, oi.pWord.NowIndex);
+                Assert.Equal(0, elsewhere);
+                //the file name, drawn at the top of the bar's cell, is not under the bar
+                Rectangle cell = oi.lvi.SubItems[1].Bounds;
+                Assert.False(oi.pWord.Bounds.IntersectsWith(new Rectangle(cell.X + 5, cell.Y + 5, cell.Width, oi.lvi.ListView.Font.Height)));
             }
         }
 
@@ -198,12 +210,12 @@ namespace Tests
                     ListViewEx lv = w.Main.taskManagerEx1.TP.listViewEx;
                     ListViewItem row = lv.Items[0];
                     int x = row.SubItems[1].Bounds.Right - 35, y = row.SubItems[2].Bounds.Bottom - 10;
-                    //the row's progress bar lies over the text there and hands the press on to the list
-                    Control bar = lv.GetChildAtPoint(new System.Drawing.Point(x, y));
-                    Assert.Same(oi.pWord, bar);
-                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x - bar.Left, y - bar.Top, 0);
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
-                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { press });
+                    //the prompt and the retry text, drawn along the bottom of the bar's cell, are not under the bar
+                    Rectangle cell = row.SubItems[1].Bounds;
+                    Assert.False(oi.pWord.Bounds.IntersectsWith(new Rectangle(cell.X, cell.Bottom - 20, cell.Width, 20)));
+                    MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { press });
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lv, new object[] { press });
                     Assert.True(BraneTorWindow.WaitFor(() => oi.isFinished, 30000), "the retried download did not finish");
                     Assert.False(oi.isFailed);
                     Assert.Equal(song, File.ReadAllBytes(Path.Combine(save, "Download", "晚到的歌-4.mp3")));
