@@ -210,7 +210,9 @@ namespace Tests
             {
                 SoftListControl slc = Open(w);
                 SoftManager sm = w.Field<SoftManager>("sm");
-                //the install window: add a file (the file dialog gets the apk), tick all, OK
+                //opened and cancelled once; opened again: add a file (the file dialog gets the apk), tick its row, OK
+                Answer("TianjiaUserControl", delegate (Form tjuc) { Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty); });
+                Call(sm, "TB_Install_Click", sm, EventArgs.Empty);
                 Answer("TianjiaUserControl", delegate (Form tjuc)
                 {
                     Answer("DialogForm", delegate (Form fd)
@@ -227,15 +229,16 @@ namespace Tests
                     {
                         Thread.Sleep(100);
                     }
+                    bool ticked = false;
                     if (BraneTorWindow.WaitFor(() => "Game".Equals(grid[2, 0].Value), 1000))
                     {
-                        Ui.Get<CheckBox>(tjuc, "chquanxuan").Checked = true;
-                        Call(Ui.Get<Control>(tjuc, "Tb_Ok"), "OnClick", EventArgs.Empty);
+                        Rectangle tick = grid.GetCellDisplayRectangle(0, 0, false);
+                        MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, tick.X + tick.Width / 2, tick.Y + tick.Height / 2, 0);
+                        Call(grid, "OnMouseDown", press);
+                        Call(grid, "OnMouseUp", press);
+                        ticked = true.Equals(grid[0, 0].EditedFormattedValue);
                     }
-                    else
-                    {
-                        Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty);
-                    }
+                    Call(Ui.Get<Control>(tjuc, ticked ? "Tb_Ok" : "Tb_Canel"), "OnClick", EventArgs.Empty);
                 });
                 Call(sm, "TB_Install_Click", sm, EventArgs.Empty);
                 Assert.True(BraneTorWindow.WaitFor(() => File.Exists(phone.Local("/data/app/com.example.game-1.apk")), 30000));

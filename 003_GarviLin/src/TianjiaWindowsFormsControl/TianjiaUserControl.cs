@@ -763,6 +763,10 @@ namespace TianjiaWindowsFormsControl
             if (txtguanliqufen.Text == "1")
             {
                 dgvYingyongliebiao.DataSource = dtRuanjianguanli;
+                // Mono binds the columns again behind the image column when the dialog is shown
+                // again; that image column is taken out here and inserted at 1 below.
+                if (dgvYingyongliebiao.Columns[0] is DataGridViewImageColumn)
+                    dgvYingyongliebiao.Columns.RemoveAt(0);
                 // A bound table with 5 columns means the image column is not there yet. After the
                 // insert the count is 6, so binding again does not add a second one.
                 if (dgvYingyongliebiao.Columns.Count == 5)
