@@ -164,6 +164,11 @@ namespace Tests
                     if (f.GetType().Name == typeName && f.Visible)
                     {
                         t.Stop();
+                        //a test that fails must not leave the dialog open
+                        System.Windows.Forms.Timer close = new System.Windows.Forms.Timer();
+                        close.Interval = 90000;
+                        close.Tick += delegate { close.Stop(); f.Close(); };
+                        close.Start();
                         act(f);
                         return;
                     }

@@ -53,11 +53,6 @@ namespace Tests
             try { Directory.Delete(dir, true); } catch { }
         }
 
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
         /// <summary>
         /// While a job runs (it may open modal dialogs), answer(form) is called for every open form, and every message box
         /// is answered OK (by a second timer: Mono does not tick a timer again while its handler runs). After 60 s the

@@ -128,31 +128,6 @@ namespace Tests
             Call(slc.listViewPr1, "OnMouseUp", e);
         }
 
-        /// <summary>Answers the next modal form that matches (by its type name) once it is shown.</summary>
-        private static void Answer(string typeName, Action<Form> answer)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().FullName.EndsWith(typeName) && f.Visible)
-                    {
-                        t.Stop();
-                        //a test that fails must not leave the dialog open
-                        System.Windows.Forms.Timer close = new System.Windows.Forms.Timer();
-                        close.Interval = 90000;
-                        close.Tick += delegate { close.Stop(); f.Close(); };
-                        close.Start();
-                        answer(f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
-        }
-
         [Fact]
         public void List_ShowsEachAppWithItsDetailsAndTheTabCounts()
         {
@@ -211,11 +186,11 @@ namespace Tests
                 SoftListControl slc = Open(w);
                 SoftManager sm = w.Field<SoftManager>("sm");
                 //opened and cancelled once; opened again: add a file (the file dialog gets the apk), tick its row, OK
-                Answer("TianjiaUserControl", delegate (Form tjuc) { Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty); });
+                Ui.Answer("TianjiaUserControl", delegate (Form tjuc) { Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty); });
                 Call(sm, "TB_Install_Click", sm, EventArgs.Empty);
-                Answer("TianjiaUserControl", delegate (Form tjuc)
+                Ui.Answer("TianjiaUserControl", delegate (Form tjuc)
                 {
-                    Answer("DialogForm", delegate (Form fd)
+                    Ui.Answer("DialogForm", delegate (Form fd)
                     {
                         object dialog = Ui.Get<object>(fd, "owner");
                         Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = game;
@@ -268,7 +243,7 @@ namespace Tests
                 IAsyncResult posted = http.BeginGetContext(null, null);
                 ClickRow(slc, "com.example.notes");
                 Assert.Single(slc.SelectedItems);
-                Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
+                Ui.Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
                 Call(w.Field<SoftManager>("sm"), "TB_UnInstall_Click", this, EventArgs.Empty);
 
                 Assert.False(File.Exists(phone.Local("/data/app/com.example.notes-1.apk")));
@@ -286,7 +261,7 @@ namespace Tests
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 SoftListControl slc = Open(w);
-                Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
+                Ui.Answer("UnInstallMessageBox", f => Call(Ui.Get<Control>(f, "TB_OK"), "OnClick", EventArgs.Empty));
                 //the uninstall button lies 180 px left of the row's right edge
                 PressInRow(slc, "com.example.camera", Row(slc, "com.example.camera").Bounds.Right - 170);
                 Assert.False(File.Exists(phone.Local("/data/app/com.example.camera-1.apk")));
@@ -321,7 +296,7 @@ namespace Tests
                 SoftManager sm = w.Field<SoftManager>("sm");
                 ClickRow(slc, "com.example.camera");
                 Ui.Get<FolderBrowserDialog>(sm, "folderBrowserDialog1").SelectedPath = to;
-                Answer("DialogForm", f => Ui.Get<Button>(Ui.Get<object>(f, "owner"), "okButton").PerformClick());
+                Ui.Answer("DialogForm", f => Ui.Get<Button>(Ui.Get<object>(f, "owner"), "okButton").PerformClick());
                 Call(sm, "TB_Export_Click", sm, EventArgs.Empty);
                 string apk = Path.Combine(to, "com.example.camera.apk");
                 Assert.True(BraneTorWindow.WaitFor(() => File.Exists(apk), 20000));
