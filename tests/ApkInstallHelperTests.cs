@@ -170,6 +170,8 @@ namespace Tests
         public void Batch_InstallsTwoApksOnTwoPhones_AndCountsThem()
         {
             string second = TestPhone.Add(phone.Root, "PHONE2");
+            // The first phone has no card: installing there must not ask for one.
+            Directory.Delete(phone.SdCard, true);
             string[] apks = { MakeApk("com.example.one", "One", "1.0", 48), MakeApk("com.example.two", "Two", "2.0", 48) };
             global::ApkInstallHelper.InstallManager form = new global::ApkInstallHelper.InstallManager();
             form.Show();
@@ -193,11 +195,11 @@ namespace Tests
             {
                 Assert.Contains(StaticConstantWordage.AI_info_Success + "2/2" + StaticConstantWordage.AI_info_fail + "0" + StaticConstantWordage.AI_info_OK, (string)line);
             }
-            // Installed on each phone (to the card: InstallManager sets install location 2).
+            // Installed on each phone where the phone chooses (location 0, automatic): into its memory.
             foreach (string p in new[] { phone.Dir, second })
             {
-                Assert.Single(Directory.GetFiles(p, "com.example.one-1.*", SearchOption.AllDirectories));
-                Assert.Single(Directory.GetFiles(p, "com.example.two-1.*", SearchOption.AllDirectories));
+                Assert.True(File.Exists(Path.Combine(p, "data/app/com.example.one-1.apk")));
+                Assert.True(File.Exists(Path.Combine(p, "data/app/com.example.two-1.apk")));
             }
             form.Close();
         }

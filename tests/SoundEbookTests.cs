@@ -247,7 +247,9 @@ namespace Tests
             Assert.True(box.Visible && box.Parent == slc.listViewPr1 && Stacking(box) > Stacking(Get<Control>(slc.listViewPr1, "item_control")));
             Assert.Equal("old", box.Text);
             box.Text = "新歌";
-            Call(slc.listViewPr1, "EditText_LostFocus", null, EventArgs.Empty);
+            //Return commits: the file on the phone is renamed at once
+            Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            Assert.False(box.Visible);
             Assert.True(File.Exists(phone.Local("/sdcard/Music/新歌.mp3")));
             Assert.False(File.Exists(phone.Local("/sdcard/Music/old.mp3")));
             Assert.Equal("/sdcard/Music/新歌.mp3", slc.listViewPr1.Items[0].SubItems[9].Text);

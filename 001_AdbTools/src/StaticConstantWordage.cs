@@ -14,7 +14,7 @@ namespace AdbTools
         public static string AI_Column2 = "图标";
         public static string AI_FileNotOpen = " 文件无法打开！";
         public static string AI_info_fail = "  失败：";
-        public static string AI_info_Free = "  剩余空间：";
+        public static string AI_info_Free = "  剩余：";
         public static string AI_info_OK = "  安装完成，用时：";
         public static string AI_info_Success = "  成功：";
         public static string AI_InstallToROM = "安装到手机内存";

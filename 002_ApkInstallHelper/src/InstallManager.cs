@@ -429,7 +429,7 @@ namespace ApkInstallHelper
 
                 foreach (AnDroidClient item in selectPhoneSimple1.SelectedAndroidClient)
                 {
-                    item.SetInstallLocation("2");//首选自动、内部存储
+                    item.SetInstallLocation("0");//首选自动、内部存储
                     Lb_InstallInfo.Items.Add(item.Index + " " + item.Brand + " " + item.Model);
                     Thread th = new Thread(installApkWork);
                     th.IsBackground = true;

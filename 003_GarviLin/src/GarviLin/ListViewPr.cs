@@ -456,6 +456,8 @@ namespace GarviLin
                 {
                     Items[(int)EditText.Tag].SubItems[TitleColumnIndex].Text = EditText.Text;
                 }
+                // Under Mono hiding the focused box raises no LostFocus: the rename goes on at once.
+                EditText_LostFocus(sender, e);
             }
         }
 
