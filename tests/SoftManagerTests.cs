@@ -181,29 +181,37 @@ namespace Tests
         public void Install_PutsTheChosenApkOnThePhoneAndInTheList()
         {
             string game = MakeApk("com.example.game", "Game", "3.0");
+            string tool = MakeApk("com.example.tool", "Tool", "1.5");
+            string footer = null;
             using (BraneTorWindow w = BraneTorWindow.Start(phone))
             {
                 SoftListControl slc = Open(w);
                 SoftManager sm = w.Field<SoftManager>("sm");
-                //opened and cancelled once; opened again: add a file (the file dialog gets the apk), tick its row, OK
+                //opened and cancelled once; opened again: add two files one after the other (the file dialog gets one apk each time), tick the first row, OK
                 Ui.Answer("TianjiaUserControl", delegate (Form tjuc) { Call(Ui.Get<Control>(tjuc, "Tb_Canel"), "OnClick", EventArgs.Empty); });
                 Call(sm, "TB_Install_Click", sm, EventArgs.Empty);
                 Ui.Answer("TianjiaUserControl", delegate (Form tjuc)
                 {
-                    Ui.Answer("DialogForm", delegate (Form fd)
-                    {
-                        object dialog = Ui.Get<object>(fd, "owner");
-                        Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = game;
-                        Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-                    });
-                    Call(Ui.Get<Control>(tjuc, "Tb_AddFile"), "OnClick", EventArgs.Empty);
                     DataGridView grid = Ui.Get<DataGridView>(tjuc, "dgvYingyongliebiao");
-                    //the row is filled by a worker that writes into the grid: wait without pumping meanwhile
-                    Stopwatch sw = Stopwatch.StartNew();
-                    while (sw.ElapsedMilliseconds < 60000 && !("3.0".Equals(grid[3, 0].Value) && !Ui.Get<bool>(tjuc, "addfileFlg")))
+                    foreach (string apk in new[] { game, tool })
                     {
-                        Thread.Sleep(100);
+                        Ui.Answer("DialogForm", delegate (Form fd)
+                        {
+                            object dialog = Ui.Get<object>(fd, "owner");
+                            Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = apk;
+                            Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+                        });
+                        Call(Ui.Get<Control>(tjuc, "Tb_AddFile"), "OnClick", EventArgs.Empty);
+                        //the row is filled by a worker that writes into the grid: wait without pumping meanwhile
+                        int row = apk == game ? 0 : 1;
+                        Stopwatch sw = Stopwatch.StartNew();
+                        while (sw.ElapsedMilliseconds < 60000 && !((row == 0 ? "3.0" : "1.5").Equals(grid.RowCount > row ? grid[3, row].Value : null) && !Ui.Get<bool>(tjuc, "addfileFlg")))
+                        {
+                            Thread.Sleep(100);
+                        }
                     }
+                    Thread.Sleep(1000);
+                    footer = Ui.Get<Label>(tjuc, "lbbeizhu").Text;
                     bool ticked = false;
                     if (BraneTorWindow.WaitFor(() => "Game".Equals(grid[2, 0].Value), 1000))
                     {
@@ -224,6 +232,7 @@ namespace Tests
                 Assert.Empty(uiErrors);
                 Assert.Equal("Game", Row(slc, "com.example.game").SubItems[2].Text);
             }
+            Assert.Contains(StaticConstantWordage.TU_lbbeizhu2 + AdbHelper.GetSizeByString((new FileInfo(game).Length + new FileInfo(tool).Length).ToString()) + StaticConstantWordage.TU_lbbeizhu3, footer);
         }
 
         [Fact]

@@ -30,6 +30,7 @@ namespace TianjiaWindowsFormsControl
                 // no rows are added, but the binding and per-row steps after the loop still run
                 // over every existing row.
                 San_OpenFileDialog.ShowDialog();
+                int first = dtRuanjianguanli.Rows.Count;
                 #region/软件管理添加文件
                 foreach (string fileName in San_OpenFileDialog.FileNames)
                 {
@@ -60,12 +61,11 @@ namespace TianjiaWindowsFormsControl
                 // It shows this stock icon until the worker sets the APK's own icon.
                 Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
                 ico = new Icon(ico, 16, 18);
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     dgvYingyongliebiao[1, i].ValueType = typeof(System.Drawing.Bitmap);
                     dgvYingyongliebiao[1, i].Value = ico.ToBitmap();
-                    // One worker is started for every row in the grid, not just the new ones. Rows
-                    // added earlier are looked up again.
+                    // One worker is started for each new row only, so each file counts once in the total.
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
                     new_Thread.Start(i);
@@ -77,6 +77,7 @@ namespace TianjiaWindowsFormsControl
                 San_OpenFileDialog.Filter = wenjianYinyueHouzhui;//筛选音乐
                 San_OpenFileDialog.Multiselect = true;
                 San_OpenFileDialog.ShowDialog();
+                int first = dtYinyueguanli.Rows.Count;
                 #region//音乐管理添加文件
                 foreach (string fileName in San_OpenFileDialog.FileNames)
                 {
@@ -102,7 +103,7 @@ namespace TianjiaWindowsFormsControl
                 // Music, video and app rows get their name, size and duration from the worker.
                 // Pictures and e-books below are measured right here on the UI thread.
                 dgvYingyongliebiao.DataSource = dtYinyueguanli;
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
@@ -115,6 +116,7 @@ namespace TianjiaWindowsFormsControl
                 San_OpenFileDialog.Filter = wenjianShipinHouzhui;//筛选Shipin
                 San_OpenFileDialog.Multiselect = true;
                 San_OpenFileDialog.ShowDialog();
+                int first = dtShipinguanli.Rows.Count;
                 #region//视频管理添加文件
                 foreach (string fileName in San_OpenFileDialog.FileNames)
                 {
@@ -137,7 +139,7 @@ namespace TianjiaWindowsFormsControl
                     }
                 }
                 dgvYingyongliebiao.DataSource = dtShipinguanli;
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
@@ -431,6 +433,7 @@ namespace TianjiaWindowsFormsControl
             if (txtguanliqufen.Text == "1")
             {
                 #region//软件管理
+                int first = dtRuanjianguanli.Rows.Count;
                 if (dtRuanjianguanli.Rows.Count > 0)
                 {
                     dgvYingyongliebiao.DataSource = dtRuanjianguanli;
@@ -466,7 +469,7 @@ namespace TianjiaWindowsFormsControl
                 }
                 Icon ico = new Icon(AppDomain.CurrentDomain.BaseDirectory + @"\images\MainForm\stray.ico");
                 ico = new Icon(ico, 16, 18);
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     dgvYingyongliebiao[1, i].ValueType = typeof(System.Drawing.Bitmap);
                     dgvYingyongliebiao[1, i].Value = ico.ToBitmap();
@@ -479,6 +482,7 @@ namespace TianjiaWindowsFormsControl
             if (txtguanliqufen.Text == "2")
             {
                 #region//音乐管理
+                int first = dtYinyueguanli.Rows.Count;
                 if (DialogResult.OK == FB_file.ShowDialog())
                 {
                     files = Directory.GetFiles(FB_file.SelectedPath);
@@ -509,7 +513,7 @@ namespace TianjiaWindowsFormsControl
                 {
                     dgvYingyongliebiao.DataSource = dtYinyueguanli;
                 }
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
@@ -520,6 +524,7 @@ namespace TianjiaWindowsFormsControl
             if (txtguanliqufen.Text == "3")
             {
                 #region//视频管理
+                int first = dtShipinguanli.Rows.Count;
                 MP4_Converter.ConvertDLL dd = new MP4_Converter.ConvertDLL();
                 if (DialogResult.OK == FB_file.ShowDialog())
                 {
@@ -552,7 +557,7 @@ namespace TianjiaWindowsFormsControl
                 {
                     dgvYingyongliebiao.DataSource = dtShipinguanli;
                 }
-                for (int i = 0; i < dgvYingyongliebiao.Rows.Count; i++)
+                for (int i = first; i < dgvYingyongliebiao.Rows.Count; i++)
                 {
                     Thread new_Thread = new Thread(new ParameterizedThreadStart(NewThreadCopyInfo));
                     new_Thread.IsBackground = true;
