@@ -193,6 +193,8 @@ namespace Tests
                 Ui.Answer("TianjiaUserControl", delegate (Form tjuc)
                 {
                     DataGridView grid = Ui.Get<DataGridView>(tjuc, "dgvYingyongliebiao");
+                    //every row comes ticked: untick 全选 so that only the first row is installed
+                    Ui.Click(Ui.Get<Control>(tjuc, "chquanxuan"));
                     foreach (string apk in new[] { game, tool })
                     {
                         Ui.Answer("DialogForm", delegate (Form fd)
@@ -219,6 +221,7 @@ namespace Tests
                         MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, tick.X + tick.Width / 2, tick.Y + tick.Height / 2, 0);
                         Call(grid, "OnMouseDown", press);
                         Call(grid, "OnMouseUp", press);
+                        Call(grid, "OnMouseClick", press);
                         ticked = true.Equals(grid[0, 0].EditedFormattedValue);
                     }
                     Call(Ui.Get<Control>(tjuc, ticked ? "Tb_Ok" : "Tb_Canel"), "OnClick", EventArgs.Empty);
@@ -231,6 +234,7 @@ namespace Tests
                 Assert.True(BraneTorWindow.WaitFor(() => Row(slc, "com.example.game") != null, 30000));
                 Assert.Empty(uiErrors);
                 Assert.Equal("Game", Row(slc, "com.example.game").SubItems[2].Text);
+                Assert.False(File.Exists(phone.Local("/data/app/com.example.tool-1.apk")));
             }
             Assert.Contains(StaticConstantWordage.TU_lbbeizhu2 + AdbHelper.GetSizeByString((new FileInfo(game).Length + new FileInfo(tool).Length).ToString()) + StaticConstantWordage.TU_lbbeizhu3, footer);
         }

@@ -363,10 +363,17 @@ namespace GarviLin
             {
                 Bitmap bmp = new Bitmap(apkiconfilepath);
                 si.Ico = new Bitmap(bmp, 45, 45);
-                listViewPr1.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
-                // Runs on a background thread and replaces the default icon by position, so
-                // si.Index must equal the image slot added for this row in AddItemToListview.
-                listViewPr1.LargeImageList.Images[si.Index] = si.Ico;
+                // Replaces the default icon by position, on the list's UI thread, so si.Index must
+                // equal the image slot added for this row in AddItemToListview.
+                MethodInvoker set = delegate
+                {
+                    listViewPr1.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
+                    listViewPr1.LargeImageList.Images[si.Index] = si.Ico;
+                };
+                if (listViewPr1.InvokeRequired && listViewPr1.IsHandleCreated)
+                    listViewPr1.Invoke(set);
+                else
+                    set();
 
             }
             catch { }

@@ -235,6 +235,14 @@ namespace TaskManager {
             _stringFormat.Trimming = StringTrimming.EllipsisWord;
         }
 
+        // TaskPanel's workers refresh the list too: that repaint runs on the list's UI thread.
+        public override void Refresh() {
+            if (InvokeRequired && IsHandleCreated)
+                BeginInvoke(new MethodInvoker(base.Refresh));
+            else
+                base.Refresh();
+        }
+
 
         /// <summary>
         /// Returns the column display order as column indices, or null when the message fails. The

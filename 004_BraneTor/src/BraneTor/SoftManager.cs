@@ -102,7 +102,10 @@ namespace BraneTor
                 {
                     (o as Thread).Join();
                 }
-                while (!this.IsHandleCreated)
+                //Mono: the handle exists a moment before the thread that makes it is known; until
+                //then InvokeRequired is false and Invoke would clear the list here, beside the
+                //window's own layout of it
+                while (!this.IsHandleCreated || !this.InvokeRequired)
                 {
                     Thread.Sleep(100);
                 }
