@@ -127,10 +127,13 @@ namespace BraneTor
 
         private void TB_NewDir_Click(object sender, EventArgs e)
         {
-            NewDirForm ndf = new NewDirForm(NowDir.Path);
-            ndf.ShowDialog();
-            if (!ndf.Ifclose)
-                TB_Rest_Click(sender, e);
+            //a dialog shown modal is disposed by its caller (Mono's finalizer would lay out its owner after GDI+ is gone)
+            using (NewDirForm ndf = new NewDirForm(NowDir.Path))
+            {
+                ndf.ShowDialog();
+                if (!ndf.Ifclose)
+                    TB_Rest_Click(sender, e);
+            }
         }
 
         private void TB_Rename_Click(object sender, EventArgs e)
@@ -140,10 +143,12 @@ namespace BraneTor
                 MessageBox.Show("请选择您要重命名的文件！", "重命名");
                 return;
             }
-            ReFileNameForm rfnf = new ReFileNameForm(this.listView1.SelectedItems[0].Name);
-            rfnf.ShowDialog();
-            if (!rfnf.Ifclose)
-                TB_Rest_Click(sender, e);
+            using (ReFileNameForm rfnf = new ReFileNameForm(this.listView1.SelectedItems[0].Name))
+            {
+                rfnf.ShowDialog();
+                if (!rfnf.Ifclose)
+                    TB_Rest_Click(sender, e);
+            }
         }
 
         private void TB_Delete_Click(object sender, EventArgs e)
