@@ -27,8 +27,7 @@ namespace TianjiaWindowsFormsControl
                 San_OpenFileDialog.Filter = wenjianRuanjianHouzhui;//筛选APK
                 San_OpenFileDialog.Multiselect = true;
                 // The dialog result is not checked. A cancelled dialog leaves FileNames empty, so
-                // no rows are added, but the binding and per-row steps after the loop still run
-                // over every existing row.
+                // no rows are added and the per-row steps after the loop find no new row.
                 San_OpenFileDialog.ShowDialog();
                 int first = dtRuanjianguanli.Rows.Count;
                 #region/软件管理添加文件
