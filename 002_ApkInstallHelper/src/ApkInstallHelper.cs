@@ -35,6 +35,10 @@ namespace ApkInstallHelper
         /// </summary>
         string newpath;
         /// <summary>
+        /// Package name of the current Apk, read in SetAPKInfor
+        /// </summary>
+        string apkPackage = string.Empty;
+        /// <summary>
         /// Normal permissions wait here and are drawn after the dangerous ones, which GetPermission
         /// draws at once, so dangerous entries always sit at the top.
         /// </summary>
@@ -208,7 +212,13 @@ namespace ApkInstallHelper
                         Type mytype = mystr.GetType();
                         mystr = (COPYDATASTRUCT)m.GetLParam(mytype);
                         SetApkPackage(mystr.lpData.ToString());
-                        SetAPKInfor();
+                        try
+                        {
+                            SetAPKInfor();
+                        }
+                        catch
+                        {
+                        }
                     }
                     break;
                 default:
@@ -233,6 +243,7 @@ namespace ApkInstallHelper
             // fileVersion stays "1" unless GetAPKInfor sets it.
             string info = AdbTools.APKHelper.GetAPKInfor(filepath, ref Pkge, ref softName, ref sdkversion, ref fileVersion);
             Lab_Pak.Text = Pkge;
+            apkPackage = Pkge;
             // Must run before the loop below: it clears the panel, resets h, draws dangerous items
             // and refills PermissionList.
             GetPermission(info);
@@ -519,9 +530,9 @@ namespace ApkInstallHelper
                 }
                 else
                 {
-                    // On a failed first attempt the package named in Lab_Pak is removed and the
+                    // On a failed first attempt the package read from the Apk is removed and the
                     // install is tried once more.
-                    selectAdc.Uninstall(Lab_Pak.Text);
+                    selectAdc.Uninstall(apkPackage);
                     InstallMessage = selectAdc.install(filepath, true);
                     if (this.InvokeRequired)
                     {
