@@ -204,13 +204,9 @@ namespace Tests
                             Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
                         });
                         Call(Ui.Get<Control>(tjuc, "Tb_AddFile"), "OnClick", EventArgs.Empty);
-                        //the row is filled by a worker that writes into the grid: wait without pumping meanwhile
+                        //the row is filled by a worker that writes into the grid on the dialog's thread
                         int row = apk == game ? 0 : 1;
-                        Stopwatch sw = Stopwatch.StartNew();
-                        while (sw.ElapsedMilliseconds < 60000 && !((row == 0 ? "3.0" : "1.5").Equals(grid.RowCount > row ? grid[3, row].Value : null) && !Ui.Get<bool>(tjuc, "addfileFlg")))
-                        {
-                            Thread.Sleep(100);
-                        }
+                        BraneTorWindow.WaitFor(() => (row == 0 ? "3.0" : "1.5").Equals(grid.RowCount > row ? grid[3, row].Value : null) && !Ui.Get<bool>(tjuc, "addfileFlg"), 60000);
                     }
                     Thread.Sleep(1000);
                     footer = Ui.Get<Label>(tjuc, "lbbeizhu").Text;

@@ -266,17 +266,23 @@ namespace ApkInstallHelper
                     APKHelper.GetAPKInfor(soft, ref packageName, ref versionName, ref versionCode, ref apkName);
                     row.Tag = packageName;//app的包名
 
-                    dgvYingyongliebiao[2, row.Index].Value = versionName;
                     TheFileSize = new FileInfo(soft).Length.ToString();
-                    dgvYingyongliebiao[3, row.Index].Value = versionCode;
-                    dgvYingyongliebiao[4, row.Index].Value = AdbHelper.GetSizeByString(TheFileSize);
-                    dgvYingyongliebiao[5, row.Index].Value = soft;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        dgvYingyongliebiao[2, row.Index].Value = versionName;
+                        dgvYingyongliebiao[3, row.Index].Value = versionCode;
+                        dgvYingyongliebiao[4, row.Index].Value = AdbHelper.GetSizeByString(TheFileSize);
+                        dgvYingyongliebiao[5, row.Index].Value = soft;
+                    });
                     Bitmap pic = APKHelper.GetIco(soft);
                     // The icon is scaled to 20×20 to match the placeholder icon set when the row
                     // was added.
                     pic = new Bitmap(pic, 20, 20);
-                    dgvYingyongliebiao[1, row.Index].ValueType = typeof(Bitmap);
-                    dgvYingyongliebiao[1, row.Index].Value = pic;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        dgvYingyongliebiao[1, row.Index].ValueType = typeof(Bitmap);
+                        dgvYingyongliebiao[1, row.Index].Value = pic;
+                    });
                 }
                 catch { }
             }
@@ -458,10 +464,10 @@ namespace ApkInstallHelper
             for (int i = 0; i < selectedRow.Count; i++)
             {
                 DataGridViewRow r = selectedRow[i];
-                // row.Tag holds the package name that NewThreadCopyInfo sets, so a row must have
-                // its details read before it is installed. The package is removed from the phone
-                // before the file is installed.
-                client.Uninstall(r.Tag.ToString());
+                // row.Tag holds the package name that NewThreadCopyInfo sets. When it is known, the
+                // package is removed from the phone before the file is installed.
+                if (r.Tag != null)
+                    client.Uninstall(r.Tag.ToString());
                 string install = client.install(r.Cells[5].Value.ToString(), true);
                 // The result is matched against the wordage strings. A "no device" result ends
                 // this phone's loop and reports no progress for that package. Any other result
@@ -570,6 +576,7 @@ namespace ApkInstallHelper
             if (Tb_Ok.DrawText == StaticConstantWordage.AI_Over)
             {
                 MessageBox.Show(StaticConstantWordage.AI_MS_IsClose, StaticConstantWordage.Com_tishi);
+                EndWork();
             }
 
 

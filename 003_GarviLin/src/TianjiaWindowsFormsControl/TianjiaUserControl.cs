@@ -287,18 +287,24 @@ namespace TianjiaWindowsFormsControl
                     string _yingyongUri = dgvYingyongliebiao.Rows[j].Cells["Yingyongmingpath"].Value.ToString();
 
                     APKHelper.GetAPKInfor(_yingyongUri, ref sw_Name, ref sw_Banben, ref sw_daxiao, ref sw_Icon);
-                    dgvYingyongliebiao[2, j].Value = sw_Banben;
                     long size = new System.IO.FileInfo(_yingyongUri).Length;
                     daxiao = size.ToString();
-                    dgvYingyongliebiao[3, j].Value = sw_daxiao;
-                    // Column 4 gets the file's length on the PC, formatted by GetSizeByString.
-                    dgvYingyongliebiao[4, j].Value = AdbHelper.GetSizeByString(daxiao);
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        dgvYingyongliebiao[2, j].Value = sw_Banben;
+                        dgvYingyongliebiao[3, j].Value = sw_daxiao;
+                        // Column 4 gets the file's length on the PC, formatted by GetSizeByString.
+                        dgvYingyongliebiao[4, j].Value = AdbHelper.GetSizeByString(daxiao);
+                    });
                     Image image = APKHelper.GetIco(_yingyongUri);
                     // The icon is scaled to 16×18 to match the placeholder icon in the same
                     // column.
                     Bitmap bitmap24 = new Bitmap(image, 16, 18);
-                    dgvYingyongliebiao[1, j].ValueType = typeof(System.Drawing.Bitmap);
-                    dgvYingyongliebiao[1, j].Value = bitmap24;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        dgvYingyongliebiao[1, j].ValueType = typeof(System.Drawing.Bitmap);
+                        dgvYingyongliebiao[1, j].Value = bitmap24;
+                    });
                     _ruanjiandaxiaoSum += int.Parse(daxiao);
                     Setlbbeizhu(_ruanjiandaxiaoSum.ToString(), dgvYingyongliebiao.Rows.Count);
 
