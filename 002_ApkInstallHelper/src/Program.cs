@@ -93,7 +93,7 @@ namespace ApkInstallHelper
                     COPYDATASTRUCT mycds;
                     mycds.dwData = (IntPtr)(256);
                     mycds.lpData = newstr;
-                    mycds.cbData = 256;
+                    mycds.cbData = System.Text.Encoding.Default.GetByteCount(newstr) + 1;
                     // SendMessage blocks until the other window has handled WM_COPYDATA. The
                     // string is marshalled as ANSI only for this call.
                     SendMessage(ptr, WM_COPYDATA, 0, ref mycds);
