@@ -129,7 +129,7 @@ namespace GarviLin
         public bool SelectClient(ClientItem item)
         {
             item.ClientRb.Checked = true;
-            if (seletedItem != null)
+            if (seletedItem != null && !seletedItem.Equals(item))
             {
                 seletedItem.ClientRb.Checked = false;
                 if (USBClass.CheckIfDriverInstalled(seletedItem.Dp.HardID, seletedItem.Dp.DeviceSerialNumber))
