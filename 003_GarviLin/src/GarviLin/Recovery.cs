@@ -370,7 +370,7 @@ namespace GarviLin
                 client.Client.Send(datas);
                 client.Client.Receive(buff, 0, 1, SocketFlags.None);
                 proc_contains.NowIndex = i + 1;
-                proc_contains.Refresh();
+                Invoke((MethodInvoker)proc_contains.Refresh);
                 GC.Collect();
             }
             client.Client.Receive(buff, 0, 1, SocketFlags.None);
@@ -405,7 +405,7 @@ namespace GarviLin
                 client.Client.Send(datas);
                 client.Client.Receive(buff, 0, 1, SocketFlags.None);
                 proc_message.NowIndex = i + 1;
-                proc_message.Refresh();
+                Invoke((MethodInvoker)proc_message.Refresh);
                 GC.Collect();
             }
             client.Client.Receive(buff, 0, 1, SocketFlags.None);
@@ -432,7 +432,7 @@ namespace GarviLin
                         proc_app.Sum -= 1;
                     }
                 }
-                proc_app.Refresh();
+                Invoke((MethodInvoker)proc_app.Refresh);
             }
         }
 
@@ -460,29 +460,36 @@ namespace GarviLin
         }
         /// <summary>
         /// Runs on threadrec in a fixed order: contacts, then messages, then apps. An exception in
-        /// any step ends the run silently. Later steps are skipped, and the controls re-enabled
-        /// below stay disabled.
+        /// any step ends the run. Later steps are skipped, the error text is shown and the
+        /// controls are re-enabled.
         /// </summary>
         private void NewThreadRecovery()
         {
+            bool doContains = false, doMessage = false, doApp = false;
             try
             {
-                Tb_OK.DrawText = StaticConstantWordage.CM_Wait;
-                Tb_OK.Enabled = false;
-                List_CopyList.Enabled = false;
-                if (CB_Contains.Checked)
+                Invoke((MethodInvoker)delegate
+                {
+                    Tb_OK.DrawText = StaticConstantWordage.CM_Wait;
+                    Tb_OK.Enabled = false;
+                    List_CopyList.Enabled = false;
+                    doContains = CB_Contains.Checked;
+                    doMessage = CB_Message.Checked;
+                    doApp = CB_App.Checked;
+                });
+                if (doContains)
                 {
                     // showMessage is only published here; timer1 copies it into Lab_Message.
                     showMessage = StaticConstantWordage.RC_MS_DelectContact;
                     RecoveryContains();
                 }
-                if (CB_Message.Checked)
+                if (doMessage)
                 {
                     proc_message.NowIndex = 0;
                     showMessage = StaticConstantWordage.RC_MS_DelectMessage;
                     RecoveryMessage();
                 }
-                if (CB_App.Checked)
+                if (doApp)
                 {
                     showMessage = StaticConstantWordage.RC_MS_DelectSoft;
                     // Apps on the phone are uninstalled before the backup's apk files are
@@ -492,26 +499,52 @@ namespace GarviLin
                     RecoveryApp();
                 }
                 showMessage = StaticConstantWordage.CM_Finish;
-                Tb_OK.DrawText = StaticConstantWordage.BP_TB_Recovery;
-                // A category is re-enabled only if its progress bar still has a nonzero Sum.
-                if (proc_app.Sum > 0)
+                Invoke((MethodInvoker)delegate
                 {
-                    CB_App.Enabled = true;
-                }
-                if (proc_contains.Sum > 0)
-                {
-                    CB_Contains.Enabled = true;
-                }
-                if (proc_message.Sum > 0)
-                {
-                    CB_Message.Enabled = true;
-                }
-                Tb_OK.Enabled = true;
-                List_CopyList.Enabled = true;
+                    Tb_OK.DrawText = StaticConstantWordage.BP_TB_Recovery;
+                    // A category is re-enabled only if its progress bar still has a nonzero Sum.
+                    if (proc_app.Sum > 0)
+                    {
+                        CB_App.Enabled = true;
+                    }
+                    if (proc_contains.Sum > 0)
+                    {
+                        CB_Contains.Enabled = true;
+                    }
+                    if (proc_message.Sum > 0)
+                    {
+                        CB_Message.Enabled = true;
+                    }
+                    Tb_OK.Enabled = true;
+                    List_CopyList.Enabled = true;
+                });
             }
-            catch
+            catch (ThreadAbortException)
             {
 
+            }
+            catch (Exception ex)
+            {
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    timer1.Enabled = false;
+                    Lab_Message.Text = ex.Message;
+                    Tb_OK.DrawText = StaticConstantWordage.BP_TB_Recovery;
+                    if (proc_app.Sum > 0)
+                    {
+                        CB_App.Enabled = true;
+                    }
+                    if (proc_contains.Sum > 0)
+                    {
+                        CB_Contains.Enabled = true;
+                    }
+                    if (proc_message.Sum > 0)
+                    {
+                        CB_Message.Enabled = true;
+                    }
+                    Tb_OK.Enabled = true;
+                    List_CopyList.Enabled = true;
+                });
             }
         }
         private bool DeleteAllSoft()
@@ -544,8 +577,8 @@ namespace GarviLin
                 string ff = Path.Combine(di.FullName, di.Name + ".xml");
                 if (File.Exists(ff))
                 {
-                    // On success xd holds this manifest until another row is selected.
-                    xd = new XmlDocument();
+                    // The manifest is loaded here only to check that it can be read.
+                    XmlDocument xd = new XmlDocument();
                     try
                     {
                         xd.Load(ff);
