@@ -475,18 +475,21 @@ namespace GarviLin
 
         public void RemoveClient(string sid)
         {
-            foreach (picDeviceInfo i in PList)
+            lock (muxaddclient)
             {
-                if (i.sid.Equals(sid))
+                foreach (picDeviceInfo i in PList)
                 {
-                    // Clearing the flag stops DrawItems from highlighting any box once the chosen
-                    // device is gone.
-                    if (sid.Equals(SelectPdi.sid))
+                    if (i.sid.Equals(sid))
                     {
-                        SelectPdi.selected = false;
+                        // Clearing the flag stops DrawItems from highlighting any box once the chosen
+                        // device is gone.
+                        if (sid.Equals(SelectPdi.sid))
+                        {
+                            SelectPdi.selected = false;
+                        }
+                        PList.Remove(i);
+                        break;
                     }
-                    PList.Remove(i);
-                    break;
                 }
             }
             if (this.InvokeRequired)
@@ -703,6 +706,7 @@ namespace GarviLin
                     this.pb_1.Location = new Point(x1, this.pb_1.Location.Y);
                     this.lab1_status.Location = new Point(x1, this.lab1_status.Location.Y);
 
+                    FirstIndex %= PList.Count;
                     this.lab1_name.Text = PList[FirstIndex].devicename;
                     this.lab1_status.Text = PList[FirstIndex].ct.ToString();
                     this.pb_1.Tag = PList[FirstIndex];
@@ -836,6 +840,7 @@ namespace GarviLin
                 this.lab3_name.Text = PList[index].devicename;
                 this.lab3_status.Text = PList[index].ct.ToString();
                 this.pb_3.Tag = PList[index];
+                ShowSelectedSlot();
             }
             catch
             {
@@ -887,9 +892,29 @@ namespace GarviLin
                 this.lab3_name.Text = PList[index].devicename;
                 this.lab3_status.Text = PList[index].ct.ToString();
                 this.pb_3.Tag = PList[index];
+                ShowSelectedSlot();
             }
             catch
             {
+            }
+        }
+
+        private void ShowSelectedSlot()
+        {
+            if (!SelectPdi.selected)
+            {
+                return;
+            }
+            PictureBox[] boxes = { this.pb_1, this.pb_2, this.pb_3 };
+            Label[] names = { this.lab1_name, this.lab2_name, this.lab3_name };
+            for (int k = 0; k < boxes.Length; k++)
+            {
+                bool sel = boxes[k].Tag != null
+                    && ((picDeviceInfo)boxes[k].Tag).sid == SelectPdi.sid;
+                boxes[k].Image = sel ? select_image : normal_image;
+                boxes[k].BackgroundImage = sel ? bk_image : null;
+                boxes[k].BackgroundImageLayout = ImageLayout.None;
+                names[k].ForeColor = sel ? Color.FromArgb(135, 172, 31) : Color.FromArgb(90, 90, 90);
             }
         }
 
