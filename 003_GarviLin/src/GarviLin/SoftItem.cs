@@ -220,7 +220,10 @@ namespace GarviLin
             {
                 return;
             }
-            this.Refresh();
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke(new MethodInvoker(this.Refresh));
+            }
         }
 
         private Bitmap ico = null;
