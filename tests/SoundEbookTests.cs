@@ -181,12 +181,16 @@ namespace Tests
         {
             Song("/sdcard/Music/one.mp3", "one", "Alice", 1);
             Song("/sdcard/Music/two.mp3", "two", "Bob", 1);
+            Song("/sdcard/Music/three.mp3", "three", "Christina Aguilera", 1);
             SoundListControl slc = Sound();
-            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 2, 30000));
+            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 3, 30000));
             SearchBox sb = Get<SearchBox>(w.Field<SoundManager>("sum"), "searchBox");
             sb.GetText = "BOB";
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1, 5000));
             Assert.Equal("two", slc.listViewPr1.Items[0].SubItems[2].Text);
+            //a singer's name of more than 12 characters is searched in full
+            sb.GetText = "AGUILERA";
+            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 1 && slc.listViewPr1.Items[0].SubItems[2].Text == "three", 5000));
             sb.GetText = "nobody";
             Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 0 && slc.Lab_SerachInfo.Visible, 5000));
         }

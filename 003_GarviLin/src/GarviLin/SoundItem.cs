@@ -158,6 +158,7 @@ namespace GarviLin
             // The label shows at most 12 characters plus "...".
             if (_singer.Length > 12)//留出
             {
+                singer = _singer;
                 Lad_Singer.Text = _singer.Substring(0, 12) + "...";
             }
             else
@@ -460,18 +461,23 @@ namespace GarviLin
             string oldString = string.Empty;
             string newString = string.Empty;
             oldString = path;
+            string newName = string.Empty;
+            Invoke(new MethodInvoker(delegate { newName = Tb_ChangeName.Text; }));
             // Swaps the trailing file name for the typed text. For example, path
             // "/sdcard/Music/a.mp3" with soundname "a.mp3" and text "b.mp3" gives
             // "/sdcard/Music/b.mp3".
-            newString = path.Substring(0, path.Length - soundname.Length) + Tb_ChangeName.Text;
+            newString = path.Substring(0, path.Length - soundname.Length) + newName;
 
             // An unchanged name, or one containing ':', '/' or '\\', stops without contacting the
             // phone. The new name then cannot add a ':' to the colon-separated command or move the
             // file to another folder.
-            if (oldString.Equals(newString) || Tb_ChangeName.Text.IndexOfAny(new char[] { ':', '/', '\\' }) >= 0)
+            if (oldString.Equals(newString) || newName.IndexOfAny(new char[] { ':', '/', '\\' }) >= 0)
             {
-                Tb_ChangeName.Enabled = true;
-                Tb_ChangeName.Hide();
+                Invoke(new MethodInvoker(delegate
+                {
+                    Tb_ChangeName.Enabled = true;
+                    Tb_ChangeName.Hide();
+                }));
                 beginChangeName = false;
                 return;
             }
@@ -481,17 +487,20 @@ namespace GarviLin
             // to the user as-is.
             AdbHelper.Connect(AdbHelper.hostName, ref commandStr, 2000);
             MessageBox.Show(commandStr, "重命名");
-            Tb_ChangeName.Visible = false;
-            // path and soundname change only when the reply is exactly "重命名成功". On any other reply
-            // the row keeps its old name.
-            if (commandStr.Equals("重命名成功"))
+            Invoke(new MethodInvoker(delegate
             {
-                path = newString;
-                soundname = Tb_ChangeName.Text;
-            }
-            Tb_ChangeName.Enabled = true;
-            Tb_ChangeName.Hide();
-            Refresh();
+                Tb_ChangeName.Visible = false;
+                // path and soundname change only when the reply is exactly "重命名成功". On any other reply
+                // the row keeps its old name.
+                if (commandStr.Equals("重命名成功"))
+                {
+                    path = newString;
+                    soundname = newName;
+                }
+                Tb_ChangeName.Enabled = true;
+                Tb_ChangeName.Hide();
+                Refresh();
+            }));
             beginChangeName = false;
         }
 
