@@ -239,8 +239,11 @@ namespace GarviLin
                 this.haveDone = true;
                
             }
-            catch
+            catch (Exception ex)
             {
+                this.Pan_UninstallIng.Visible = false;
+                this.Invalidate(true);
+                MessageBox.Show(ex.Message);
             }
             #endregion
 
@@ -265,15 +268,24 @@ namespace GarviLin
                 {
                     if (File.Exists(objUnInstallItem.Filepath))
                     {
-                        File.Delete(objUnInstallItem.Filepath);
-                        objUnInstallItem.Succses = true;
+                        try
+                        {
+                            File.Delete(objUnInstallItem.Filepath);
+                            objUnInstallItem.Succses = true;
+                        }
+                        catch (IOException)
+                        {
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
                 }
                 // Progress advances whether or not the item was deleted, so the bar always reaches
                 // Sum.
-                procWithWord1.NowIndex =i + 1;
+                RunOnUi(delegate { procWithWord1.NowIndex = i + 1; });
             }
-            this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_DeletOK;
+            RunOnUi(delegate { this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_DeletOK; });
             if (this.InvokeRequired)
             {
                 this.Invoke(new EventHandler(Tb_Close_Click));
@@ -308,9 +320,9 @@ namespace GarviLin
                 {
                     listforUnIstall[m].IsUninstall = false;
                 }
-                procWithWord1.NowIndex = m + 1;
+                RunOnUi(delegate { procWithWord1.NowIndex = m + 1; });
             }
-            this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_UninstallOK;
+            RunOnUi(delegate { this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_UninstallOK; });
             // The worker ends by closing the form. When called from the worker thread, Invoke runs
             // Tb_Close_Click on the UI thread and blocks until it returns.
             if (this.InvokeRequired)
@@ -352,15 +364,24 @@ namespace GarviLin
                 for (int i = 0; i < FilePath.Count; i++)
                 {
                     DeleteItem objUnInstallItem = FilePath[i];
-                    if (File.Exists(objUnInstallItem.Filepath))
+                    try
                     {
-                        File.Delete(objUnInstallItem.Filepath);
-                        objUnInstallItem.Succses = true;
-                    }
+                        if (File.Exists(objUnInstallItem.Filepath))
+                        {
+                            File.Delete(objUnInstallItem.Filepath);
+                            objUnInstallItem.Succses = true;
+                        }
 
-                    if (objUnInstallItem.FileEbookImagepath != "" && File.Exists(objUnInstallItem.FileEbookImagepath))
+                        if (objUnInstallItem.FileEbookImagepath != "" && File.Exists(objUnInstallItem.FileEbookImagepath))
+                        {
+                            File.Delete(objUnInstallItem.FileEbookImagepath);
+                        }
+                    }
+                    catch (IOException)
                     {
-                        File.Delete(objUnInstallItem.FileEbookImagepath);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
                     }
                     procWithWord1.NowIndex = i + 1;
                 }
@@ -422,6 +443,18 @@ namespace GarviLin
             this.Pan_UninstallIng.Visible = false;
             this.Close();
 
+        }
+
+        private void RunOnUi(MethodInvoker action)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(action);
+            }
+            else
+            {
+                action();
+            }
         }
 
         private void UnInstallMessageBox_Paint(object sender, PaintEventArgs e)
