@@ -3,6 +3,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Globalization;
 using AdbTools;
 
 namespace MP4_Converter
@@ -102,9 +103,12 @@ namespace MP4_Converter
             catch (Exception)
             {
             }
-            pt.Close();
-            pt.Dispose();
-            pt = null;
+            if (pt != null)
+            {
+                pt.Close();
+                pt.Dispose();
+                pt = null;
+            }
             return "";
         }
         /// <summary>
@@ -429,7 +433,7 @@ namespace MP4_Converter
             strResult = strResult.Remove(strResult.IndexOf("bitrate"));
             strResult = strResult.Replace(" ", "");
 
-            currentTime = System.Convert.ToDouble(strResult);
+            currentTime = strResult.Contains(":") ? TimeSpan.Parse(strResult, CultureInfo.InvariantCulture).TotalSeconds : System.Convert.ToDouble(strResult);
 
             return currentTime;
         }

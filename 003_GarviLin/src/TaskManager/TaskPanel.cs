@@ -2521,12 +2521,12 @@ namespace TaskManager
         {
             double currentTime = 0;
             string subCurrentTime = strCurrentTime;
-            // Expects plain seconds between "time=" and "bitrate". Example: "size= 512kB time=4.00
-            // bitrate= 1048.6kbits/s" gives 4.0.
+            // Reads the time between "time=" and "bitrate", as ffmpeg's hh:mm:ss.cc or as plain
+            // seconds. Example: "size= 512kB time=00:00:04.00 bitrate= 1048.6kbits/s" gives 4.0.
             subCurrentTime = subCurrentTime.Substring(subCurrentTime.IndexOf("time=") + 5);
             subCurrentTime = subCurrentTime.Remove(subCurrentTime.IndexOf("bitrate"));
             subCurrentTime = subCurrentTime.Replace(" ", "");
-            currentTime = Convert.ToDouble(subCurrentTime);
+            currentTime = subCurrentTime.Contains(":") ? TimeSpan.Parse(subCurrentTime, System.Globalization.CultureInfo.InvariantCulture).TotalSeconds : Convert.ToDouble(subCurrentTime);
 
             return currentTime;
         }

@@ -522,8 +522,8 @@ namespace MP4_Converter
             double lresult = 0;
             string strTempCurrentTime = strCurrentTime;
             // Takes the text after "time=" up to "bitrate", removes the spaces and parses what is
-            // left as plain seconds. "time=12.34 bitrate=..." gives 12.34. A line with no
-            // "bitrate" returns 0.
+            // left as ffmpeg's hh:mm:ss.cc or as plain seconds. "time=00:00:12.34 bitrate=..."
+            // and "time=12.34 bitrate=..." give 12.34. A line with no "bitrate" returns 0.
             strTempCurrentTime = strTempCurrentTime.Substring(strTempCurrentTime.IndexOf("time=") + 5);
             if (strTempCurrentTime.IndexOf("bitrate") < 0)
             {
@@ -531,7 +531,7 @@ namespace MP4_Converter
             }
             strTempCurrentTime = strTempCurrentTime.Remove(strTempCurrentTime.IndexOf("bitrate"));
             strTempCurrentTime = strTempCurrentTime.Replace(" ", "");
-            lresult = System.Convert.ToDouble(strTempCurrentTime);
+            lresult = strTempCurrentTime.Contains(":") ? TimeSpan.Parse(strTempCurrentTime, System.Globalization.CultureInfo.InvariantCulture).TotalSeconds : System.Convert.ToDouble(strTempCurrentTime);
             return lresult;
         }
     }
