@@ -56,9 +56,24 @@ namespace NewControls
 					g.FillRectangle(new SolidBrush(Color.FromArgb(103,96,96)),e.Bounds);			
 				}
 				
-				// An entry whose text matches the box's current text is drawn in black, while
-				// other entries are drawn in white.
-				if(Text == sText)
+				// 画子选项背景
+				if((e.State & DrawItemState.Selected) == DrawItemState.Selected)
+				{
+					// When the selected entry is at index 4 it is filled with the lighter grey rather
+					// than black. This fill is drawn under the text painted below.
+					if(e.Index != 4) 
+					{
+						e.Graphics.FillRectangle(new SolidBrush(Color.Black),e.Bounds); 
+					}
+					else
+					{
+						e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(127,119,119)),e.Bounds);   
+					}
+				}
+				
+				// An entry whose text matches the box's current text is drawn in black unless it is
+				// highlighted, while other entries are drawn in white.
+				if(Text == sText && (e.State & DrawItemState.Selected) != DrawItemState.Selected)
 				{
 					g.DrawString(sText,new Font("微软雅黑",10.0F,System.Drawing.FontStyle.Regular),selectbrush,e.Bounds,stringformat);		
 				}
@@ -70,21 +85,6 @@ namespace NewControls
 			}
 			// 画子选项的边框
 			g.DrawLine(new Pen(Color.FromArgb(127,119,119),1),e.Bounds.Left,e.Bounds.Bottom - 1, e.Bounds.Right,e.Bounds.Bottom-1);
-
-			// 画子选项背景
-			if((e.State & DrawItemState.Selected) == DrawItemState.Selected)
-			{
-				// When the selected entry is at index 4 it is filled with the lighter grey rather
-				// than black. This fill is drawn over the text painted above.
-				if(e.Index != 4) 
-				{
-					e.Graphics.FillRectangle(new SolidBrush(Color.Black),e.Bounds); 
-				}
-				else
-				{
-					e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(127,119,119)),e.Bounds);   
-				}
-			}
 			
 		}
 
