@@ -336,6 +336,7 @@ namespace NewControls
 
                 // New bitmaps and brushes are created on every node paint and replace the ones
                 // from the previous call. Every skin image used here must therefore be set.
+                DisposeTemps();
                 ptemp = new Bitmap(ImagePlus, ImagePlus.Size);
                 mtemp = new Bitmap(ImageMinus, ImageMinus.Size);
                 ftemp = new Bitmap(ImageFolder, ImageFolder.Size);
@@ -648,6 +649,8 @@ namespace NewControls
                             Pen p = new Pen(lineBrush, 1);
                             p.Width = 1;
                             g.DrawLine(p, 0, 31, 209, 31);
+                            p.Dispose();
+                            lineBrush.Dispose();
                         }
                     }
                 }
@@ -673,6 +676,19 @@ namespace NewControls
             }
 
             this.SelectedNode = node;
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (MouseWheel != null)
+                MouseWheel(this, e);
+        }
+
+        private void DisposeTemps()
+        {
+            foreach (IDisposable d in new IDisposable[] { ptemp, mtemp, ftemp, sltemp, oltemp, dltemp, smtemp, omtemp, dmtemp, srtemp, ortemp, drtemp, bh, selectbh })
+                if (d != null) d.Dispose();
         }
 
         protected override void WndProc(ref Message message)
