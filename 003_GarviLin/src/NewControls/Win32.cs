@@ -119,8 +119,14 @@ namespace NewControls
         [DllImport("user32.dll")]
         public static extern int SetScrollInfo(IntPtr hwnd, int fnBar, [In] ref SCROLLINFO lpsi, bool fRedraw);
 
-        [DllImport("user32.dll", SetLastError = true)]
-        public static extern Boolean PostMessage(IntPtr hWnd, UInt32 Msg, long wParam, Int32 lParam);
+        public static Boolean PostMessage(IntPtr hWnd, UInt32 Msg, long wParam, Int32 lParam)
+        {
+            IntPtr w = IntPtr.Size == 4 ? new IntPtr(unchecked((int)wParam)) : new IntPtr(wParam);
+            return PostMessageNative(hWnd, Msg, w, new IntPtr(lParam));
+        }
+
+        [DllImport("user32.dll", SetLastError = true, EntryPoint = "PostMessage")]
+        private static extern Boolean PostMessageNative(IntPtr hWnd, UInt32 Msg, IntPtr wParam, IntPtr lParam);
 
         [DllImport("user32.dll")]
         public static extern int GetWindowLong(IntPtr hwnd, int nIndex);
