@@ -535,8 +535,11 @@ namespace TaskManager {
             // (322, 54).
             remBtn.Offset(remBound.Left + (remBound.Width - 16) / 2, remBound.Top + (remBound.Height - 16) / 2);
             // The vertical offset that centres an icon in the row. Example: a 25 px row and a 16
-            // px image give 4. ImageAudio's height is used for every file type.
-            int top = (rc.Height - this.ImageAudio.Height) / 2;
+            // px image give 4. ImageAudio's height is used for every file type; when it is unset,
+            // the first other configured image is used instead.
+            Image topImage = this.ImageAudio ?? this.ImagePicture ?? this.ImageVideo ?? this.ImageSofeware
+                ?? this.ImageFile ?? this.ImageFileDownload ?? this.ImageEbook;
+            int top = topImage != null ? (rc.Height - topImage.Height) / 2 : 0;
 
             //文件名区域
             string fileName = Path.GetFileName(oi.localPath);
