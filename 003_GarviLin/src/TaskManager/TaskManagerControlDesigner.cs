@@ -13,6 +13,11 @@ namespace TaskManager
     /// </summary>
     class TaskManagerControlDesigner : ControlDesigner
     {
+        /// <summary>
+        /// Visibility set through SetPropertyVisibility, applied to this designer's properties only.
+        /// </summary>
+        private readonly Dictionary<string, bool> visibility = new Dictionary<string, bool>();
+
         protected override void PreFilterProperties(System.Collections.IDictionary properties)
         {
             properties.Remove("Text");
@@ -23,20 +28,23 @@ namespace TaskManager
             properties.Remove("BackgroundImageLayout");
             properties.Remove("Font");
             properties.Remove("RightToLeft");
+            foreach (KeyValuePair<string, bool> kv in visibility)
+            {
+                PropertyDescriptor pd = properties[kv.Key] as PropertyDescriptor;
+                if (pd != null)
+                    properties[kv.Key] = TypeDescriptor.CreateProperty(pd.ComponentType, pd, kv.Value ? BrowsableAttribute.Yes : BrowsableAttribute.No);
+            }
             base.PreFilterProperties(properties);
         }
 
         /// <summary>
-        /// Sets the private browsable field of the property's BrowsableAttribute through
-        /// reflection. propertyName must exist on obj, or properties[propertyName] is null.
+        /// Shows or hides the property in the Properties window for obj's designer; the shared
+        /// BrowsableAttribute instances are left as they are.
         /// </summary>
         protected void SetPropertyVisibility(object obj, string propertyName, bool visible)
         {
-            Type type = typeof(BrowsableAttribute);
-            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(obj);
-            AttributeCollection attributes = properties[propertyName].Attributes;
-            FieldInfo fieldToChange = type.GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
-            fieldToChange.SetValue(attributes[type], visible);
+            visibility[propertyName] = visible;
+            TypeDescriptor.Refresh(obj);
         }
     }
 }
