@@ -1406,6 +1406,10 @@ namespace AdbTools
                     Trace.WriteLine("4: Receive start");
                     result= tcpc.Client.Receive(fileLength);
                     Trace.WriteLine("4: Receive end");
+                    if (result <= 0)
+                    {
+                        throw new IOException("Connection closed");
+                    }
                     fsm.Write(fileLength, 0, result);
                     lent = lent + result;
                 }
@@ -1646,6 +1650,10 @@ namespace AdbTools
                 while (count < length)
                 {
                     k = tcpc.Client.Receive(retLength);
+                    if (k <= 0)
+                    {
+                        throw new IOException("Connection closed");
+                    }
                     fis.Write(retLength, 0, k);
                     count = count + k;
                 }

@@ -131,11 +131,14 @@ namespace GarviLin
                     int count = BitConverter.ToInt32(reply, 0);
                     reply = new byte[count];
                     int received = 0;
-                    // A zero-byte read here never advances received, so a peer that closes
-                    // mid-record keeps this loop spinning.
+                    // A zero-byte read means the phone closed mid-record, which ends the listing.
                     do
                     {
                         countzz = tppClient.Client.Receive(reply, received, count - received, SocketFlags.Partial);
+                        if (countzz <= 0)
+                        {
+                            throw new IOException("Connection closed");
+                        }
                         received += countzz;
 
                     } while (received != count);

@@ -231,8 +231,8 @@ namespace TaskManager
             if (bytesRead > 0 && totalBytes > 0)
             {
 
-                double kbr = Convert.ToInt32(bytesRead) / 1024;
-                double kbt = Convert.ToInt32(totalBytes) / 1024;
+                double kbr = bytesRead / 1024;
+                double kbt = totalBytes / 1024;
 
                 int progressValue = Convert.ToInt32((bytesRead * 100) / totalBytes);
 
@@ -1130,6 +1130,10 @@ namespace TaskManager
             {
                 ThreadPool.QueueUserWorkItem(new WaitCallback(PullFile), oi);
             }
+            else if (oi.type == OperateType.filePush && oi.ft == FileType.Ebook && oi.localPath.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
+            {
+                ThreadPool.QueueUserWorkItem(new WaitCallback(PushFileEbook), oi);
+            }
             else if (oi.type == OperateType.filePush)
             {
                 ThreadPool.QueueUserWorkItem(new WaitCallback(PushFile), oi);
@@ -1610,6 +1614,11 @@ namespace TaskManager
                     while (recvLength < filelen)
                     {
                         int length = tcpClient.Client.Receive(senddata);
+                        if (length <= 0)
+                        {
+                            et = ErrorType.失去客户端连接;
+                            break;
+                        }
                         fs.Write(senddata, 0, length);
                         recvLength += length;
                         // The bar is capped at 95 while receiving. Example: 512 KB of 1 MB gives
@@ -1621,12 +1630,19 @@ namespace TaskManager
                     }
 
                     fs.Close();
-                    if (File.Exists(localPath))
+                    if (isPullCancel || et != ErrorType.Noting)
                     {
-                        File.Delete(localPath);
+                        File.Delete(brpath);
                     }
+                    else
+                    {
+                        if (File.Exists(localPath))
+                        {
+                            File.Delete(localPath);
+                        }
 
-                    File.Move(brpath, localPath);
+                        File.Move(brpath, localPath);
+                    }
                 }
             }
             catch
@@ -2274,6 +2290,7 @@ namespace TaskManager
                 converterlvi = oi.lvi;
 
                 ErrorType et = ErrorType.Noting;
+                Process proc = null;
                 isOver = false;
                 String sPath = oi.localPath;
                 // The output goes to m_SavePath under the file name of clientPath. Example:
@@ -2309,16 +2326,17 @@ namespace TaskManager
                             try
                             {
                                 String argument = "";
-                                cp = new Process();
-                                cp.StartInfo.CreateNoWindow = true;
-                                cp.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
-                                cp.StartInfo.WorkingDirectory = Application.StartupPath;
-                                cp.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                                cp.StartInfo.UseShellExecute = false;
-                                cp.StartInfo.RedirectStandardError = true;
+                                proc = new Process();
+                                cp = proc;
+                                proc.StartInfo.CreateNoWindow = true;
+                                proc.StartInfo.FileName = Application.StartupPath + "\\ffmpeg.exe";
+                                proc.StartInfo.WorkingDirectory = Application.StartupPath;
+                                proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                                proc.StartInfo.UseShellExecute = false;
+                                proc.StartInfo.RedirectStandardError = true;
                                 // ffmpeg writes its progress to standard error, so only that
                                 // stream is redirected and read line by line.
-                                cp.ErrorDataReceived += ReadFFmpegOutput;
+                                proc.ErrorDataReceived += ReadFFmpegOutput;
                                 string libx264_fast = Application.StartupPath + "\\libx264-fast.ffpreset";
                                 string resolution = nXResolution.ToString() + "x" + nYResolution.ToString();
                                 // Example: 320 and 240 give "-i "<src>" -vcodec mpeg4 -s 320x240
@@ -2327,27 +2345,34 @@ namespace TaskManager
 
 
 
-                                cp.StartInfo.Arguments = argument;
-                                if (!cp.Start())
+                                proc.StartInfo.Arguments = argument;
+                                if (!proc.Start())
                                 {
-                                    cp.Close();
-                                    cp.Dispose();
-                                    cp = null;
+                                    proc.Close();
+                                    proc.Dispose();
+                                    if (cp == proc) cp = null;
+                                    proc = null;
                                     et = ErrorType.转换进程启动失败;
                                 }
                                 else
                                 {
-                                    cp.BeginErrorReadLine();
+                                    proc.BeginErrorReadLine();
                                     // Waits up to TIME_OUT, which is 7200000 ms (2 hours).
-                                    cp.WaitForExit(TIME_OUT);
+                                    proc.WaitForExit(TIME_OUT);
                                     // If ffmpeg is still running after the wait and
                                     // CloseMainWindow fails, the process is killed and the task is
                                     // reported as 转换操作失败.
-                                    if (!cp.HasExited && !cp.CloseMainWindow())
+                                    if (!proc.HasExited && !proc.CloseMainWindow())
                                     {
                                         //转换操作失败，请重试
                                         et = ErrorType.转换操作失败;
-                                        cp.Kill();
+                                        proc.Kill();
+                                    }
+                                    else if (oi.lvi.ListView == null)
+                                    {
+                                        // The row was removed and RemoveItem killed ffmpeg: the
+                                        // cut-off file is not sent.
+                                        et = ErrorType.转换操作失败;
                                     }
                                     else
                                     {
@@ -2365,13 +2390,13 @@ namespace TaskManager
                     }
                 }
 
-                // cp is always closed, disposed and cleared here, so RemoveItem finds no process
-                // once conversion ends.
-                if (cp != null)
+                // This conversion's process is always closed and disposed here, and cp is cleared
+                // if it still points at it, so RemoveItem finds no process once conversion ends.
+                if (proc != null)
                 {
-                    cp.Close();
-                    cp.Dispose();
-                    cp = null;
+                    if (cp == proc) cp = null;
+                    proc.Close();
+                    proc.Dispose();
                 }
 
                 if (et != ErrorType.Noting)
@@ -2379,7 +2404,7 @@ namespace TaskManager
                     Control.CheckForIllegalCrossThreadCalls = false;
                     oi.et = et;
                     oi.isFailed = true;
-                    converterlvi.Tag = oi;
+                    oi.lvi.Tag = oi;
                 }
                 else
                 {
@@ -2392,7 +2417,7 @@ namespace TaskManager
                     // card state.
                     oi.localPath = dPath;
                     oi.isFinished = false;
-                    converterlvi.Tag = oi;
+                    oi.lvi.Tag = oi;
                     listViewEx.Refresh();
                     if (AdbHelper.selectedadc != null)
                     {
@@ -2417,7 +2442,7 @@ namespace TaskManager
                         Control.CheckForIllegalCrossThreadCalls = false;
                         oi.et = ErrorType.文件异常;
                         oi.isFailed = true;
-                        converterlvi.Tag = oi;
+                        oi.lvi.Tag = oi;
                     }
                 }
 
