@@ -494,6 +494,33 @@ namespace Tests
             Assert.Equal("/sdcard/jalletoEbook/after.txt", books.Items[0].Name);
             Assert.Equal("after", books.Items[0].Text);
         }
+
+        [Fact]
+        public void RenameEbook_AfterASearch_RenamesThatBookAndTheOtherStillOpens()
+        {
+            Book("alpha.txt", null, 0);
+            Book("beta.txt", null, 0);
+            EBookManager ebm = Ebook();
+            ListView books = Books(ebm);
+            Assert.True(BraneTorWindow.WaitFor(() => books.Items.Count == 2 && Get<Control>(ebm, "Pan_Top").Enabled, 30000));
+            SearchBox sb = Get<SearchBox>(ebm, "searchBox");
+            sb.GetText = "BET";
+            Assert.True(BraneTorWindow.WaitFor(() => books.Items.Count == 1, 5000));
+            books.Items[0].Selected = true;
+            Answer("MessageBoxForm", f => f.Close());
+            Call(books, "OnAfterLabelEdit", new LabelEditEventArgs(0, "gamma\n"));
+            Assert.True(File.Exists(phone.Local("/sdcard/jalletoEbook/gamma.txt")));
+            sb.GetText = "";
+            Assert.True(BraneTorWindow.WaitFor(() => books.Items.Count == 2, 5000));
+            ListViewItem alpha = null;
+            foreach (ListViewItem i in books.Items)
+                if (i.Text == "alpha") alpha = i;
+            string cached = Cache("jalletoEbook", "alpha.txt");
+            File.Delete(cached);
+            Rectangle r = alpha.Bounds;
+            Call(books, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, r.X + r.Width / 2, r.Y + r.Height / 2, 0));
+            Assert.True(BraneTorWindow.WaitFor(() => File.Exists(cached), 10000));
+        }
     }
 
     internal static class ListExtensions

@@ -538,7 +538,11 @@ namespace BraneTor
 			
 			 CreatDir();
 			
-				
+			// Under Mono the handle can exist before its thread is known; Invoke waits for both.
+			while (!this.IsHandleCreated || !this.InvokeRequired)
+				System.Threading.Thread.Sleep(100);
+			this.Invoke((MethodInvoker)delegate
+			{
 			this.ImageList.Images.Clear();
 			this.ListV_Ebook.Items.Clear();
 			this.ListV_Ebook.HideScrollBar();
@@ -546,6 +550,7 @@ namespace BraneTor
 			this.list_viewItemForSearch.Clear();
 			Pan_Top.Enabled=false;
 			searchBox.Enabled=false;
+			});
 		
 
 			if(this.edir.EbookList!=null)
@@ -653,8 +658,14 @@ namespace BraneTor
 			   this.mop.Hide();
 		
 			   }
-			   catch
+			   catch(Exception ex)
 			   {
+			   	if(ex is System.Threading.ThreadAbortException) return;
+			   	Trace.WriteLine(ex.ToString());
+			   	this.searchBox.Enabled=true;
+			   	Pan_Top.Enabled=true;
+			   	this.sdm.Hide();
+			   	this.mop.Hide();
 			   	
 			   }
 	   }
@@ -810,8 +821,12 @@ namespace BraneTor
             		e.CancelEdit = true;
             	else
             	 {
-            		this.edir.EbookList[this.delindex].EbookSdPath=destFileName;
-            		this.edir.EbookList[this.delindex].Information="";
+            		Ebookitem renamed=this.edir.EbookList.Find(delegate(Ebookitem eb){return eb.EbookSdPath==oldFileName;});
+            		if(renamed!=null)
+            		{
+            		renamed.EbookSdPath=destFileName;
+            		renamed.Information="";
+            		}
             		 this.ListV_Ebook.Items[this.delindex].Name=destFileName;
             		 this.ListV_Ebook.Items[this.delindex].Text=System.IO.Path.GetFileName(destFileName);
                      this.ListV_Ebook.Refresh();
@@ -997,6 +1012,7 @@ namespace BraneTor
                 System.Threading.Thread ttt = new System.Threading.Thread(new System.Threading.ThreadStart(GetEbookLastForList));
                 ttt.IsBackground = true;
                 ttt.Start();
+                this.threadToGetEbook = ttt;
             }
             catch{}
    
@@ -1128,12 +1144,14 @@ namespace BraneTor
 				CreatDir();
 			
 				
-			
+			this.Invoke((MethodInvoker)delegate
+			{
 			this.ListV_Ebook.HideScrollBar();
 			this.ListV_Ebook.Invalidate();
 			this.list_viewItemForSearch.Clear();
 			Pan_Top.Enabled=false;
             searchBox.Enabled=false;
+			});
 			string xml =GetEbook;
 			AdbHelper.Connect(AdbHelper.hostName,ref xml,10000);
 			if(xml=="电子书为空")
@@ -1241,8 +1259,14 @@ namespace BraneTor
 			   mop.Hide();
 		
 			   }
-			   catch
+			   catch(Exception ex)
 			   {
+			   	if(ex is System.Threading.ThreadAbortException) return;
+			   	Trace.WriteLine(ex.ToString());
+			   	searchBox.Enabled=true;
+			   	Pan_Top.Enabled=true;
+			   	sdm.Hide();
+			   	mop.Hide();
 			   	
 			   }
 	   }
