@@ -116,6 +116,8 @@ namespace BraneTor
                         // If the elevation prompt is declined, Process.Start throws, the catch
                         // swallows it and nothing opens.
                         startInfo.Verb = "runas";
+                        mutex.ReleaseMutex();
+                        mutex.Close();
                         Process.Start(startInfo);
                     }
                     catch
