@@ -88,7 +88,12 @@ namespace VideoConverter
             // 端口转发到本机，手机端服务经 127.0.0.1 访问
             AdbHelper.hostName = "127.0.0.1";
             AdbHelper.ForwardPort();
-            this.Close();
+            try
+            {
+                this.BeginInvoke(new MethodInvoker(this.Close));
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         private void Tb_Close_Click(object sender, EventArgs e)
