@@ -655,7 +655,7 @@ namespace BraneTor
             this.设置ToolStripMenuItem.Name = "设置ToolStripMenuItem";
             this.设置ToolStripMenuItem.Size = new System.Drawing.Size(99, 22);
             this.设置ToolStripMenuItem.Text = "设置";
-            this.设置ToolStripMenuItem.Click += new System.EventHandler(this.asdasToolStripMenuItem_Click);
+            this.设置ToolStripMenuItem.Click += new System.EventHandler(this.设置ToolStripMenuItem_Click);
             // 
             // 意见反馈ToolStripMenuItem1
             // 
@@ -669,7 +669,7 @@ namespace BraneTor
             this.关于ToolStripMenuItem.Name = "关于ToolStripMenuItem";
             this.关于ToolStripMenuItem.Size = new System.Drawing.Size(99, 22);
             this.关于ToolStripMenuItem.Text = "关于";
-            this.关于ToolStripMenuItem.Click += new System.EventHandler(this.驱蚊器ToolStripMenuItem_Click);
+            this.关于ToolStripMenuItem.Click += new System.EventHandler(this.关于ToolStripMenuItem_Click);
             // 
             // Tb_Menu
             // 
@@ -2055,7 +2055,7 @@ namespace BraneTor
         {
         }
 
-        private void 驱蚊器ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Cms_Mune.Hide();
 
@@ -2064,7 +2064,7 @@ namespace BraneTor
             asf.ShowDialog();
         }
 
-        private void asdasToolStripMenuItem_Click(object sender, EventArgs e)
+        private void 设置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Cms_Mune.Hide();
 
