@@ -75,28 +75,28 @@ namespace GarviLin
         public void GetSoundInfo(string searchText)
         {
             int port = AdbTools.AdbHelper.PORT;
-            TcpClient tppClient = null;
+            TcpClient tcpClient = null;
             try
             {
                 waitControl1.BringToFront();
                 waitControl1.Show();
                 Lab_SerachInfo.Hide();//隐藏未搜索到的提示Label;
                 byte[] reply;
-                int countzz;
+                int bytesRead;
                 // Reconnects until the first read returns at least one byte. If the phone keeps
                 // closing at once, this loop never ends.
                 while (true)
                 {
-                    tppClient = new TcpClient(AdbTools.AdbHelper.hostName, port);
+                    tcpClient = new TcpClient(AdbTools.AdbHelper.hostName, port);
                     reply = new byte[4];
 
-                    tppClient.Client.Send(Encoding.UTF8.GetBytes("getAudio\n"));
+                    tcpClient.Client.Send(Encoding.UTF8.GetBytes("getAudio\n"));
                     // Partial receive can return fewer than 4 bytes. Only a zero count triggers a
                     // retry.
-                    countzz = tppClient.Client.Receive(reply, 4, SocketFlags.Partial);
-                    if (countzz != 0)
+                    bytesRead = tcpClient.Client.Receive(reply, 4, SocketFlags.Partial);
+                    if (bytesRead != 0)
                         break;
-                    tppClient.Close();
+                    tcpClient.Close();
                 }
 
                 // The count arrives big-endian. Reversing the bytes lets BitConverter read it on a
@@ -121,10 +121,10 @@ namespace GarviLin
                 waitControl1.Hide();
                 // Each record is a 4-byte big-endian length followed by that many bytes of UTF-8
                 // XML. The inner loop keeps reading until the whole payload has arrived.
-                for (int lupI = 0; lupI < finalCount; lupI++)
+                for (int i = 0; i < finalCount; i++)
                 {
                     reply = new byte[4];
-                    countzz = tppClient.Client.Receive(reply, 4, SocketFlags.Partial);
+                    bytesRead = tcpClient.Client.Receive(reply, 4, SocketFlags.Partial);
 
                     Array.Reverse(reply);
 
@@ -134,16 +134,16 @@ namespace GarviLin
                     // A zero-byte read means the phone closed mid-record, which ends the listing.
                     do
                     {
-                        countzz = tppClient.Client.Receive(reply, received, count - received, SocketFlags.Partial);
-                        if (countzz <= 0)
+                        bytesRead = tcpClient.Client.Receive(reply, received, count - received, SocketFlags.Partial);
+                        if (bytesRead <= 0)
                         {
                             throw new IOException("Connection closed");
                         }
-                        received += countzz;
+                        received += bytesRead;
 
                     } while (received != count);
                     string message = Encoding.UTF8.GetString(reply);
-                    UpdateSoundItem(message,lupI,searchText);
+                    UpdateSoundItem(message,i,searchText);
                 }
                 
                 listViewPr1.MultiSelect = false;
