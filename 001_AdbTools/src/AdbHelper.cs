@@ -1529,13 +1529,13 @@ namespace AdbTools
             Byte[] returnData = BitConverter.GetBytes(fis.Length);
             Array.Reverse(returnData);
             tcpc.Client.Send(returnData);
-            long tlth = 0;
-            while (tlth < length)
+            long sent = 0;
+            while (sent < length)
             {
                 buffer1 = new byte[10240];
                 int lent = fis.Read(buffer1, 0, buffer1.Length);
                 tcpc.Client.Send(buffer1, lent, SocketFlags.Partial);
-                tlth = tlth + lent;
+                sent = sent + lent;
             }
             fis.Close();
             tcpc.Client.Receive(buffer1);

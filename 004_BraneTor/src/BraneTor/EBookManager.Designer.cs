@@ -1009,10 +1009,10 @@ namespace BraneTor
             {
                 if (this.threadToGetEbook != null && this.threadToGetEbook.IsAlive)
                     this.threadToGetEbook.Abort();
-                System.Threading.Thread ttt = new System.Threading.Thread(new System.Threading.ThreadStart(GetEbookLastForList));
-                ttt.IsBackground = true;
-                ttt.Start();
-                this.threadToGetEbook = ttt;
+                System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(GetEbookLastForList));
+                thread.IsBackground = true;
+                thread.Start();
+                this.threadToGetEbook = thread;
             }
             catch{}
    

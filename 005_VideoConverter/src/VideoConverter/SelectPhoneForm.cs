@@ -65,9 +65,9 @@ namespace VideoConverter
                     this.Refresh();
                     // Install and forwarding run off the UI thread. IsBackground keeps the thread
                     // from holding the process open on exit.
-                    Thread thscl = new Thread(ConnetPhone);
-                    thscl.IsBackground = true;
-                    thscl.Start();
+                    Thread thread = new Thread(ConnetPhone);
+                    thread.IsBackground = true;
+                    thread.Start();
                 }
                 else
                     this.Close();
