@@ -267,7 +267,7 @@ namespace TianjiaWindowsFormsControl
         private void NewThreadCopyInfo(object o)
         {
             muxAdd.WaitOne();
-            MP4_Converter.ConvertDLL dd = new MP4_Converter.ConvertDLL();
+            MP4_Converter.ConvertDLL converter = new MP4_Converter.ConvertDLL();
             int j = int.Parse(o.ToString());
             try
             {
@@ -331,7 +331,7 @@ namespace TianjiaWindowsFormsControl
                         // Zero-length files skip the duration lookup and keep "00:00".
                         if (daxiao != "0")
                         {
-                            string ss = dd.GetTotalTime(_yingyongUri);
+                            string ss = converter.GetTotalTime(_yingyongUri);
                             // Only results longer than 8 characters are used, with the first three
                             // characters dropped. For example, "00:03:25.40" would become
                             // "03:25.40".
@@ -371,7 +371,7 @@ namespace TianjiaWindowsFormsControl
                     // "00:00:00".
                     if (daxiao != "0")
                     {
-                        sw_shijian = dd.GetTotalTime(sw_geshou);
+                        sw_shijian = converter.GetTotalTime(sw_geshou);
                     }
                     dgvYingyongliebiao[1, j].Value = sw_Name;
                     dgvYingyongliebiao[2, j].Value = sw_shijian;
@@ -530,7 +530,6 @@ namespace TianjiaWindowsFormsControl
             {
                 #region//视频管理
                 int first = dtShipinguanli.Rows.Count;
-                MP4_Converter.ConvertDLL dd = new MP4_Converter.ConvertDLL();
                 if (DialogResult.OK == FB_file.ShowDialog())
                 {
                     files = Directory.GetFiles(FB_file.SelectedPath);
