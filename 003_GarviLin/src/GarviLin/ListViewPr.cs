@@ -1715,11 +1715,8 @@ namespace GarviLin
         {
             switch (m.Msg)
             {
-                // The Win32 message numbers are written as literals: 15 is WM_PAINT,
-                // 277 WM_VSCROLL, and 8236 (0x2000 + 0x2C) the reflected
-                // WM_MEASUREITEM. Every case breaks out to base.WndProc, so no message is
-                // swallowed.
-                case 15:   //WM_PAINT
+                // Every case breaks out to base.WndProc, so no message is swallowed.
+                case WM_PAINT:
                     //修改item尺寸
                     try
                     {
@@ -1762,13 +1759,13 @@ namespace GarviLin
 
                 // Scrolling hides the rename box without committing its text, because its position
                 // is only recomputed in OnDrawItem.
-                case 277: //WM_VSCROLL
+                case WM_VSCROLL:
                     if (tEnableEdit)
                         EditText.Visible = false;
 
                     break;
 
-                case 8236://WM_MEASUREITEM_OWNERDRAW
+                case WM_MEASUREITEM_REFLECT:
                     WmReflectMeasureItem(ref m);
 
                     break;
@@ -1778,7 +1775,7 @@ namespace GarviLin
 
             }
 
-            NewControls.Win32.ShowScrollBar((IntPtr)this.Handle, 0, false);
+            NewControls.Win32.ShowScrollBar(this.Handle, 0, false);
             base.WndProc(ref m);
         }
 
