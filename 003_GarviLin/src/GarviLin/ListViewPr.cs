@@ -1547,7 +1547,7 @@ namespace GarviLin
                 {
                     // The colour is rebuilt from RGB only, so any alpha in GridLineColor is
                     // dropped and the line is opaque.
-                    e.Graphics.DrawLine(new Pen(Color.FromArgb((int)GridLineColor.R, (int)GridLineColor.G, (int)GridLineColor.B)),
+                    e.Graphics.DrawLine(new Pen(Color.FromArgb(GridLineColor.R, GridLineColor.G, GridLineColor.B)),
                         e.Item.Bounds.X, e.Item.Bounds.Y + e.Item.Bounds.Height - 1, e.Item.Bounds.X + e.Item.Bounds.Width - 1, e.Item.Bounds.Y + e.Item.Bounds.Height - 1);
                 }
             }
@@ -2285,7 +2285,7 @@ namespace GarviLin
             {
                 int width = 4;
 
-                if (Items.Count * (int)m_nItemHeight > Height)
+                if (Items.Count * m_nItemHeight > Height)
                     width = 21;
 
                 if (Columns.Count > 0 && Columns.Count > ChangeWidthColumnIndex)
@@ -2335,7 +2335,7 @@ namespace GarviLin
 
             // Example: 10 rows of 40 pixels = 400 in a 300-pixel-high control reserve 21 instead
             // of 4.
-            if (Items.Count * (int)m_nItemHeight > Height)
+            if (Items.Count * m_nItemHeight > Height)
                 width = 21;
 
             if (Columns.Count > 0 && Columns.Count > ChangeWidthColumnIndex)
@@ -2450,7 +2450,7 @@ namespace GarviLin
 
             int n_top = Items.Count;
 
-            Height = (int)m_nItemHeight * (n_top) + 4;
+            Height = m_nItemHeight * (n_top) + 4;
 
             if (ResetPos != null)
             {

@@ -979,7 +979,7 @@ namespace GarviLin
             string newFileName = listViewPr1.EditText.Text;
             if (newFileName == null || newFileName.Trim() == "")
             {
-                listViewPr1.Items[(int)selectedIndext].SubItems[2].Text = OldfileName;
+                listViewPr1.Items[selectedIndext].SubItems[2].Text = OldfileName;
                 return;
             }
             String ExtName = GetDirectoryName(listViewPr1.Items[selectedIndext].SubItems[9].Text.ToString());
@@ -996,7 +996,7 @@ namespace GarviLin
             if (destinationpath.Length >= 260)
             {
                 MessageBox.Show(StaticConstantWordage.Com_NameOverlen, StaticConstantWordage.Com_tishi);
-                listViewPr1.Items[(int)selectedIndext].SubItems[2].Text = OldfileName;
+                listViewPr1.Items[selectedIndext].SubItems[2].Text = OldfileName;
                 return ;
             }
 
@@ -1012,7 +1012,7 @@ namespace GarviLin
                     if (!operatestring.Equals(StaticConstantWordage.Com_MS_ReNameOK))
                     {
                         MessageBox.Show(operatestring, StaticConstantWordage.Com_ReNameSuccess);
-                        listViewPr1.Items[(int)selectedIndext].SubItems[2].Text = OldfileName;
+                        listViewPr1.Items[selectedIndext].SubItems[2].Text = OldfileName;
                         return ;
                     }
                 }
@@ -1265,7 +1265,7 @@ namespace GarviLin
                     cm.StopT();
                 }
                 Lab_NowPosition.Text = str;
-                Tb_PressBar.Left = (int)pointLocation+10;
+                Tb_PressBar.Left = pointLocation+10;
             }
             catch
             {

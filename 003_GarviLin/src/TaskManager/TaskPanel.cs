@@ -478,7 +478,7 @@ namespace TaskManager
             oi.isFinished = false;
             oi.isFailed = false;
             oi.isRetry = false;
-            lvi2.Tag = (object)oi;
+            lvi2.Tag = oi;
             lvi2.ImageIndex = 0;
             items[0] = lvi2;
             listViewEx.Items.AddRange(items);
@@ -1124,7 +1124,7 @@ namespace TaskManager
 
             if (oi.type == OperateType.install)
             {
-                ThreadPool.QueueUserWorkItem(new WaitCallback(install), (object)oi);
+                ThreadPool.QueueUserWorkItem(new WaitCallback(install), oi);
             }
             else if (oi.type == OperateType.filePull)
             {
