@@ -769,8 +769,7 @@ namespace AdbTools
                     tcpc.Close();
                 }
                 Array.Reverse(retLenth);
-                Int32 retLevngth = BitConverter.ToInt32(retLenth, 0);
-                bytelist.AddRange(ReceiveExact(tcpc.Client, retLevngth));
+                bytelist.AddRange(ReceiveExact(tcpc.Client, BitConverter.ToInt32(retLenth, 0)));
                 tcpc.Close();
                 message = System.Text.Encoding.UTF8.GetString(bytelist.ToArray());
             }

@@ -1640,8 +1640,7 @@ namespace GarviLin
             {
                 // LParam holds the client point with x in the low 16 bits and y in the
                 // high 16 bits. new Point(int) splits it the same way.
-                IntPtr parm = m.LParam;
-                Point msLocation = new Point(parm.ToInt32());
+                Point msLocation = new Point(m.LParam.ToInt32());
 
                 ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
 
@@ -1666,8 +1665,7 @@ namespace GarviLin
             //判断点的是哪个图片
             if (ShowUpdateImage)
             {
-                IntPtr parm = m.LParam;
-                Point msLocation = new Point(parm.ToInt32());
+                Point msLocation = new Point(m.LParam.ToInt32());
 
                 ListViewItem lvi = GetItemAt(msLocation.X, msLocation.Y);
 

@@ -1748,8 +1748,7 @@ namespace BraneTor
 
         private void DownloadFile(WebBrowserNavigatingEventArgs e, bool GoOnWorking)
         {
-            string strtest = e.Url.AbsolutePath;
-            string[] sz = strtest.Split(new char[] { '/' });
+            string[] sz = e.Url.AbsolutePath.Split(new char[] { '/' });
             string str_id = string.Empty;
             for (int i = 0; i < sz.Length; i++)
             {

@@ -80,9 +80,7 @@ namespace VideoConverter
         {
             if (selectedadc == null)
                 return;
-            // Read once so the whole run uses one client even if selectedadc is cleared meanwhile.
-            AnDroidClient androidclient = selectedadc;
-            AdbHelper.selectedadc = androidclient;
+            AdbHelper.selectedadc = selectedadc;
             AdbHelper.iffindClient = true;
             AdbHelper.InstallJalletoPc();
             // 端口转发到本机，手机端服务经 127.0.0.1 访问
