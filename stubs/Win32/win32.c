@@ -36,7 +36,7 @@ intptr_t SendMessage(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lPa
     }
     return 0;
 }
-int PostMessage(void *hWnd, unsigned int msg, int64_t wParam, int32_t lParam) { return 0; }
+int PostMessage(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
 
 /* user32: painting */
 int GetUpdateRect(void *hWnd, RECT *rect, int erase) { if (rect) memset(rect, 0, sizeof(RECT)); return 0; }
