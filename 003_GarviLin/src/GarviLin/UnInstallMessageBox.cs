@@ -283,7 +283,7 @@ namespace GarviLin
                 }
                 // Progress advances whether or not the item was deleted, so the bar always reaches
                 // Sum.
-                RunOnUi(delegate { procWithWord1.NowIndex = i + 1; });
+                procWithWord1.NowIndex =i + 1;
             }
             RunOnUi(delegate { this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_DeletOK; });
             if (this.InvokeRequired)
@@ -320,7 +320,7 @@ namespace GarviLin
                 {
                     listforUnIstall[m].IsUninstall = false;
                 }
-                RunOnUi(delegate { procWithWord1.NowIndex = m + 1; });
+                procWithWord1.NowIndex = m + 1;
             }
             RunOnUi(delegate { this.Lab_UiMessage.Text = StaticConstantWordage.UnInstall_Lab_UiMessage_UninstallOK; });
             // The worker ends by closing the form. When called from the worker thread, Invoke runs

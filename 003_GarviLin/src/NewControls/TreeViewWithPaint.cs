@@ -334,8 +334,8 @@ namespace NewControls
                 int plusImageWid = Math.Abs(this.ImageFolder.Width + 5);
                 int strOffy = Math.Abs(node.Bounds.Height - this.Font.Height) / 2;
 
-                // New bitmaps and brushes are created on every node paint and replace the ones
-                // from the previous call. Every skin image used here must therefore be set.
+                // New bitmaps and brushes are created on every node paint; the ones from the
+                // previous call are disposed first. Every skin image used here must be set.
                 DisposeTemps();
                 ptemp = new Bitmap(ImagePlus, ImagePlus.Size);
                 mtemp = new Bitmap(ImageMinus, ImageMinus.Size);

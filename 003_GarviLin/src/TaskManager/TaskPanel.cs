@@ -1606,8 +1606,8 @@ namespace TaskManager
                     }
                     senddata = new byte[10240];
 
-                    // Data goes to a ".br" file first and is renamed only after the loop. Any
-                    // existing target is deleted first because File.Move does not overwrite.
+                    // Data goes to a ".br" file first. A complete pull replaces the target (File.Move
+                    // does not overwrite, so it is deleted first); a cancelled or broken one is deleted.
                     string brpath = localPath + ".br";
                     FileStream fs = new FileStream(brpath, FileMode.Create);
                     long recvLength = 0;

@@ -821,7 +821,7 @@ namespace BraneTor
             		e.CancelEdit = true;
             	else
             	 {
-            		Ebookitem renamed=this.edir.EbookList.Find(delegate(Ebookitem eb){return eb.EbookSdPath==oldFileName;});
+            		Ebookitem renamed=this.edir[oldFileName];
             		if(renamed!=null)
             		{
             		renamed.EbookSdPath=destFileName;
