@@ -261,6 +261,40 @@ namespace Tests
         }
 
         [Fact]
+        public void AfterASearch_NextCloseAndRenameActOnTheShownRows()
+        {
+            Song("/sdcard/Music/a1.mp3", "a1", "x", 1);
+            Song("/sdcard/Music/b1.mp3", "b1", "x", 2);
+            Song("/sdcard/Music/b2.mp3", "b2", "x", 2);
+            SoundListControl slc = Sound();
+            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 3, 30000));
+            Get<SearchBox>(w.Field<SoundManager>("sum"), "searchBox").GetText = "b";
+            Assert.True(BraneTorWindow.WaitFor(() => slc.listViewPr1.Items.Count == 2, 5000));
+            //the first shown row plays, then the next shown row (a message box, had one come, is closed)
+            slc.listViewPr1.mouseMovein = 0;
+            Click(slc.listViewPr1.GetEmbeddedControl(1, 0, DockStyle.Fill));
+            Assert.True(BraneTorWindow.WaitFor(() => Get<clsMCI>(slc, "cm").mc.state == clsMCI.State.Playing, 30000));
+            System.Windows.Forms.Timer box = new System.Windows.Forms.Timer { Interval = 100 };
+            box.Tick += delegate { foreach (Form f in Application.OpenForms) if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; } };
+            box.Start();
+            Click(Get<Control>(slc, "Tb_NextSong"));
+            box.Stop();
+            Assert.True(BraneTorWindow.WaitFor(() => Get<Label>(slc, "lb_playfileSdpath").Text == "/sdcard/Music/b2.mp3" && Get<clsMCI>(slc, "cm").mc.state == clsMCI.State.Playing, 30000));
+            //closing the player resets the playing row's button
+            Click(Get<Control>(slc, "Tb_PlayerClose"));
+            Assert.False(Get<Control>(slc, "Pan_Player").Visible);
+            Assert.False(slc.listViewPr1.GetEmbeddedControl(1, 1, DockStyle.Fill).Visible);
+            //renaming the first shown row renames b1, and the hidden a1 keeps its path
+            Rectangle title = slc.listViewPr1.Items[0].SubItems[2].Bounds;
+            Call(slc.listViewPr1, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, title.X + 5, title.Y + 5, 0));
+            slc.listViewPr1.EditText.Text = "renamed";
+            Call(slc.listViewPr1.EditText, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            Assert.True(File.Exists(phone.Local("/sdcard/Music/renamed.mp3")));
+            Assert.Equal("/sdcard/Music/a1.mp3", slc.SoundList[0].Path);
+            Assert.Equal("/sdcard/Music/renamed.mp3", slc.SoundList[1].Path);
+        }
+
+        [Fact]
         public void Delete_RemovesTheCheckedSongFromPhoneAndList()
         {
             Song("/sdcard/Music/keep.mp3", "keep", "x", 1);

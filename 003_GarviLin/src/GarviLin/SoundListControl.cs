@@ -409,23 +409,21 @@ namespace GarviLin
         }
 
         /// <summary>
-        /// Plays the item before the current one. The current item is found by comparing SdPath
-        /// against the hidden path label. Nothing happens if no track matches, and a message
-        /// appears at the first item.
+        /// Plays the row before the current one. The current row is found by comparing its path
+        /// column against the hidden path label, so a search that hides rows is followed. Nothing
+        /// happens if no row matches, and a message appears at the first row.
         /// </summary>
         private void Tb_PreSong_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < SoundList.Count; i++)
+            for (int i = 0; i < listViewPr1.Items.Count; i++)
             {
-                if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
+                if (listViewPr1.Items[i].SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                 {
                     if (i == 0)
                     {
                         MessageBox.Show(StaticConstantWordage.SMU_MS_FirstSound, StaticConstantWordage.SMU_MST_Paly);
                         return;
                     }
-                    // Indexes into SoundList and into the rows are treated as the same. This holds
-                    // only while the list view shows all of SoundList in the same order.
                     PlayMu(i - 1);
                     listViewPr1.Items[i - 1].EnsureVisible();
                     break;
@@ -434,14 +432,13 @@ namespace GarviLin
         }
 
         /// <summary>
-        /// Plays the next item. The end is checked against the row count, while the search runs
-        /// over SoundList.
+        /// Plays the next row; the current one is found among the shown rows by its path column.
         /// </summary>
         private void Tb_NextSong_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < SoundList.Count;i++)
+            for (int i = 0; i < listViewPr1.Items.Count;i++)
             {
-                if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
+                if (listViewPr1.Items[i].SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                 {
                     if (i == listViewPr1.Items.Count - 1)
                     {
@@ -476,9 +473,9 @@ namespace GarviLin
             }
             if (cm.mc.state == clsMCI.State.Stopped)
             {
-                for (int i = 0; i < SoundList.Count; i++)
+                for (int i = 0; i < listViewPr1.Items.Count; i++)
                 {
-                    if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
+                    if (listViewPr1.Items[i].SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                     {
                         var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
@@ -619,11 +616,15 @@ namespace GarviLin
             string savepath = SettingTools.Configration.Savepath + "\\Music\\" + AdbTools.AdbHelper.selectedadc.Id + "\\" + System.IO.Path.GetFileName(selectPath);
             if (!File.Exists(savepath))
             {
-                Pb_Loading.Show();
-                Pb_LoadingStr.Visible = true;
-                Pb_LoadingStr.BringToFront();
-                Pan_PressPor.Hide();
-                Tb_Stop.UpdateImage(Play, 44);
+                // This runs on the pull thread: the loading state is shown on the UI thread.
+                Invoke((MethodInvoker)delegate
+                {
+                    Pb_Loading.Show();
+                    Pb_LoadingStr.Visible = true;
+                    Pb_LoadingStr.BringToFront();
+                    Pan_PressPor.Hide();
+                    Tb_Stop.UpdateImage(Play, 44);
+                });
                 AdbHelper.PullFile(selectPath, savepath);
                                              
                 
@@ -972,7 +973,7 @@ namespace GarviLin
             {
                 return;
             }
-            // The edit box tag carries the row index that is also used into SoundList.
+            // The edit box tag carries the row index; the row's SoundList entry is found by its path.
             int selectedIndext = (int)listViewPr1.EditText.Tag;
 
             string OldfileName = System.IO.Path.GetFileNameWithoutExtension(listViewPr1.Items[selectedIndext].SubItems[9].Text.ToString());
@@ -1034,8 +1035,8 @@ namespace GarviLin
             }
            
                 listViewPr1.Items[selectedIndext].SubItems[2].Text = newFileName;
+                SoundItem s = SoundList.Find(x => x.Path == listViewPr1.Items[selectedIndext].SubItems[9].Text);
                 listViewPr1.Items[selectedIndext].SubItems[9].Text = newpath;
-                SoundItem s = SoundList[selectedIndext];
                 s.Path = newpath;
                 s.Soundname = newFileName + ext;
                 if (oldpath == this.lb_playfileSdpath.Text)
@@ -1143,9 +1144,9 @@ namespace GarviLin
                     cm.FileName = playpath;
                     Lab_NowPosition.Text = "00:00:00";
                     Timer_Play.Enabled = true;
-                    for (int i = 0; i < SoundList.Count; i++)
+                    for (int i = 0; i < listViewPr1.Items.Count; i++)
                     {
-                        if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
+                        if (listViewPr1.Items[i].SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                         {
                             var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
@@ -1188,9 +1189,9 @@ namespace GarviLin
                 cm.FileName = playpath;
                 Lab_NowPosition.Text = "00:00:00";
                 Timer_Play.Enabled = true;
-                for (int i = 0; i < SoundList.Count; i++)
+                for (int i = 0; i < listViewPr1.Items.Count; i++)
                 {
-                    if (SoundList[i].Path.Equals(lb_playfileSdpath.Text))
+                    if (listViewPr1.Items[i].SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                     {
                         var comtrol = listViewPr1.GetEmbeddedControl(1, i, DockStyle.Fill) as TitileButton;
 
@@ -1244,9 +1245,9 @@ namespace GarviLin
                     Timer_Play.Enabled = false;
                     Tb_Stop.UpdateImage(Play, 44);
 
-                    foreach (var si in SoundList)
+                    foreach (ListViewItem si in listViewPr1.Items)
                     {
-                        if (si.Path.Equals(lb_playfileSdpath.Text))
+                        if (si.SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                         {
                             var comtrol = listViewPr1.GetEmbeddedControl(1, si.Index, DockStyle.Fill) as TitileButton;
                             comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
@@ -1287,9 +1288,9 @@ namespace GarviLin
             Timer_Play.Enabled = false;
             Tb_PressBar.Left = 0;
 
-            foreach (var si in SoundList)
+            foreach (ListViewItem si in listViewPr1.Items)
             {
-                if (si.Path.Equals(lb_playfileSdpath.Text))
+                if (si.SubItems[9].Text.Equals(lb_playfileSdpath.Text))
                 {
                     var comtrol = listViewPr1.GetEmbeddedControl(1, si.Index, DockStyle.Fill) as TitileButton;
                     comtrol.UpdateImage(new Bitmap(Application.StartupPath + "/images/SoundManager/Player/play16x16.png"), 16);
