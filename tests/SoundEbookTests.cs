@@ -407,6 +407,29 @@ namespace Tests
             Assert.Equal("800,480", VideoConverterTests.Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height -of csv=p=0 \"" + pushed + "\""));
         }
 
+        [Fact]
+        public void AddVideo_ThatFfmpegCannotDecode_FailsAndIsNotSent()
+        {
+            //an avi whose video codec (fourcc QQQQ) ffmpeg has no decoder for: ffmpeg creates the output file, then ends with an error
+            string local = Path.Combine(work, "nocodec.avi");
+            Ffmpeg("-f lavfi -i testsrc=duration=1:size=160x120:rate=10 -vcodec mpeg4 -y \"" + local + "\"");
+            System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding(28591);
+            File.WriteAllBytes(local, latin1.GetBytes(latin1.GetString(File.ReadAllBytes(local)).Replace("FMP4", "QQQQ")));
+            Sound();
+            SoundManager sum = w.Field<SoundManager>("sum");
+            Click(Get<Control>(sum, "TB_Video"));
+            AddThroughDialog("dtShipinguanli", "Wenjianmingchengpath", local, f =>
+            {
+                Get<CheckBox>(f, "ckshifouzhuanma").Checked = true;
+                Get<ComboBox>(f, "cmbfenbianlv").SelectedIndex = 2;
+            });
+            Click(Get<Control>(sum, "TB_Add"));
+            Func<TaskManager.OperateInfo> task = () => (TaskManager.OperateInfo)w.Main.taskManagerEx1.TP.listViewEx.Items[0].Tag;
+            Assert.True(BraneTorWindow.WaitFor(() => task().isFailed || task().isFinished, 60000));
+            Assert.Equal(ErrorType.转换操作失败, task().et);
+            Assert.False(File.Exists(phone.Local("/sdcard/" + SettingTools.Configration.VedioSaveDir + "/nocodec.mp4")));
+        }
+
         // ---- e-books ----
 
         [Fact]

@@ -151,6 +151,26 @@ namespace Tests
         }
 
         [Fact]
+        public void AVideoOfUnknownLengthConverts_AVideoFfmpegCannotDecodeFails()
+        {
+            // a raw H.264 stream: ffmpeg prints "Duration: N/A"
+            string raw = Path.Combine(dir, "raw.h264");
+            Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=1:size=320x240:rate=25 -c:v libx264 -y \"" + raw + "\"");
+            // an avi whose video codec (fourcc QQQQ) ffmpeg has no decoder for: ffmpeg creates the output file, then ends with an error
+            string avi = MakeVideo("nocodec.avi", 1);
+            System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding(28591);
+            File.WriteAllBytes(avi, latin1.GetBytes(latin1.GetString(File.ReadAllBytes(avi)).Replace("FMP4", "QQQQ")));
+            Call("AddFiles", (object)new string[] { raw, avi });
+            Call("bt_StartTran_Click");
+            Pump(() => !Busy, 60);
+
+            Assert.Equal("100%", Cell(0, 2));
+            Assert.Equal(OutPath(raw), ((string)Grid.Rows[0].Tag).Replace('\\', '/'));
+            Assert.Equal(AdbTools.StaticConstantWordage.CDLL_Debug_ChangeFail, Cell(1, 2));
+            Assert.Null(Grid.Rows[1].Tag);
+        }
+
+        [Fact]
         public void MissingInputIsReportedInItsRow()
         {
             Call("AddFiles", (object)new string[] { Path.Combine(dir, "none.avi") });

@@ -2374,6 +2374,12 @@ namespace TaskManager
                                         // cut-off file is not sent.
                                         et = ErrorType.转换操作失败;
                                     }
+                                    else if (proc.HasExited && proc.ExitCode != 0)
+                                    {
+                                        // ffmpeg ended with an error (a corrupt input, a missing
+                                        // codec): whatever it wrote is not sent.
+                                        et = ErrorType.转换操作失败;
+                                    }
                                     else
                                     {
                                         isOver = true;
@@ -2527,10 +2533,15 @@ namespace TaskManager
             string subTotalTime = strDuration;
             // Example: "  Duration: 00:01:30.50, start: 0.0" loses everything from the first
             // comma, then its spaces, giving "Duration:00:01:30.50". The text after the first ':'
-            // splits into 0, 1 and 30.50, giving 90.5 s.
+            // splits into 0, 1 and 30.50, giving 90.5 s. A line without a comma, or without
+            // hh:mm:ss before it ("Duration: N/A, ..." for an input of unknown length), gives 0.
+            if (subTotalTime.IndexOf(',') < 0)
+                return 0;
             subTotalTime = subTotalTime.Remove(subTotalTime.IndexOf(','));
             subTotalTime = subTotalTime.Replace(" ", "");
             string[] arrTime = subTotalTime.Substring(subTotalTime.IndexOf(":") + 1).Split(':');
+            if (arrTime.Length < 3)
+                return 0;
             string hour = arrTime[0];
             string minute = arrTime[1];
             string second = arrTime[2];

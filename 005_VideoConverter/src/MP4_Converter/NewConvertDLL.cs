@@ -167,9 +167,12 @@ namespace MP4_Converter
                     }
                 }
 
-                // 100 is reported only when no cancel has been requested, so a cancelled run does
-                // not show as complete.
-                if (Worker.CancellationPending == false)
+                // FFmpeg ending with an error (a corrupt input, a missing codec) is a failed
+                // conversion. Otherwise 100 is reported only when no cancel has been requested, so a
+                // cancelled run does not show as complete.
+                if (p.HasExited && p.ExitCode != 0)
+                    Et.Result = AdbTools.StaticConstantWordage.CDLL_Debug_ChangeFail;
+                else if (Worker.CancellationPending == false)
                     Worker.ReportProgress(100);
 
                 p.Close();
@@ -293,7 +296,9 @@ namespace MP4_Converter
                     }
                 }
 
-                if (Worker.CancellationPending == false)
+                if (p.HasExited && p.ExitCode != 0)
+                    Et.Result = AdbTools.StaticConstantWordage.CDLL_Debug_ChangeFail;
+                else if (Worker.CancellationPending == false)
                     Worker.ReportProgress(100);
 
                 p.Close();
@@ -395,7 +400,9 @@ namespace MP4_Converter
                     }
                 }
 
-                if (Worker.CancellationPending == false)
+                if (p.HasExited && p.ExitCode != 0)
+                    Et.Result = AdbTools.StaticConstantWordage.CDLL_Debug_ChangeFail;
+                else if (Worker.CancellationPending == false)
                     Worker.ReportProgress(100);
 
                 p.Close();
@@ -499,10 +506,16 @@ namespace MP4_Converter
             // first comma and has its spaces removed, giving "Duration:00:04:29.31". Splitting on
             // ':' gives ["Duration","00","04","29.31"], so the result is 0*3600 + 4*60 + 29.31 =
             // 269.31 seconds.
+            // A line without a comma, or without hh:mm:ss before it ("Duration: N/A, ..." for an
+            // input of unknown length), gives 0: the length is unknown.
+            if (strTempDuration.IndexOf(',') < 0)
+                return 0;
             strTempDuration = strTempDuration.Remove(strTempDuration.IndexOf(','));
             strTempDuration = strTempDuration.Replace(" ", "");
             //Duration:00:04: 29.31,start: 0.000000,
             string[] temp = strTempDuration.Split(':');
+            if (temp.Length < 4)
+                return 0;
             string shour = temp[1];
             string sminutes = temp[2];
             string sseconds = temp[3];
