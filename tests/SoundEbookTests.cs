@@ -430,6 +430,32 @@ namespace Tests
             Assert.False(File.Exists(phone.Local("/sdcard/" + SettingTools.Configration.VedioSaveDir + "/nocodec.mp4")));
         }
 
+        [Fact]
+        public void AddVideo_LargerThan2GB_IsCountedInTheTotal()
+        {
+            string big = Path.Combine(work, "big.avi");
+            using (FileStream fs = File.Create(big))
+            {
+                fs.SetLength(2200000000L);
+            }
+            Sound();
+            SoundManager sum = w.Field<SoundManager>("sum");
+            Click(Get<Control>(sum, "TB_Video"));
+            string footer = null;
+            Answer("TianjiaUserControl", f =>
+            {
+                DataTable dt = (DataTable)typeof(TianjiaUserControl).GetField("dtShipinguanli", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                dt.Rows.Add();
+                dt.Rows[0]["Wenjianmingchengpath"] = big;
+                Get<DataGridView>(f, "dgvYingyongliebiao").DataSource = dt;
+                Call(f, "NewThreadCopyInfo", 0);
+                footer = Get<Label>(f, "lbbeizhu").Text;
+                Call(f, "btnQuxiao_Click", null, EventArgs.Empty);
+            });
+            Click(Get<Control>(sum, "TB_Add"));
+            Assert.Contains(StaticConstantWordage.TU_lbbeizhu2 + AdbHelper.GetSizeByString("2200000000") + StaticConstantWordage.TU_lbbeizhu3, footer);
+        }
+
         // ---- e-books ----
 
         [Fact]

@@ -173,8 +173,8 @@ namespace TianjiaWindowsFormsControl
                             string Tupiansize = new FileInfo(fileName).Length.ToString();
                             if (Tupiansize.ToString() != "")
                             {
-                                // Sizes are summed in bytes into an int.
-                                _tupiandaxiaoSum += int.Parse(new FileInfo(fileName).Length.ToString());
+                                // Sizes are summed in bytes into a long.
+                                _tupiandaxiaoSum += long.Parse(new FileInfo(fileName).Length.ToString());
                             }
                         }
                     }
@@ -192,7 +192,7 @@ namespace TianjiaWindowsFormsControl
                 {
                     FileInfo fi = new FileInfo(fileName);
                     dtWenjianguanli.Rows.Add(null, fi.Name, AdbHelper.GetSizeByString(fi.Length.ToString()), fi.Extension.TrimStart('.'), fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm"), fileName);
-                    _wenjiandaxiaoSum += int.Parse(fi.Length.ToString());
+                    _wenjiandaxiaoSum += long.Parse(fi.Length.ToString());
                 }
                 dgvYingyongliebiao.DataSource = dtWenjianguanli;
                 Setlbbeizhu(_wenjiandaxiaoSum.ToString(), dtWenjianguanli.Rows.Count);
@@ -227,7 +227,7 @@ namespace TianjiaWindowsFormsControl
                             string Tupiansize = new FileInfo(fileName).Length.ToString();
                             if (Tupiansize.ToString() != "")
                             {
-                                _ebookSum += int.Parse(new FileInfo(fileName).Length.ToString());
+                                _ebookSum += long.Parse(new FileInfo(fileName).Length.ToString());
                             }
                         }
                     }
@@ -305,7 +305,7 @@ namespace TianjiaWindowsFormsControl
                         dgvYingyongliebiao[1, j].ValueType = typeof(System.Drawing.Bitmap);
                         dgvYingyongliebiao[1, j].Value = bitmap24;
                     });
-                    _ruanjiandaxiaoSum += int.Parse(daxiao);
+                    _ruanjiandaxiaoSum += long.Parse(daxiao);
                     Setlbbeizhu(_ruanjiandaxiaoSum.ToString(), dgvYingyongliebiao.Rows.Count);
 
                     sw_Name = "";
@@ -351,7 +351,7 @@ namespace TianjiaWindowsFormsControl
                     // An empty FileSize tag leaves the total unchanged.
                     if (daxiao != "")
                     {
-                        _yinyuedaxiaoSum += int.Parse(daxiao);
+                        _yinyuedaxiaoSum += long.Parse(daxiao);
                     }
 
                     sw_Name = ""; sw_geshou = ""; daxiao = "0"; sw_bofangshichang = "00:00";
@@ -378,7 +378,7 @@ namespace TianjiaWindowsFormsControl
                     dgvYingyongliebiao[3, j].Value = AdbTools.AdbHelper.GetSizeByString(daxiao);
                     if (daxiao != "")
                     {
-                        _shipindaxiaoSum += int.Parse(daxiao);
+                        _shipindaxiaoSum += long.Parse(daxiao);
                     }
 
                     sw_Name = ""; sw_shijian = "00:00:00"; daxiao = "0";
@@ -598,7 +598,7 @@ namespace TianjiaWindowsFormsControl
                             string Tupiansize = new FileInfo(files[i]).Length.ToString();
                             if (Tupiansize.ToString() != "")
                             {
-                                _tupiandaxiaoSum += int.Parse(new FileInfo(files[i]).Length.ToString());
+                                _tupiandaxiaoSum += long.Parse(new FileInfo(files[i]).Length.ToString());
                             }
                         }
                     }
@@ -641,7 +641,7 @@ namespace TianjiaWindowsFormsControl
                             string Tupiansize = new FileInfo(files[i]).Length.ToString();
                             if (Tupiansize.ToString() != "")
                             {
-                                _ebookSum += int.Parse(new FileInfo(files[i]).Length.ToString());
+                                _ebookSum += long.Parse(new FileInfo(files[i]).Length.ToString());
                             }
                         }
                     }
@@ -1737,19 +1737,19 @@ namespace TianjiaWindowsFormsControl
         #endregion
         #region//全局变量tianjia
         /// <summary>
-        /// These are byte totals in an int, and Setlbbeizhu turns them into a size text.
+        /// These are byte totals in a long, and Setlbbeizhu turns them into a size text.
         /// </summary>
-        private static int _ruanjiandaxiaoSum = 0;//用于统计添加软件文件夹或者文件的总大小
+        private static long _ruanjiandaxiaoSum = 0;//用于统计添加软件文件夹或者文件的总大小
 
-        private static int _yinyuedaxiaoSum = 0;//用于统计添加音乐文件夹或者文件的总大小
+        private static long _yinyuedaxiaoSum = 0;//用于统计添加音乐文件夹或者文件的总大小
 
-        private static int _shipindaxiaoSum = 0;//用于统计添加视频文件夹或者文件的总大小
+        private static long _shipindaxiaoSum = 0;//用于统计添加视频文件夹或者文件的总大小
 
-        private static int _tupiandaxiaoSum = 0;//用于统计添加图片文件夹或者文件的总大小
+        private static long _tupiandaxiaoSum = 0;//用于统计添加图片文件夹或者文件的总大小
 
-        private static int _ebookSum = 0;//用于统计添加电子书文件夹或者文件的总大小
+        private static long _ebookSum = 0;//用于统计添加电子书文件夹或者文件的总大小
 
-        private static int _wenjiandaxiaoSum = 0;//用于统计添加全部文件夹或者文件的总大小
+        private static long _wenjiandaxiaoSum = 0;//用于统计添加全部文件夹或者文件的总大小
 
         private static string _fenbianlvStart = "0";//用于记录分辨率控件的启动值
 
