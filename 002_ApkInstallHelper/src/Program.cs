@@ -78,8 +78,8 @@ namespace ApkInstallHelper
 
             foreach (var v in args)
             {
-                // Each argument is followed by a space, so "a.apk" and "b.apk" become "a.apk b.apk
-                // ". The receiver has to split on spaces.
+                // Each argument is followed by a space, so a path that arrives split at its spaces
+                // ("C:\My", "Apps\a.apk") is joined whole again; the receiver trims the last space.
                 newstr += v + " ";
             }
             ht = new HttpTools(System.Configuration.ConfigurationManager.AppSettings["Cid"], System.Configuration.ConfigurationManager.AppSettings["Ver"], ActivedStat.GetNetCardMacAddress(), System.Configuration.ConfigurationManager.AppSettings["TjUrl"]);

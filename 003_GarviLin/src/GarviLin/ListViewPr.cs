@@ -527,8 +527,9 @@ namespace GarviLin
             // bounds, because the selected row is drawn AddHeight taller. Probing AddHeight higher
             // finds the row that is actually painted under the pointer. Example: with 40-pixel
             // rows, row 1 selected and AddHeight 10, native row 3 spans y 120 to 159. A click at y
-            // 125 probes y 115 and hits row 2, which is painted from 90 to 129.
-            if (SelectedIndices.Count > 0 && liItem.Index > selectedItemIndex)
+            // 125 probes y 115 and hits row 2, which is painted from 90 to 129. While
+            // selectedItemIndex is -1 no row is painted tall, so nothing is shifted.
+            if (SelectedIndices.Count > 0 && liItem.Index > selectedItemIndex && selectedItemIndex > -1)
                 liItem = GetItemAt(e.Location.X, e.Location.Y - AddHeight);
 
             // The shifted probe can land in a gap or above the first row and return null; the

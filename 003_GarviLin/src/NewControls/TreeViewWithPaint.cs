@@ -285,8 +285,8 @@ namespace NewControls
             }
         }
         /// <summary>
-        /// This starts from each root node but never changes the roots themselves. It only recurses
-        /// below nodes whose level is at least the given level (see SetNodeImageIndexRecursive).
+        /// This starts from each root node but never changes the roots themselves. It sets the image
+        /// of every node whose level is at least the given level (see SetNodeImageIndexRecursive).
         /// </summary>
         public void SetNodeImageIndex(int level, int imageIndex)
         {
@@ -702,14 +702,14 @@ namespace NewControls
             if (tnParent == null) return;
             foreach (TreeNode tnNodeCollection in tnParent.Nodes)
             {
-                // Recursion stops at the first child below the given level, so deeper nodes under
-                // that child are never reached.
+                // Nodes whose level is at least the given level get the image. Every child is
+                // searched, so the nodes of deeper levels are reached too.
                 if (tnNodeCollection.Level >= level)
                 {
                     tnNodeCollection.ImageIndex = imageIndex;
                     tnNodeCollection.SelectedImageIndex = imageIndex;
-                    SetNodeImageIndexRecursive(level, imageIndex, tnNodeCollection);
                 }
+                SetNodeImageIndexRecursive(level, imageIndex, tnNodeCollection);
             }
         }
 		/// <summary>

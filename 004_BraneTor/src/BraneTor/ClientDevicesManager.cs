@@ -96,6 +96,12 @@ namespace BraneTor
         private void DownloadProgressCallback(int bytesSoFar, int totalBytes)
         {
             Control.CheckForIllegalCrossThreadCalls = false;
+            // Called on the download thread: the bar is set on the UI thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new DownloadProgressHandler(DownloadProgressCallback), bytesSoFar, totalBytes);
+                return;
+            }
             if (totalBytes != -1)
             {
                 progressBar.Sum=totalBytes;
@@ -121,11 +127,12 @@ namespace BraneTor
             }
             else if (!isOk)
             {
-                Lab_Install.Text = "下载失败！";
+                this.Invoke((MethodInvoker)delegate { Lab_Install.Text = "下载失败！"; });
                 return;
             }
 
-            Lab_Install.Text = "正在安装驱动，可能需要几分钟，请耐心等候...";
+            // This runs on the download thread (or the lookup thread): labels change on the UI thread.
+            this.Invoke((MethodInvoker)delegate { Lab_Install.Text = "正在安装驱动，可能需要几分钟，请耐心等候..."; });
          
             this.progressBar.NowIndex = this.progressBar.Sum;
             this.Invoke(new EventHandler(CompleteCallback));
@@ -141,7 +148,7 @@ namespace BraneTor
                 }
                 else
                 {
-                    Lab_Install.Text = "解压失败,请检查您是否有管理员权限";
+                    this.Invoke((MethodInvoker)delegate { Lab_Install.Text = "解压失败,请检查您是否有管理员权限"; });
                 }
             }
             else
@@ -325,6 +332,8 @@ namespace BraneTor
         private void NewDevice()
         {
             this.dl = new DownloadThread();
+            // A new phone: the previous phone's driver file is not this one's.
+            this.drivepath = string.Empty;
             this.dl.CompleteCallback += new DownloadCompleteHandler(this.DownloadCompleteCallback);
             this.dl.ProgressCallback += new DownloadProgressHandler(this.DownloadProgressCallback);
         }
